@@ -1,0 +1,11 @@
+namespace LANVOLIX.Logic
+{
+    /// <summary>
+    /// This exposes a pair of calls, Activate and Deactivate.
+    /// </summary>
+    public interface ISwitcheble
+    {
+        void Activate();
+        void Deactivate();
+    }
+}
