@@ -58,7 +58,7 @@ namespace LANVOLIX.Logic
 
 		}
 
-		public Ball (CCPoint position, CCPoint velocity, int radius, b2World world, int SkinId) : this (position, velocity, radius, world, SkinId, true)
+		public Ball (CCPoint position, CCPoint velocity, int radius, b2World world, int SkinId = 1) : this (position, velocity, radius, world, SkinId, true)
 		{
 
 		}

@@ -814,7 +814,7 @@ namespace LANVOLIX.Logic
 			Window.DefaultDirector.PushScene (new GameIsPaused (Window, LevelTag, this, renderTexture));
 		}
 
-		public void KillLine(float dt)
+		public void KillLine(float dt = 0f)
 		{
 			if (dotsController != null)
 			{
@@ -876,6 +876,32 @@ namespace LANVOLIX.Logic
 
 		public void UpdateResultsForAchive()
 		{
+			if (Achive == null)
+			{
+				return;
+			}
+			ResultData rd = new ResultData
+			{
+				Time = Statistics.currentTime,
+				TouchesWithWall = Statistics.TouchesWithBorders,
+				TouchesWithLine = Statistics.TouchesWithLine,
+				TotalLinesLength = Statistics.TotalLineWidth,
+				LineLength = currentLineWidth
+			};
+			// The challenge being played judges the run; once only the combos are left, all three
+			// challenges count.
+			AnyTrial trial = Achive.CurrentTrial();
+			if (trial != null)
+			{
+				trial.Consider(rd);
+			}
+			else
+			{
+				foreach (AnyTrial t in Achive.TrialList)
+				{
+					t.Consider(rd);
+				}
+			}
 		}
 	}
 }

@@ -5,7 +5,6 @@ using LANVOLIX.Logic.LevelObjects;
 using LANVOLIX.Logic.StoryMode;
 using LANVOLIX.Logic.AudioManager;
 
-using LANVOLIX.Logic.Achievements;
 using CocosSharp;
 
 using LANVOLIX.Logic.Walls;

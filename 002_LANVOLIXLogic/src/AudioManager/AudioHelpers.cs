@@ -1,7 +1,6 @@
 using System;
 using Microsoft.Xna.Framework.Graphics;
 using CocosSharp;
-using CocosDenshion;
 using Microsoft.Xna.Framework.Audio;
 
 namespace LANVOLIX.Logic.AudioManager
@@ -117,7 +116,7 @@ namespace LANVOLIX.Logic.AudioManager
 		/// Looped playback reuses the single stored instance; one-shot playback creates a new
 		/// instance each time so shots can overlap.
 		/// </summary>
-		public void Play(bool repeate, float pitch=0f, float pan = 0f,float vol = float.NaN)
+		public void Play(bool repeate = false, float pitch=0f, float position = 0f,float vol = float.NaN)
 		{
 			try
 			{	
@@ -132,7 +131,7 @@ namespace LANVOLIX.Logic.AudioManager
 				if(repeate)
 				{
 					audioInstance.IsLooped=true;
-					audioInstance.Pan=pan;
+					audioInstance.Pan=position;
 					audioInstance.Pitch=pitch;
 					audioInstance.Volume=Vol; 
 					audioInstance.Play();
@@ -142,7 +141,7 @@ namespace LANVOLIX.Logic.AudioManager
 					SoundEffectInstance temp =audio.CreateInstance ();
 					// Immediately replaced by Vol below, so the final volume is always Vol.
 					temp.Volume=LocalVolume*DefaultManager.TotalVolume;
-					temp.Pan=pan;
+					temp.Pan=position;
 					temp.Pitch=pitch;
 					temp.Volume=Vol; 
 					temp.Play();  

@@ -15,7 +15,7 @@ namespace LANVOLIX.Logic.AudioManager
         /// <summary>
         /// vol defaults to NaN rather than a number, so callers can leave the volume argument out.
         /// </summary>
-        void Play(bool repeate, float pitch = 0f, float pan = 0f, float vol = float.NaN);
+        void Play(bool repeate = false, float pitch = 0f, float position = 0f, float vol = float.NaN);
         void PlayNotRepeated();
         void Load();
         void Resume();

@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using CocosSharp;
-using CocosDenshion;
 using LANVOLIX.Logic.AudioManager;
 using LANVOLIX.Logic.StoryMode;
 
@@ -22,7 +21,7 @@ namespace LANVOLIX.Logic.Effects
         /// The tag is a level id for ToSomeLevel and is passed on to LevelSelector for
         /// ToLevelSelectorNewZone; the other destinations ignore it.
         /// </summary>
-        public Loader(WhereToGo whereToGo, int tag) : base(null)
+        public Loader(WhereToGo whereToGo, int tag = 0) : base(null)
         {
             this.Color = CCColor3B.Black;
             Opacity = 255;

@@ -295,7 +295,7 @@ namespace LANVOLIX
         /// This uses the same zone-position lookup as the string Level overload. The tag must exist
         /// in a zone, or indexing the letter table with -1 throws.
         /// </summary>
-        public void Trial(int levelTag, string trackingEvent, string label, int seconds)
+        public void Trial(int levelTag, string trackingEvent, string label = null, int seconds = 0)
         {
 
             int levelAdvancedNumber = -1;

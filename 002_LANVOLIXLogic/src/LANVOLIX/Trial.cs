@@ -20,9 +20,9 @@ namespace LANVOLIX
 				a = 10;
 			}
 
-			public TimeTrial(int time, double difficulty, int price, Level level)
+			public TimeTrial(float time, double difficulty, int price, Level level)
 			{
-				Time = time;
+				Time = (int)time;
 				Price = price;
 				this.difficulty = difficulty;
 				a = 10;
@@ -616,10 +616,10 @@ namespace LANVOLIX
 				Price = price;
 			}
 
-			public TotalLineLengthTrial (int touches, int difficulty, int price, Level level)
+			public TotalLineLengthTrial (float touches, int difficulty, int price, Level level)
 			{
 				_level = level;
-				Length = touches;
+				Length = (int)touches;
 				this.difficulty = difficulty;
 				a=1000;
 				Price = price;

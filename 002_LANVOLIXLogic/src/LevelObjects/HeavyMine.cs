@@ -31,6 +31,7 @@ namespace LANVOLIX.Logic.LevelObjects
         Level level;
         //Size of mine
         public CCSize Size;
+        public CCNode Skin;
         public CCRect Bounds
         {
             get

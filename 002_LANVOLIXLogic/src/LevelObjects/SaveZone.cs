@@ -109,7 +109,7 @@ namespace LANVOLIX.Logic.LevelObjects
             Schedule(PauseAnim, CCRandom.GetRandomFloat(2, 3));
         }
 
-       public SaveZone(int radius, int NextLevelTag, Level level, int SkinID)
+       public SaveZone(int radius, int NextLevelTag, Level level, int SkinID = 1)
             : this(NextLevelTag, level, SkinID) 
         { 
         }

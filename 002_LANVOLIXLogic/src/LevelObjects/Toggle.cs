@@ -17,7 +17,7 @@ namespace LANVOLIX.Logic.LevelObjects
         private CCSprite togle, stick, Light;
         private bool active = true;
 
-        public Toggle(CCPoint Position, int radius, ISwitcheble ToSwitch, int ZoneNumber)
+        public Toggle(CCPoint Position, int radius, ISwitcheble ToSwitch, int ZoneNumber = 0)
         {
             active = true;
             this.Position = Position;

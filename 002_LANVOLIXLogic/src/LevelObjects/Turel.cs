@@ -35,7 +35,7 @@ namespace LANVOLIX.Logic.LevelObjects
         private CCNode movePart;
         private bool isHittingBall;
 
-        public Turel(CCPoint position, int DetectionRadius, Level level, int skinID)
+        public Turel(CCPoint position, int DetectionRadius, Level level, int skinID = 1)
         {
             ShootOreol1 = new CCSprite("images/Shot1") {Visible = false};
             ShootOreol2 = new CCSprite("images/Shot2") {Visible = false};

@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using Box2D;
 using CocosSharp;
 using LANVOLIX.Logic.AudioManager;
-using LANVOLIX.Logic.Extra.Defines;
 using LANVOLIX.Logic.LevelObjects;
-using LANVOLIX.Logic.Objects;
 using LANVOLIX.Logic.Walls;
 namespace LANVOLIX.Logic.StoryMode
 {

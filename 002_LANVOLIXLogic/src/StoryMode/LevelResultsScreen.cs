@@ -9,7 +9,6 @@ using Microsoft.Xna.Framework;
 using LANVOLIX.Logic.Layers;
 using LANVOLIX.Logic.Effects;
 using LANVOLIX.Logic.LevelObjects;
-using LANVOLIX.Logic.Controls;
 using LANVOLIX.Logic.AudioManager;
 
 
@@ -20,7 +19,7 @@ namespace LANVOLIX.Logic.StoryMode
     /// results, plays the trial (challenge) animation, runs the score counters, and hosts the
     /// replay, menu, sound and share buttons.
     /// </summary>
-    public class LevelResultsScreen : CCLayerColor
+    public partial class LevelResultsScreen : CCLayerColor
     {
 
 

@@ -4,11 +4,7 @@ using CocosSharp;
 using Microsoft.Xna.Framework;
 using LANVOLIX.Logic.AudioManager;
 using LANVOLIX.Logic.Effects;
-using LANVOLIX.Logic.I_Level;
 using LANVOLIX.Logic.Menu;
-using LANVOLIX.Logic.AnalyticsLogic;
-using LANVOLIX.Logic.I_Level.Pendulum;
-using LANVOLIX.Logic.Tutorials;
 using LANVOLIX.Logic.StoryMode.Levels;
 using LANVOLIX.Logic.StoryMode;
 
@@ -22,10 +18,10 @@ namespace LANVOLIX.Logic.StoryMode
         {
             // The main theme starts only if none of these three tracks is playing, so entering the
             // selector never layers two themes.
-            if (!SolnozaAudio.FirstTheme._isPlaying &&
-               !SolnozaAudio.Zone3BlockMusic._isPlaying &&
-               !SolnozaAudio.TutorialMusic._isPlaying)
-            { SolnozaAudio.MainTheme.PlayNotRepeated(); }
+            if (!RutzAudio.FirstTheme._isPlaying &&
+               !RutzAudio.Zone3BlockMusic._isPlaying &&
+               !RutzAudio.TutorialMusic._isPlaying)
+            { RutzAudio.MainTheme.PlayNotRepeated(); }
 
             AddChild(new LevelSelectorMenu(usingType,transitionInfo));
         }
@@ -33,16 +29,16 @@ namespace LANVOLIX.Logic.StoryMode
         //------------------------------------------------------------------------------------------------------------------------------------------------------
         public LevelSelector(CCWindow window, Boolean run, int page, LevelSelectorUsingType usingType = LevelSelectorUsingType.Normal, LevelSelectorTransitionInfo transitionInfo = null) : base(window)
         {// с анимацией перехода
-            if (!SolnozaAudio.FirstTheme._isPlaying &&
-                !SolnozaAudio.Zone3BlockMusic._isPlaying &&
-                !SolnozaAudio.TutorialMusic._isPlaying)
-            { SolnozaAudio.MainTheme.PlayNotRepeated(); }
+            if (!RutzAudio.FirstTheme._isPlaying &&
+                !RutzAudio.Zone3BlockMusic._isPlaying &&
+                !RutzAudio.TutorialMusic._isPlaying)
+            { RutzAudio.MainTheme.PlayNotRepeated(); }
 
             AddChild(new LevelSelectorMenu(run, page, usingType,transitionInfo));
         }
 
         //------------------------------------------------------------------------------------------------------------------------------------------------------
-        public static CCScene getLevelById(int id, CCWindow window, Boolean isRepeated = false, Boolean replay = false)
+        public static CCScene getLevelById(int id, CCWindow window, Boolean isRepeated = false, Boolean isSpec = false)
         {
             // A first visit to an available level sends no analytics and clears messageSent; a
             // repeat, or an id not in AvalibleLevels, is reported as a replay or restart and sets
@@ -59,13 +55,13 @@ namespace LANVOLIX.Logic.StoryMode
                 // here.
                 String nameOfLevel = (Level.numberoflevel > 5) ? (Level.numberoflevel - 5).ToString() : "0ABCDE"[Level.numberoflevel] + "";
                 Menu.MainPage.analyt.Level(
-                    id.ToString(), nameOfLevel, replay ? "RepeatedFromLevelResults" : "Restarted", null, 0);
+                    id.ToString(), nameOfLevel, isSpec ? "RepeatedFromLevelResults" : "Restarted", null, 0);
                 messageSent = true;
             }
 
             ZoneInfo zone =GlobalGameSettings.currentSettings.SharedZoneDirector.SelectedZone;
             int IndexOfLevel = zone.ZoneLevels.IndexOf(id);
-            SolnozaAudio.ButtonPress.Play();
+            RutzAudio.ButtonPress.Play();
             // A level loads only if its position in the zone is at most LastLevel and either the
             // zone is open or the id is a trial level. An id missing from ZoneLevels gives index
             // -1, which passes this bound check.
@@ -167,8 +163,8 @@ namespace LANVOLIX.Logic.StoryMode
             // the loops before the loader is added.
             if (Event.KeyboardState.IsKeyDown(CCKeys.Back))
             {
-                SolnozaAudio.LevelSelectorAndFirstZoneBlock.UnloadBlock();
-                SolnozaAudio.Mech_Loop_2.Stop(); SolnozaAudio.Lamp_Loop.Stop(); SolnozaAudio.Wind_Loop.Stop();
+                RutzAudio.LevelSelectorAndFirstZoneBlock.UnloadBlock();
+                RutzAudio.Mech_Loop_2.Stop(); RutzAudio.Lamp_Loop.Stop(); RutzAudio.Wind_Loop.Stop();
                 Scene.AddChild(new Loader(WhereToGo.ToMainMenu, 0), 1);
                 GC.Collect();
             }
@@ -276,7 +272,7 @@ namespace LANVOLIX.Logic.StoryMode
                       ));
 
             AddChild(Frame);
-            SolnozaAudio.iskorka.Play();
+            RutzAudio.iskorka.Play();
         }
 
         public void TransitionAnimationRun(int tag)
@@ -335,7 +331,7 @@ namespace LANVOLIX.Logic.StoryMode
             ScheduleOnce((item) =>
             {
 
-                SolnozaAudio.Flight.Play();
+                RutzAudio.Flight.Play();
                 RunAction(new CCSequence(new CCSpawn(new CCEaseExponentialIn(new CCMoveTo(animDuration, zoomPoint)), new CCEaseExponentialIn(new CCScaleTo(animDuration, scale))), new CCCallFunc(() =>
                 {
                     try
@@ -346,9 +342,9 @@ namespace LANVOLIX.Logic.StoryMode
                     }
                     catch { }
                     #region Stopping Looping Audio At Zone Select
-                    SolnozaAudio.Mech_Loop_2.Stop();
-                    SolnozaAudio.Wind_Loop.Stop();
-                    SolnozaAudio.Lamp_Loop.Stop();
+                    RutzAudio.Mech_Loop_2.Stop();
+                    RutzAudio.Wind_Loop.Stop();
+                    RutzAudio.Lamp_Loop.Stop();
                     GC.Collect();
                     #endregion
                     // Looping sounds are stopped and selector graphics unloaded before the loader
@@ -419,8 +415,8 @@ namespace LANVOLIX.Logic.StoryMode
         //----------------------------------------------------------------------------------
         private void GoToMainMenu(object item)
         {
-            SolnozaAudio.LevelSelectorAndFirstZoneBlock.UnloadBlock();
-            SolnozaAudio.Mech_Loop_2.Stop(); SolnozaAudio.Lamp_Loop.Stop(); SolnozaAudio.Wind_Loop.Stop();
+            RutzAudio.LevelSelectorAndFirstZoneBlock.UnloadBlock();
+            RutzAudio.Mech_Loop_2.Stop(); RutzAudio.Lamp_Loop.Stop(); RutzAudio.Wind_Loop.Stop();
             // FrameIsOn is cleared so the next selector starts with no highlight frame flagged.
             LevelSelectorMenu.FrameIsOn = false;
             Scene.AddChild(new Loader(WhereToGo.ToMainMenu, 0), 1);

@@ -1,4 +1,3 @@
-using LANVOLIX.Logic.Localization;
 
 namespace LANVOLIX.Logic.StoryMode
 {
@@ -47,10 +46,10 @@ namespace LANVOLIX.Logic.StoryMode
         public bool StuffTaked { get; set; }
         public int MaxLineWidth { get; set; }
 
-        public SMLevelStatistics(int[] StarsDeathes, int[] TimeDeathes)
+        public SMLevelStatistics(int[] notifiableResultTimeMS, int[] notifiableResultSMNPointer = null)
         {
-            this.StarsDeathes = StarsDeathes;
-            this.TimeDeathes = TimeDeathes;
+            this.StarsDeathes = notifiableResultTimeMS;
+            this.TimeDeathes = notifiableResultSMNPointer;
         }
 
         /// <summary>

@@ -7,7 +7,6 @@ using Box2D.Collision.Shapes;
 using Box2D.Dynamics.Contacts;
 using Microsoft.Xna.Framework.Input;
 using LANVOLIX.Logic.AudioManager;
-using LANVOLIX.Logic.BoxServices;
 using LANVOLIX.Logic.Menu;
 
 namespace LANVOLIX.Logic.StoryMode
@@ -83,6 +82,24 @@ namespace LANVOLIX.Logic.StoryMode
             colorMap.Add(18, new CCColor4B(70f, 129f, 299f, 0f));
             colorMap.Add(19, new CCColor4B(70f, 129f, 299f, 0f));
             zone1ColorMap1 = colorMap;
+        }
+
+        /// <summary>
+        /// Backgrounds of pages 0 to 2, the shade over a closed zone and the two page arrows, which
+        /// stay on top of the pages.
+        /// </summary>
+        public ScrollablePartMenu()
+        {
+            zone1ColorMap = zone1ColorMap1;
+            ItemNode = new CCLayerColor();
+            ZoneBacks = new List<CCLayerColor>() { Logic.Effects.DinamicBackground.ZoneBack1, Logic.Effects.DinamicBackground.ZoneBack2, Logic.Effects.DinamicBackground.ZoneBack3 };
+            BlackMate = new CCDrawNode();
+            BlackMate.DrawRect(new CCRect(0, 0, 800, 480), new CCColor4B(0, 0, 0, 200));
+            AddChild(BlackMate, 1);
+            buttonPrev = new CCMenuItemImage(new CCSprite("images/LevelSelector/LevelArrow"), new CCSprite("images/LevelSelector/LevelArrow"), buttonPrevAction) { Position = new CCPoint(40, 240), Rotation = 180 };
+            buttonNext = new CCMenuItemImage(new CCSprite("images/LevelSelector/LevelArrow"), new CCSprite("images/LevelSelector/LevelArrow"), buttonNextAction) { Position = new CCPoint(760, 240) };
+            buttonsMenu = new CCMenu(buttonPrev, buttonNext) { Position = CCPoint.Zero };
+            AddChild(buttonsMenu, 1);
         }
 
         private void onBuyBulatinButtonTap(object a)

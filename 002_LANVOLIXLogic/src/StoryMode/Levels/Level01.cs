@@ -1,5 +1,4 @@
 using LANVOLIX.Logic.Effects;
-using LANVOLIX.Logic.GameObjects;
 using LANVOLIX.Logic.LevelObjects;
 using LANVOLIX.Logic.Walls;
 using System;

@@ -1,5 +1,4 @@
 using CocosSharp;
-using LANVOLIX.Core.Backend.Logic;
 using LANVOLIX.Logic.LevelObjects;
 using LANVOLIX.Logic.Walls;
 using System;

@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using LANVOLIX.Logic;
 using CocosSharp;
-using LANVOLIX.Core.Backend.Logic;
 
 namespace LANVOLIX.Logic.StoryMode.Levels
 {

@@ -3,8 +3,6 @@ using CocosSharp;
 using LANVOLIX.Logic.LevelObjects;
 using LANVOLIX.Logic.Walls;
 using LANVOLIX.Logic;
-using LANVOLIX.Core.Backend.Logic;
-using LANVOLIX.Core.Backend.Analytics;
 
 namespace LANVOLIX.Logic.StoryMode.Levels
 {

@@ -8,8 +8,6 @@ using CocosSharp;
 using LANVOLIX.Logic.Effects;
 using LANVOLIX.Logic.LevelObjects;
 using LANVOLIX.Logic.Walls;
-using LANVOLIX.Logic.Menus;
-using LANVOLIX.Logic.Menus.IngameMenus;
 using LANVOLIX.Logic.AudioManager;
 
 namespace LANVOLIX.Logic.StoryMode.Levels
@@ -31,7 +29,7 @@ namespace LANVOLIX.Logic.StoryMode.Levels
 
             // Par values for this level are 2, 4 and 9 and must be in this order; the second array
             // is passed empty.
-            Statistics = new LANVOLIX.Logic.Menus.IngameMenus.SMLevelStatistics(new int[] { 2, 4, 9 }, new int[] { });
+            Statistics = new SMLevelStatistics(new int[] { 2, 4, 9 }, new int[] { });
 
             // All three challenges are built with the same 2 and 500 and get this level; each sets
             // its own target, with 15 for time, 800 for total line length and 10 for wall touches.

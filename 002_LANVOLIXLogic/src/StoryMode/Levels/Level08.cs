@@ -4,8 +4,7 @@ using Microsoft.Xna.Framework.Graphics;
 using CocosSharp;
 using LANVOLIX.Logic.Walls;
 using LANVOLIX.Logic.LevelObjects;
-using LANVOLIX.Logic.Effects.Glow;
-using LANVOLIX.Logic.Effects.DinamicBackground;
+using static LANVOLIX.Logic.Effects.DinamicBackground;
 using LANVOLIX.Logic.Effects;
 using LANVOLIX.Logic.AudioManager;
 

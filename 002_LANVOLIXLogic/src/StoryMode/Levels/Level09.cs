@@ -6,7 +6,6 @@ using Box2D.Dynamics;
 using Box2D.Common;
 
 using LANVOLIX.Logic.Walls;
-using LANVOLIX.Logic.Drawing;
 using LANVOLIX.Logic.LevelObjects;
 using LANVOLIX.Logic.AudioManager;
 

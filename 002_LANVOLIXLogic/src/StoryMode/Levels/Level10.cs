@@ -9,8 +9,6 @@ using LANVOLIX.Logic.Walls;
 using LANVOLIX.Logic.LevelObjects;
 using LANVOLIX.Logic.AudioManager;
 
-using LANVOLIX.Logic.Drawing;
-using LANVOLIX.Logic.Effects.DinamicBackground;
 
 namespace LANVOLIX.Logic.StoryMode.Levels
 {

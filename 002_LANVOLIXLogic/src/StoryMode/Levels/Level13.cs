@@ -1,5 +1,4 @@
 using CocosSharp;
-using Box2D.XNA;
 using Microsoft.Xna.Framework.Media;
 using Microsoft.Xna.Framework;
 using LANVOLIX.Logic;

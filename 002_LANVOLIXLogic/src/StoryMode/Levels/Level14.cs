@@ -4,8 +4,6 @@ using CocosSharp;
 using LANVOLIX.Logic.LevelObjects;
 using LANVOLIX.Logic.Walls;
 using LANVOLIX.Logic.AudioManager;
-using LANVOLIX.Logic.NotificationManager;
-using LANVOLIX.Logic.StateManager;
 namespace LANVOLIX.Logic.StoryMode.Levels
 {
     /// <summary>
@@ -16,7 +14,7 @@ namespace LANVOLIX.Logic.StoryMode.Levels
     {
         public Level14(): base(false)
         {
-            Achive = new StoryMode.Trials(new TouchesWithLineTrial(7,20, 500,this),      
+            Achive = new Trials(new TouchesWithLineTrial(7,20, 500,this),      
                                             new TotalLineLengthTrial(500,18, 500,this),
                                             new TimeTrial(10,6, 500,this));
 

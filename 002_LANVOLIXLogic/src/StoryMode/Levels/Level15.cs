@@ -3,8 +3,6 @@ using CocosSharp;
 using LANVOLIX.Logic.LevelObjects;
 using LANVOLIX.Logic.Walls;
 using LANVOLIX.Logic.AudioManager;
-using LANVOLIX.Logic.NotificationManager;
-using LANVOLIX.Logic.StateManager;
 namespace LANVOLIX.Logic.StoryMode.Levels
 {
     /// <summary>
@@ -16,7 +14,7 @@ namespace LANVOLIX.Logic.StoryMode.Levels
         public Level15(): base(false)
         {
             // The collectable sits at (439, 189), close to the mine at (379, 189).
-            Achive = new StoryMode.Trials(new TakeStuff(this,new CCPoint(439,189)),
+            Achive = new Trials(new TakeStuff(this,new CCPoint(439,189)),
                                             new TimeTrial(20,1,1000,this),
                                             new TouchesWithWallTrial(7,2,2500,this));
 

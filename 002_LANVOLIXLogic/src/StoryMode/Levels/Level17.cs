@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using CocosSharp;
 using LANVOLIX.Logic.Walls;
 using LANVOLIX.Logic.LevelObjects;
-using LANVOLIX.Logic.Effects.DinamicBackground;
+using static LANVOLIX.Logic.Effects.DinamicBackground;
 using LANVOLIX.Logic.AudioManager;
 
 namespace LANVOLIX.Logic.StoryMode.Levels

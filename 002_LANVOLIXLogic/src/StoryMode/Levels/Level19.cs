@@ -3,7 +3,6 @@ using CocosSharp;
 using Microsoft.Xna.Framework;
 using LANVOLIX.Logic.Walls;
 using LANVOLIX.Logic.LevelObjects;
-using LANVOLIX.Logic.Triggers;
 
 namespace LANVOLIX.Logic.StoryMode.Levels
 {

@@ -12,7 +12,7 @@ namespace LANVOLIX.Logic.StoryMode.Levels
         {
             // The three trials are built with this level as their owner; the numeric arguments are
             // kept exactly as given, since their meaning lives in the Trials classes.
-            Achive = new StoryMode.Trials(new StoryMode.Trials.LineLengthTrial(150f, 1.0, 3000, this), new StoryMode.Trials.TotalLineLengthTrial(900f, 12, 500, this), new StoryMode.Trials.TimeTrial(40f, 8.0, 500, this));
+            Achive = new Trials(new LineLengthTrial(150f, 1.0, 3000, this), new TotalLineLengthTrial(900f, 12, 500, this), new TimeTrial(40f, 8.0, 500, this));
             bgSkin1 = new CCSprite("levels/20-1", default(CCRect?))
             {
                 AnchorPoint = CCPoint.AnchorLowerLeft

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Box2DX.Dynamics;
 using CocosSharp;
 
 namespace LANVOLIX.Logic.StoryMode.Levels

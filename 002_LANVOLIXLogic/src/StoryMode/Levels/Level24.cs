@@ -1,7 +1,6 @@
 using CocosSharp;
 using LANVOLIX.Logic.AudioManager;
 using LANVOLIX.Logic.LevelObjects;
-using LANVOLIX.Logic.StoryMode.LevelObjects;
 using LANVOLIX.Logic.Walls;
 using System.Collections.Generic;
 

@@ -3,7 +3,6 @@ using LANVOLIX.Logic.LevelObjects;
 using LANVOLIX.Logic.StoryMode.Levels;
 using CocosSharp;
 using System.Collections.Generic;
-using GameAnalyticsSDK.Net;
 using LANVOLIX.Logic.Walls;
 
 namespace LANVOLIX.Logic.StoryMode.Levels

@@ -1,20 +1,10 @@
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using LANVOLIX.Logic;
-using LANVOLIX.Logic.DifferentBlocks;
 using LANVOLIX.Logic.LevelObjects;
-using LANVOLIX.Logic.SupportClasses;
 using LANVOLIX.Logic.Walls;
-using LANVOLIX.Absraction;
-using LANVOLIX.Assets.AssetsInitialization;
-using LANVOLIX.Logic.Animations;
-using LANVOLIX.Logic.Buttons;
 using LANVOLIX.Logic.StoryMode;
-using LANVOLIX.Logic.SMNotifications;
-using LANVOLIX.Logic.SupportClasses.ZombieCode;
-using LANVOLIX.Resources.Scripts;
 using CocosSharp;
-using Box2D.XNA;
 
 namespace LANVOLIX.Logic.StoryMode.Levels
 {

@@ -1,0 +1,191 @@
+using System;
+using System.IO;
+using System.Linq;
+using CocosSharp;
+using LANVOLIX.Logic;
+using LANVOLIX.Logic.StoryMode;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// The results screen after a level's goal: what it shows and saves, its buttons, and the
+	/// challenge's award.
+	/// </summary>
+	public class ResultsTests
+	{
+		static T Find<T>(CCNode node) where T : CCNode
+		{
+			if (node is T found)
+				return found;
+			if (node.Children != null)
+				foreach (CCNode child in node.Children)
+				{
+					var inner = Find<T>(child);
+					if (inner != null)
+						return inner;
+				}
+			return null;
+		}
+
+		static CCNode Running(CCApplication app)
+		{
+			return app.MainWindow.DefaultDirector.RunningScene;
+		}
+
+		/// <summary>
+		/// Plays level number index of zone zonePointer: dismisses the start overlay, lets run set
+		/// the run's statistics, puts the ball on the goal and waits for the results screen.
+		/// </summary>
+		static Level Finish(CCApplication app, int zonePointer, int index, Action<SMLevelStatistics> run = null)
+		{
+			var director = GlobalGameSettings.currentSettings.SharedZoneDirector;
+			director.SelectedZonePointer = zonePointer;
+			director.SelectedZone.LastLevel = Math.Max(director.SelectedZone.LastLevel, index);
+			director.SelectedZone.SelectedLevel = index;
+			app.MainWindow.DefaultDirector.ReplaceScene(LevelSelector.getLevelById(director.SelectedZone.CurrentLevelTag, app.MainWindow));
+			app.Wait(1);
+			var level = Find<Level>(Running(app));
+			app.Tap(400, 20);
+			run?.Invoke(level.Statistics);
+			level.Balls[0].SetNewPosition(level.SaveZone.PositionX, level.SaveZone.PositionY);
+			app.Wait(4);
+			Assert.NotNull(Find<LevelResultsScreen>(level));
+			return level;
+		}
+
+		static void Run(SMLevelStatistics s, int time, int deaths, int lines)
+		{
+			s.currentTime = time;
+			s.currentDeathes = deaths;
+			s.TotalLines = lines;
+		}
+
+		/// <summary>Level 6 (tag 5) with a saved result, so its first challenge, 15 s, is played.</summary>
+		static CCApplication WithChallenge()
+		{
+			var app = TestGame.Start();
+			GlobalGameSettings.currentSettings.LevelResults[5] = new StoryModeLevelResults { Time = 40, Deathes = 1, LineCount = 9, Scores = new bool[5].ToList() };
+			return app;
+		}
+
+		[Fact]
+		public void AFinishedLevelShowsItsTimeDeathsLinesAndChallenge()
+		{
+			var app = WithChallenge();
+			Finish(app, 1, 0, s => Run(s, 72, 2, 3));
+			app.Wait(3);
+			var screen = app.Screen();
+			Assert.Contains("Time 1:12", screen);
+			Assert.Contains("Deaths 2", screen);
+			Assert.Contains("Lines 3", screen);
+			Assert.Contains("Time limit:", screen);
+		}
+
+		[Fact]
+		public void TheRunIsSavedAndAWorseOneKeepsTheBest()
+		{
+			var app = TestGame.Start();
+			Finish(app, 0, 0, s => Run(s, 20, 1, 4));
+			var saved = GameSettings.ReadSettings().LevelResults[0];
+			Assert.Equal(new[] { 20, 1, 4 }, new[] { saved.Time, saved.Deathes, saved.LineCount });
+
+			Finish(app, 0, 0, s => Run(s, 30, 3, 2));
+			saved = GameSettings.ReadSettings().LevelResults[0];
+			Assert.Equal(new[] { 20, 1, 2 }, new[] { saved.Time, saved.Deathes, saved.LineCount });
+		}
+
+		[Fact]
+		public void NextOpensTheNextLevelAndKeepsItOpen()
+		{
+			var app = TestGame.Start();
+			Finish(app, 0, 0);
+			app.Tap(693, 107);
+			app.Wait(4);
+			Assert.Equal(1, Find<Level>(Running(app)).LevelTag);
+			Assert.Equal(1, GameSettings.ReadSettings().SharedZoneDirector.Zones[0].LastLevel);
+		}
+
+		[Fact]
+		public void NextAtTheZonesEndOpensTheSelector()
+		{
+			var app = TestGame.Start();
+			Finish(app, 0, 4);
+			app.Tap(693, 107);
+			app.Wait(4);
+			Assert.IsType<LevelSelector>(Running(app));
+		}
+
+		[Fact]
+		public void RetryReplaysTheLevel()
+		{
+			var app = TestGame.Start();
+			var level = Finish(app, 0, 0);
+			app.Tap(575, 87);
+			app.Wait(1);
+			var replay = Find<Level>(Running(app));
+			Assert.NotSame(level, replay);
+			Assert.Equal(0, replay.LevelTag);
+		}
+
+		[Fact]
+		public void MenuGoesToTheSelector()
+		{
+			var app = TestGame.Start();
+			Finish(app, 0, 0);
+			app.Tap(46, 437);
+			app.Wait(4);
+			Assert.IsType<LevelSelector>(Running(app));
+		}
+
+		[Fact]
+		public void SoundTogglesAndIsSaved()
+		{
+			var app = TestGame.Start();
+			var audio = LANVOLIX.Logic.AudioManager.AudioManager.DefaultManager;
+			bool before = audio.Mute;
+			Finish(app, 0, 0);
+			app.Tap(144, 434);
+			Assert.Equal(!before, audio.Mute);
+			Assert.Equal(!before, GameSettings.ReadSettings().Mute);
+			app.Tap(144, 434);
+			Assert.Equal(before, audio.Mute);
+		}
+
+		[Fact]
+		public void SharePostsTheResult()
+		{
+			var app = TestGame.Start();
+			Finish(app, 0, 0, s => Run(s, 21, 0, 1));
+			var console = Console.Out;
+			var printed = new StringWriter();
+			Console.SetOut(printed);
+			try { app.Tap(400, 80); }
+			finally { Console.SetOut(console); }
+			Assert.Contains("VK post: ", printed.ToString());
+			Assert.Contains("уровень в RUTZ всего за 21 секунду, при этом ни разу не умерев!", printed.ToString());
+			Assert.Contains("VK attachment: https://vk.com/rutzgame", printed.ToString());
+		}
+
+		[Fact]
+		public void AMetChallengeGivesABoolatinAndOpensTheNext()
+		{
+			var app = WithChallenge();
+			var level = Finish(app, 1, 0, s => Run(s, 12, 0, 1));
+			Assert.Equal(1, GlobalGameSettings.currentSettings.Boolatin);
+			Assert.Equal(1, level.Achive.indexOfLastTrial());
+			var saved = GameSettings.ReadSettings();
+			Assert.Equal(1, saved.Boolatin);
+			Assert.Equal(new[] { true, false, false, false, false }, saved.LevelResults[5].Scores);
+		}
+
+		[Fact]
+		public void AMissedChallengeGivesNothing()
+		{
+			var app = WithChallenge();
+			var level = Finish(app, 1, 0, s => Run(s, 16, 0, 1));
+			Assert.Equal(0, GlobalGameSettings.currentSettings.Boolatin);
+			Assert.Equal(0, level.Achive.indexOfLastTrial());
+		}
+	}
+}

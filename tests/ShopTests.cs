@@ -1,0 +1,107 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Billing;
+using CocosSharp;
+using LANVOLIX.Logic;
+using LANVOLIX.Logic.Menu;
+using LANVOLIX.Logic.StoryMode;
+using Xunit;
+
+namespace Tests
+{
+    public class ShopTests
+    {
+        internal static T Find<T>(CCNode node) where T : CCNode
+        {
+            if (node is T found) return found;
+            for (int i = 0; i < node.ChildrenCount; i++)
+            {
+                T child = Find<T>(node.Children[i]);
+                if (child != null) return child;
+            }
+            return null;
+        }
+
+        // Opens the shop with the main menu's gear, as a player does.
+        static Shop OpenShop(CCApplication app)
+        {
+            app.Tap(678, 360);
+            app.Wait(0.5f);
+            return Find<Shop>(app.MainWindow.DefaultDirector.RunningScene);
+        }
+
+        static void TapBuy(CCApplication app, Shop shop, string name, out CCMenuItemImage button)
+        {
+            var buttons = (List<CCMenuItemImage>)typeof(Shop).GetField("BuyButtons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(shop);
+            button = buttons[shop.Items.FindIndex(item => item.name == name)];
+            CCRect r = button.BoundingBoxTransformedToWorld;
+            app.Tap(r.Origin.X + r.Size.Width / 2, r.Origin.Y + r.Size.Height / 2);
+        }
+
+        [Fact]
+        public void ShopListsTheStoresProducts()
+        {
+            Shop shop = OpenShop(TestGame.Start());
+            var products = Store.GetProducts(new[] { "zone1", "zone2", "full" });
+            Assert.Equal(products.Select(p => p.Key + " " + p.Value), shop.Items.Select(item => item.name + " " + item.cost));
+            Assert.All(shop.Items, item => Assert.Equal(Condition.notHave, item.condition));
+        }
+
+        [Fact]
+        public void UnpaidPurchaseOpensNothingAndFreesTheButton()
+        {
+            var app = TestGame.Start();
+            Shop shop = OpenShop(app);
+            TapBuy(app, shop, "full", out CCMenuItemImage button);
+            Assert.False(GlobalGameSettings.getZoneById(1).isOpened);
+            Assert.False(GlobalGameSettings.getZoneById(2).isOpened);
+            Assert.Equal(Condition.notHave, shop.Items.Single(item => item.name == "full").condition);
+            Assert.True(button.Enabled);
+        }
+
+        [Theory]
+        [InlineData("zone1", true, false)]
+        [InlineData("zone2", false, true)]
+        [InlineData("full", true, true)]
+        public void PurchaseMarkedOwnedOpensItsZones(string name, bool zone1, bool zone2)
+        {
+            var app = TestGame.Start();
+            Shop shop = OpenShop(app);
+            Store.Owned.Add(name);
+            try
+            {
+                TapBuy(app, shop, name, out _);
+                Assert.Equal(zone1, GlobalGameSettings.getZoneById(1).isOpened);
+                Assert.Equal(zone2, GlobalGameSettings.getZoneById(2).isOpened);
+            }
+            finally
+            {
+                Store.Owned.Clear();
+            }
+        }
+
+        [Fact]
+        public void CurrencyUnlockRefusesTooLittleAndOpensWithEnough()
+        {
+            var app = TestGame.Start();
+            GlobalGameSettings.lastZone = 1;
+            app.MainWindow.DefaultDirector.ReplaceScene(new LevelSelector(app.MainWindow));
+            app.Wait(0.5f);
+            var menu = Find<ScrollablePartMenu>(app.MainWindow.DefaultDirector.RunningScene);
+            MethodInfo buyWithCurrency = typeof(ScrollablePartMenu).GetMethod("onBuyBulatinButtonTap", BindingFlags.NonPublic | BindingFlags.Instance);
+            var settings = GlobalGameSettings.currentSettings;
+            ZoneInfo zone = settings.SharedZoneDirector.Zones[1];
+
+            settings.Boolatin = zone.Price - 1;
+            buyWithCurrency.Invoke(menu, new object[] { null });
+            Assert.False(zone.isOpened);
+            Assert.Equal(zone.Price - 1, settings.Boolatin);
+
+            settings.Boolatin = zone.Price;
+            buyWithCurrency.Invoke(menu, new object[] { null });
+            Assert.True(zone.isOpened);
+            Assert.Equal(0, settings.Boolatin);
+        }
+    }
+}

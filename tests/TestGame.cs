@@ -1,0 +1,31 @@
+using System;
+using System.IO;
+using CocosSharp;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+	/// <summary>
+	/// Starts the game as start/ does, with HOME at a fresh folder, and returns the running application
+	/// showing the main menu; tests then drive it with taps and commands.
+	/// </summary>
+	public static class TestGame
+	{
+		public static CCApplication Start(string settingsXml = null)
+		{
+			var home = Path.Combine(Path.GetTempPath(), "lanvolix-tests", Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(home);
+			Environment.SetEnvironmentVariable("HOME", home);
+			if (settingsXml != null)
+			{
+				Directory.CreateDirectory(Path.Combine(home, ".lanvolix"));
+				File.WriteAllText(Path.Combine(home, ".lanvolix", "settings.xml"), settingsXml);
+			}
+			CCApplication.Input = new StringReader("");
+			Android.App.Activity.Launch<LANVOLIX.MainActivity>();
+			return CCApplication.SharedApplication;
+		}
+	}
+}
