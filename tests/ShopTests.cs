@@ -31,12 +31,12 @@ namespace Tests
             return Find<Shop>(app.MainWindow.DefaultDirector.RunningScene);
         }
 
+        // Taps the product's Buy button where the shop lays it out on the opened panel.
         static void TapBuy(CCApplication app, Shop shop, string name, out CCMenuItemImage button)
         {
-            var buttons = (List<CCMenuItemImage>)typeof(Shop).GetField("BuyButtons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(shop);
-            button = buttons[shop.Items.FindIndex(item => item.name == name)];
-            CCRect r = button.BoundingBoxTransformedToWorld;
-            app.Tap(r.Origin.X + r.Size.Width / 2, r.Origin.Y + r.Size.Height / 2);
+            int i = shop.Items.FindIndex(item => item.name == name);
+            button = ((List<CCMenuItemImage>)typeof(Shop).GetField("BuyButtons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(shop))[i];
+            app.Tap(655, 325 - i * 130);
         }
 
         [Fact]

@@ -165,7 +165,7 @@ namespace LANVOLIX.Logic.Menu
         /// <summary>
         /// Основное меню с кнопками покупок
         /// </summary>
-        private CCMenu Menu = new CCMenu();
+        private CCMenu Menu = new CCMenu() { Position = CCPoint.Zero };
 
         /// <summary>
         /// Лейблы, содержащие информацию о цене и статусе покупки

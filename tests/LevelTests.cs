@@ -1,0 +1,212 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using CocosSharp;
+using LANVOLIX.Logic;
+using LANVOLIX.Logic.Menu;
+using LANVOLIX.Logic.StoryMode;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// Playing a level as LevelSelector.getLevelById builds it, with the touches a player makes.
+	/// The engine stand-in has one finger, so the two-finger rule (Level.cs:624) is not tested.
+	/// </summary>
+	public class LevelTests
+	{
+		static IEnumerable<CCNode> Nodes(CCNode node)
+		{
+			yield return node;
+			for (int i = 0; i < node.ChildrenCount; i++)
+				foreach (var child in Nodes(node.Children[i]))
+					yield return child;
+		}
+
+		static T Shown<T>(CCApplication app)
+		{
+			return Nodes(app.MainWindow.DefaultDirector.RunningScene).OfType<T>().FirstOrDefault();
+		}
+
+		// A tutorial level (tags 0-4), with the tutorial reached to its end.
+		static Level Open(CCApplication app, int tag)
+		{
+			var zone = GlobalGameSettings.currentSettings.SharedZoneDirector.SelectedZone;
+			zone.LastLevel = zone.ZoneLevels.Count - 1;
+			app.MainWindow.DefaultDirector.ReplaceScene(LevelSelector.getLevelById(tag, app.MainWindow));
+			app.Wait(0.1f);
+			return Shown<Level>(app);
+		}
+
+		static bool WaitFor(CCApplication app, Func<bool> done, float seconds)
+		{
+			for (float t = 0; t < seconds && !done(); t += 0.05f)
+				app.Wait(0.05f);
+			return done();
+		}
+
+		// Level A: the ball runs up and down at x 268. Once it has passed on its way up, a line
+		// across its way down sends it right, to the goal at (697, 240).
+		static Level DrawLineToGoal(CCApplication app)
+		{
+			var level = Open(app, 0);
+			app.Tap(100, 400);
+			app.Wait(1.75f);
+			app.Drag(218, 350, 318, 250);
+			return level;
+		}
+
+		[Fact]
+		public void TheStartPanelShowsUntilATouchStartsPlay()
+		{
+			var app = TestGame.Start();
+			var level = Open(app, 0);
+			app.Wait(1);
+			Assert.Contains("\"Level\"", app.Screen());
+			Assert.Equal(new CCPoint(268, 50), level.Balls[0].Position);
+			app.Tap(100, 400);
+			app.Wait(0.5f);
+			Assert.DoesNotContain("\"Level\"", app.Screen());
+			Assert.NotEqual(new CCPoint(268, 50), level.Balls[0].Position);
+		}
+
+		[Fact]
+		public void ADrawnLineBouncesTheBallAndTheCountersCount()
+		{
+			var app = TestGame.Start();
+			var level = DrawLineToGoal(app);
+			Assert.True(level.dotsController.dots.Count > 5);
+			// The touch that started play counts as a line too.
+			Assert.Equal(2, level.Statistics.TotalLines);
+			Assert.True(level.Statistics.TouchesWithBorders > 0);
+			Assert.True(WaitFor(app, () => level.Statistics.TouchesWithLine == 1, 1));
+			app.Wait(0.3f);
+			Assert.True(level.Balls[0].PositionX > 300);
+		}
+
+		[Fact]
+		public void ReachingTheGoalOpensTheResults()
+		{
+			var app = TestGame.Start();
+			var level = DrawLineToGoal(app);
+			Assert.True(WaitFor(app, () => Shown<LevelResultsScreen>(app) != null, 8));
+			Assert.True(level.isEndingAnimationRunning);
+		}
+
+		[Fact]
+		public void AMineKillsTheBallWhichComesBack()
+		{
+			var app = TestGame.Start();
+			var level = Open(app, 4);
+			var ball = level.Balls[0];
+			var start = ball.Position;
+			app.Tap(700, 450);
+			Assert.True(WaitFor(app, () => level.Statistics.currentDeathes == 1, 15));
+			Assert.Equal(1, GlobalGameSettings.currentSettings.TotalDeathes);
+			// The mine that killed it blows up.
+			Assert.True(WaitFor(app, () => level.Mines.Any(m => !m.Visible), 1));
+			Assert.True(WaitFor(app, () => !ball.isDead, 5));
+			Assert.True(CCPoint.Distance(start, ball.Position) < 10);
+		}
+
+		[Fact]
+		public void LeavingTheScreenKillsTheBallAndDeathsLowerTheStars()
+		{
+			var app = TestGame.Start();
+			var level = Open(app, 0);
+			var ball = level.Balls[0];
+			app.Tap(100, 400);
+			// Off the screen the ball is put back at the corner, where it touches two edges and
+			// dies twice; Level A's thresholds {2, 4, 9} then cost a star on the second time.
+			foreach (int stars in new[] { 3, 2 })
+			{
+				app.Wait(0.5f);
+				int deaths = level.Statistics.currentDeathes;
+				ball.SetNewPosition(-60, 240);
+				Assert.True(WaitFor(app, () => level.Statistics.currentDeathes > deaths, 1));
+				Assert.Equal(stars, level.Statistics.Stars);
+				Assert.True(WaitFor(app, () => !ball.isDead, 5));
+			}
+		}
+
+		[Fact]
+		public void ANewTouchClearsTheLine()
+		{
+			var app = TestGame.Start();
+			var level = Open(app, 0);
+			app.Tap(100, 400);
+			app.Drag(500, 400, 600, 300);
+			Assert.True(level.dotsController.dots.Count > 5);
+			app.Tap(700, 100);
+			Assert.Single(level.dotsController.dots);
+		}
+
+		[Fact]
+		public void HoldingInTheGoalOrBackPausesAndPlayResumes()
+		{
+			var app = TestGame.Start();
+			var level = Open(app, 0);
+			app.Tap(100, 400);
+			app.Tap(697, 240);
+			Assert.NotNull(Shown<GameIsPausedString>(app));
+			app.Tap(693, 107);
+			Assert.Same(level, Shown<Level>(app));
+			app.Back();
+			Assert.NotNull(Shown<GameIsPausedString>(app));
+			app.Back();
+			Assert.Same(level, Shown<Level>(app));
+		}
+
+		[Fact]
+		public void RetryRestartsTheLevel()
+		{
+			var app = TestGame.Start();
+			var level = Open(app, 0);
+			app.Back();
+			app.Tap(575, 87);
+			var again = Shown<Level>(app);
+			Assert.NotSame(level, again);
+			Assert.Equal(0, again.LevelTag);
+		}
+
+		[Fact]
+		public void MenuLeavesForTheSelector()
+		{
+			var app = TestGame.Start();
+			Open(app, 0);
+			app.Back();
+			app.Tap(46, 437);
+			Assert.True(WaitFor(app, () => app.MainWindow.DefaultDirector.RunningScene is LevelSelector, 5));
+		}
+
+		[Fact]
+		public void SkipGoesToTheNextLevelAndIsHiddenOnTheZonesLast()
+		{
+			var app = TestGame.Start();
+			Open(app, 0);
+			app.Back();
+			Assert.Contains("LevelResult/Rewind", app.Screen());
+			app.Tap(520, 410);
+			Assert.True(WaitFor(app, () => Shown<Level>(app)?.LevelTag == 1, 15));
+			Open(app, 4);
+			app.Back();
+			Assert.DoesNotContain("LevelResult/Rewind", app.Screen());
+		}
+
+		[Fact]
+		public void TutorialLevelAShowsItsHelpers()
+		{
+			var app = TestGame.Start();
+			Open(app, 0);
+			var screen = app.Screen();
+			Assert.Contains("levels/Tutorial", screen);
+			Assert.Contains("Tutorial/Arrow-1", screen);
+			Assert.DoesNotContain("Tutorial/TutorialHand", screen);
+			// The first touch hides the hint; each release brings back the hand.
+			app.Tap(100, 400);
+			screen = app.Screen();
+			Assert.DoesNotContain("levels/Tutorial", screen);
+			Assert.Contains("Tutorial/TutorialHand", screen);
+		}
+	}
+}
