@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using CocosSharp;
 using LANVOLIX.Logic;
+using LANVOLIX.Logic.LevelObjects;
 using LANVOLIX.Logic.Menu;
 using LANVOLIX.Logic.StoryMode;
 using Xunit;
@@ -11,7 +12,6 @@ namespace Tests
 {
 	/// <summary>
 	/// Playing a level as LevelSelector.getLevelById builds it, with the touches a player makes.
-	/// The engine stand-in has one finger, so the two-finger rule (Level.cs:624) is not tested.
 	/// </summary>
 	public class LevelTests
 	{
@@ -28,7 +28,8 @@ namespace Tests
 			return Nodes(app.MainWindow.DefaultDirector.RunningScene).OfType<T>().FirstOrDefault();
 		}
 
-		// A tutorial level (tags 0-4), with the tutorial reached to its end.
+		// A level, with the tutorial reached to its end; a tag of another zone passes getLevelById's
+		// bound check too, as it is not in the tutorial zone.
 		static Level Open(CCApplication app, int tag)
 		{
 			var zone = GlobalGameSettings.currentSettings.SharedZoneDirector.SelectedZone;
@@ -52,7 +53,7 @@ namespace Tests
 			var level = Open(app, 0);
 			app.Tap(100, 400);
 			app.Wait(1.75f);
-			app.Drag(218, 350, 318, 250);
+			app.Drag(218, 255, 318, 155);
 			return level;
 		}
 
@@ -116,21 +117,23 @@ namespace Tests
 			var level = Open(app, 0);
 			var ball = level.Balls[0];
 			app.Tap(100, 400);
-			// Off the screen the ball is put back at the corner, where it touches two edges and
-			// dies twice; Level A's thresholds {2, 4, 9} then cost a star on the second time.
-			foreach (int stars in new[] { 3, 2 })
+			// Off the screen the ball is put back at the corner, where it touches two edges but
+			// dies once; Level A's thresholds {2, 4, 9} then cost a star on the third time.
+			// Each death comes right after the last respawn, while the last red flash still fades.
+			foreach (int stars in new[] { 3, 3, 2 })
 			{
-				app.Wait(0.5f);
+				app.Wait(0.2f);
 				int deaths = level.Statistics.currentDeathes;
 				ball.SetNewPosition(-60, 240);
 				Assert.True(WaitFor(app, () => level.Statistics.currentDeathes > deaths, 1));
+				Assert.Equal(deaths + 1, level.Statistics.currentDeathes);
 				Assert.Equal(stars, level.Statistics.Stars);
 				Assert.True(WaitFor(app, () => !ball.isDead, 5));
 			}
 		}
 
 		[Fact]
-		public void ANewTouchClearsTheLine()
+		public void ANewTouchOrASecondFingerClearsTheLine()
 		{
 			var app = TestGame.Start();
 			var level = Open(app, 0);
@@ -139,6 +142,80 @@ namespace Tests
 			Assert.True(level.dotsController.dots.Count > 5);
 			app.Tap(700, 100);
 			Assert.Single(level.dotsController.dots);
+			// While a second finger is down, neither finger draws.
+			app.Down(500, 400);
+			app.Move(550, 350);
+			Assert.NotEmpty(level.dotsController.dots);
+			app.Down(700, 100, 1);
+			Assert.Empty(level.dotsController.dots);
+			app.Move(600, 300);
+			Assert.Empty(level.dotsController.dots);
+		}
+
+		// A level started by a touch, with its ball put at (x, y).
+		static Level PlayAt(CCApplication app, int tag, float x, float y)
+		{
+			var level = Open(app, tag);
+			app.Tap(700, 450);
+			level.Balls[0].SetNewPosition(x, y);
+			return level;
+		}
+
+		[Fact]
+		public void TheLaserKillsUntilTheBallTouchesItsSwitch()
+		{
+			var app = TestGame.Start();
+			var level = PlayAt(app, 3, 604, 300);
+			var ball = level.Balls[0];
+			Assert.True(WaitFor(app, () => level.Statistics.currentDeathes == 1, 1));
+			Assert.True(WaitFor(app, () => !ball.isDead, 5));
+			ball.SetNewPosition(120, 140);
+			Assert.True(WaitFor(app, () => !level.LevelObjects.OfType<Lazer>().Single().Active, 1));
+			ball.SetNewPosition(604, 300);
+			app.Wait(0.5f);
+			Assert.Equal(1, level.Statistics.currentDeathes);
+		}
+
+		[Fact]
+		public void TheToggleBuildsItsWall()
+		{
+			var app = TestGame.Start();
+			var level = PlayAt(app, 44, 570, 60);
+			Func<int> walls = () =>
+			{
+				int n = 0;
+				for (var body = level._world.BodyList; body != null; body = body.Next)
+					n += level.BorderList.Contains(body.UserData) ? 1 : 0;
+				return n;
+			};
+			int before = walls();
+			Assert.True(WaitFor(app, () => walls() == before + 1, 1));
+		}
+
+		[Fact]
+		public void APortalSendsTheBallToItsOtherEnd()
+		{
+			var app = TestGame.Start();
+			var level = PlayAt(app, 27, 192, 99);
+			Assert.True(WaitFor(app, () => CCPoint.Distance(level.Balls[0].Position, new CCPoint(83, 222)) < 20, 1));
+		}
+
+		[Fact]
+		public void ATakenStarFliesToTheGoal()
+		{
+			var app = TestGame.Start();
+			var level = PlayAt(app, 14, 439, 189);
+			var star = level.LevelObjects.Single(o => o.GetType().Name == "Stuff");
+			Assert.True(WaitFor(app, () => CCPoint.Distance(star.Position, level.SaveZone.Position) < 5, 2));
+		}
+
+		[Fact]
+		public void ATurretShootsABallInItsRange()
+		{
+			var app = TestGame.Start();
+			var level = PlayAt(app, 24, 481, 103);
+			var ball = level.Balls[0];
+			Assert.True(WaitFor(app, () => { ball.SetNewPosition(481, 103); return ball.lives < 10; }, 5));
 		}
 
 		[Fact]

@@ -301,6 +301,9 @@ namespace LANVOLIX.Logic
                 (Parent as Level).bf.Color = CCColor3B.Red;
                 Parent.Unschedule(lvl.OnStep);
                 BackgroundFlash mw = (Parent as Level).bf;
+                // A death within a second of the last respawn finds the last flash still fading:
+                // it is taken off first, so its end does not remove the new flash and its actions.
+                mw.RemoveFromParent(true);
                 mw.RunAction(new CCSequence(
                         new CCSpawn(
                          new CCFadeTo(0.5f, 0),

@@ -69,8 +69,8 @@ namespace LANVOLIX.Logic
 			if (contact.FixtureB.Body.UserData is Ball || contact.FixtureA.Body.UserData is Ball)
 			{
 				var trippedBall = (contact.FixtureB.Body.UserData as Ball) ?? (contact.FixtureA.Body.UserData as Ball);
-				if (trippedBall.PositionX < 0 || trippedBall.PositionX > 800 ||
-				    trippedBall.PositionY < 0 || trippedBall.PositionY > 480)
+				if (!trippedBall.isDead && (trippedBall.PositionX < 0 || trippedBall.PositionX > 800 ||
+				    trippedBall.PositionY < 0 || trippedBall.PositionY > 480))
 				{
 				    trippedBall.Dead(level);
 				}

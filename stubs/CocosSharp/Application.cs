@@ -32,7 +32,10 @@ namespace CocosSharp
 		static TextReader input;
 		static TextWriter output;
 		readonly FrameTasks tasks = new FrameTasks();
-		CCTouch touch;
+		// The fingers on the screen by id, but for the one a menu holds.
+		readonly SortedDictionary<int, CCTouch> touches = new SortedDictionary<int, CCTouch>();
+		CCTouch menuTouch;
+		int menuFinger;
 		CCMenu touchMenu;
 		CCMenuItem touchItem;
 
@@ -157,38 +160,47 @@ namespace CocosSharp
 		{
 			foreach (var listener in Listeners<CCEventListenerTouchAllAtOnce>())
 				if (listener.Node != null)
-					handler(listener)?.Invoke(new List<CCTouch> { touch }, new CCEvent());
+					handler(listener)?.Invoke(touches.Values.ToList(), new CCEvent());
 		}
 
-		// A touch that starts on a menu item belongs to that menu; other touches go to the touch
-		// listeners.
-		public void Down(float x, float y)
+		// A finger is told by its id (0 unless given). A touch that starts on a menu item while no
+		// finger is down belongs to that menu; the touch listeners get the other fingers, all those
+		// on the screen with each event, as a phone does.
+		public void Down(float x, float y, int id = 0)
 		{
 			var point = new CCPoint(x, y);
-			touch = new CCTouch { Location = point, PreviousLocation = point, StartLocation = point };
+			var touch = new CCTouch { Location = point, PreviousLocation = point, StartLocation = point };
 			tasks.Run(() =>
 			{
-				touchMenu = null;
-				foreach (var menu in TopFirst().OfType<CCMenu>().Where(m => m.Enabled))
-					if ((touchItem = menu.ItemAt(point)) != null)
-					{
-						touchMenu = menu;
-						touchItem.Selected = true;
-						return;
-					}
+				if (touches.Count == 0 && (touchMenu == null || menuFinger == id))
+				{
+					touchMenu = null;
+					foreach (var menu in TopFirst().OfType<CCMenu>().Where(m => m.Enabled))
+						if ((touchItem = menu.ItemAt(point)) != null)
+						{
+							touchMenu = menu;
+							menuTouch = touch;
+							menuFinger = id;
+							touchItem.Selected = true;
+							return;
+						}
+				}
+				touches[id] = touch;
 				Send(l => l.OnTouchesBegan);
 			});
 		}
 
-		public void Move(float x, float y)
+		public void Move(float x, float y, int id = 0)
 		{
+			bool onMenu = touchMenu != null && menuFinger == id;
+			var touch = onMenu ? menuTouch : touches.GetValueOrDefault(id);
 			if (touch == null)
 				return;
 			touch.PreviousLocation = touch.Location;
 			touch.Location = new CCPoint(x, y);
 			tasks.Run(() =>
 			{
-				if (touchMenu == null)
+				if (!onMenu)
 				{
 					Send(l => l.OnTouchesMoved);
 					return;
@@ -204,15 +216,17 @@ namespace CocosSharp
 		}
 
 		// On a menu, the item under the finger at the end is activated.
-		public void Up(float x, float y)
+		public void Up(float x, float y, int id = 0)
 		{
+			bool onMenu = touchMenu != null && menuFinger == id;
+			var touch = onMenu ? menuTouch : touches.GetValueOrDefault(id);
 			if (touch == null)
 				return;
 			if (touch.Location != new CCPoint(x, y))
-				Move(x, y);
+				Move(x, y, id);
 			tasks.Run(() =>
 			{
-				if (touchMenu == null)
+				if (!onMenu)
 					Send(l => l.OnTouchesEnded);
 				else if (touchItem != null)
 				{
@@ -220,9 +234,13 @@ namespace CocosSharp
 					touchItem.Activate();
 				}
 			});
-			touch = null;
-			touchMenu = null;
-			touchItem = null;
+			if (!onMenu)
+				touches.Remove(id);
+			else
+			{
+				touchMenu = null;
+				touchItem = null;
+			}
 		}
 
 		public void Tap(float x, float y)

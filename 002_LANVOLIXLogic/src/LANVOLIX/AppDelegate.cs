@@ -16,6 +16,8 @@ namespace LANVOLIX
 		{
 			mainWindow.SetDesignResolutionSize(desiredWidth, desiredHeight, CCSceneResolutionPolicy.ShowAll);
 			GraphicsManager.InitGraphicsManager();
+			// As the loader does before it builds the main menu.
+			GraphicsManager.LoadMainMenu();
 			mainWindow.RunWithScene(new MainPage(mainWindow));
 		}
 	}

@@ -126,7 +126,16 @@ namespace Box2D.Dynamics
 					listener?.BeginContact(contact);
 			}
 			listener?.PreSolve(contact, new b2Manifold());
+			var solved = new b2ContactImpulse();
 
+			// Of the other body's fixtures the circle touches, only the deepest pushes and bounces it: a ball on two
+			// edges of a line at their shared vertex bounces off the edge it runs into, not off the vertex.
+			foreach (b2Fixture f in o.Fixtures)
+				if (f.Shape.Touch(c.Pos, r, o.Pos, o.Angle, out _, out float d) && d > depth)
+				{
+					listener?.PostSolve(contact, ref solved);
+					return;
+				}
 			float ic = c.InvMass, io = o.InvMass, sum = ic + io;
 			c.Pos += normal * (depth * ic / sum);
 			o.Pos -= normal * (depth * io / sum);
@@ -147,7 +156,6 @@ namespace Box2D.Dynamics
 				c.Vel += impulse * ic;
 				o.Vel -= impulse * io;
 			}
-			var solved = new b2ContactImpulse();
 			listener?.PostSolve(contact, ref solved);
 		}
 	}
