@@ -42,10 +42,14 @@ namespace Tests
         [Fact]
         public void ShopListsTheStoresProducts()
         {
-            Shop shop = OpenShop(TestGame.Start());
+            var app = TestGame.Start();
+            Shop shop = OpenShop(app);
             var products = Store.GetProducts(new[] { "zone1", "zone2", "full" });
             Assert.Equal(products.Select(p => p.Key + " " + p.Value), shop.Items.Select(item => item.name + " " + item.cost));
             Assert.All(shop.Items, item => Assert.Equal(Condition.notHave, item.condition));
+            // Each Buy button shows its price.
+            string screen = app.Screen();
+            Assert.All(products, p => Assert.Contains(p.Value.Replace(",00", "") + " RUB", screen));
         }
 
         [Fact]

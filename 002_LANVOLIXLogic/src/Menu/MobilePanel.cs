@@ -275,6 +275,7 @@ namespace LANVOLIX.Logic.Menu
                         Scale = 0.6f,
                         Color = new CCColor3B(0,192,242)
                     });
+                    BuyButtons[i].AddChild(Labels[i]);
                    
                     Menu.AddChild(BuyButtons[i]);
 

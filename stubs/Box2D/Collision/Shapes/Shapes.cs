@@ -80,11 +80,6 @@ namespace Box2D.Collision.Shapes
 			Array.Copy(vertices, Vertices, count);
 		}
 
-		public void SetAsBox(float hx, float hy)
-		{
-			Vertices = new[] { new b2Vec2(-hx, -hy), new b2Vec2(hx, -hy), new b2Vec2(hx, hy), new b2Vec2(-hx, hy) };
-		}
-
 		internal override float Area
 		{
 			get
