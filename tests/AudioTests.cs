@@ -26,7 +26,7 @@ namespace Tests
             for (int i = 0; i < 50 && level == null; i++)
             {
                 app.Wait(0.1f);
-                level = ShopTests.Find<Level>(app.MainWindow.DefaultDirector.RunningScene);
+                level = TestGame.Find<Level>(app.MainWindow.DefaultDirector.RunningScene);
             }
             RutzAudio.Mech_Loop_2.Play(true);
             try

@@ -5,6 +5,7 @@ using CocosSharp;
 using LANVOLIX.Logic;
 using LANVOLIX.Logic.StoryMode;
 using Xunit;
+using static Tests.TestGame;
 
 namespace Tests
 {
@@ -14,25 +15,6 @@ namespace Tests
 	/// </summary>
 	public class ResultsTests
 	{
-		static T Find<T>(CCNode node) where T : CCNode
-		{
-			if (node is T found)
-				return found;
-			if (node.Children != null)
-				foreach (CCNode child in node.Children)
-				{
-					var inner = Find<T>(child);
-					if (inner != null)
-						return inner;
-				}
-			return null;
-		}
-
-		static CCNode Running(CCApplication app)
-		{
-			return app.MainWindow.DefaultDirector.RunningScene;
-		}
-
 		/// <summary>
 		/// Plays level number index of zone zonePointer: dismisses the start overlay, lets run set
 		/// the run's statistics, puts the ball on the goal and waits for the results screen.

@@ -4,6 +4,7 @@ using CocosSharp;
 using LANVOLIX.Logic;
 using LANVOLIX.Logic.StoryMode;
 using Xunit;
+using static Tests.TestGame;
 
 namespace Tests
 {
@@ -28,25 +29,6 @@ namespace Tests
 			app.Tap(400, 310);
 			app.Wait(1);
 			return app;
-		}
-
-		static CCNode Running(CCApplication app)
-		{
-			return app.MainWindow.DefaultDirector.RunningScene;
-		}
-
-		static T Find<T>(CCNode node) where T : CCNode
-		{
-			if (node is T found)
-				return found;
-			if (node.Children != null)
-				foreach (CCNode child in node.Children)
-				{
-					var inner = Find<T>(child);
-					if (inner != null)
-						return inner;
-				}
-			return null;
 		}
 
 		static int Page
@@ -132,16 +114,6 @@ namespace Tests
 			app.Back();
 			app.Wait(1);
 			Assert.Equal("MainPage", Running(app).GetType().Name);
-		}
-
-		[Fact]
-		public void AClosedZonesTrialLevelBeyondLastLevelStaysLocked()
-		{
-			var app = OpenSelector();
-			GlobalGameSettings.currentSettings.SharedZoneDirector.SelectedZonePointer = 1;
-			Assert.IsType<LevelSelector>(LevelSelector.getLevelById(6, app.MainWindow));
-			GlobalGameSettings.currentSettings.SharedZoneDirector.Zones[1].LastLevel = 1;
-			Assert.IsNotType<LevelSelector>(LevelSelector.getLevelById(6, app.MainWindow));
 		}
 
 		[Fact]

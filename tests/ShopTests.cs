@@ -7,22 +7,12 @@ using LANVOLIX.Logic;
 using LANVOLIX.Logic.Menu;
 using LANVOLIX.Logic.StoryMode;
 using Xunit;
+using static Tests.TestGame;
 
 namespace Tests
 {
     public class ShopTests
     {
-        internal static T Find<T>(CCNode node) where T : CCNode
-        {
-            if (node is T found) return found;
-            for (int i = 0; i < node.ChildrenCount; i++)
-            {
-                T child = Find<T>(node.Children[i]);
-                if (child != null) return child;
-            }
-            return null;
-        }
-
         // Opens the shop with the main menu's gear, as a player does.
         static Shop OpenShop(CCApplication app)
         {

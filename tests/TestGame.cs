@@ -27,5 +27,24 @@ namespace Tests
 			Android.App.Activity.Launch<LANVOLIX.MainActivity>();
 			return CCApplication.SharedApplication;
 		}
+
+		public static CCNode Running(CCApplication app)
+		{
+			return app.MainWindow.DefaultDirector.RunningScene;
+		}
+
+		// The first node of type T in the tree, depth first.
+		public static T Find<T>(CCNode node) where T : CCNode
+		{
+			if (node is T found)
+				return found;
+			for (int i = 0; i < node.ChildrenCount; i++)
+			{
+				T inner = Find<T>(node.Children[i]);
+				if (inner != null)
+					return inner;
+			}
+			return null;
+		}
 	}
 }
