@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using Android.Runtime;
 using Xamarin.GoogleAnalyticsV2.Tracking;
 using Xunit;
@@ -17,18 +16,7 @@ namespace Tests
 
 		static GoogleAnalytics NewAnalytics () => GoogleAnalytics.GetInstance (new Android.Content.Context ());
 
-		static string Output (Action action)
-		{
-			var old = Console.Out;
-			var text = new StringWriter ();
-			Console.SetOut (text);
-			try {
-				action ();
-			} finally {
-				Console.SetOut (old);
-			}
-			return text.ToString ().Trim ();
-		}
+		static string Output (Action action) => TestGame.Printed (action).Trim ();
 
 		static readonly Dictionary<string, string> view = new Dictionary<string, string> {
 			{ ModelFields.HitType, ModelFields.AppView }, { ModelFields.AppScreen, "Main menu" },

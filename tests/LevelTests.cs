@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using CocosSharp;
 using LANVOLIX.Logic;
@@ -7,6 +6,7 @@ using LANVOLIX.Logic.LevelObjects;
 using LANVOLIX.Logic.Menu;
 using LANVOLIX.Logic.StoryMode;
 using Xunit;
+using static Tests.TestGame;
 
 namespace Tests
 {
@@ -15,14 +15,6 @@ namespace Tests
 	/// </summary>
 	public class LevelTests
 	{
-		static IEnumerable<CCNode> Nodes(CCNode node)
-		{
-			yield return node;
-			for (int i = 0; i < node.ChildrenCount; i++)
-				foreach (var child in Nodes(node.Children[i]))
-					yield return child;
-		}
-
 		static T Shown<T>(CCApplication app)
 		{
 			return Nodes(app.MainWindow.DefaultDirector.RunningScene).OfType<T>().FirstOrDefault();

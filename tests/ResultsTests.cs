@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using CocosSharp;
 using LANVOLIX.Logic;
@@ -139,14 +138,10 @@ namespace Tests
 		{
 			var app = TestGame.Start();
 			Finish(app, 0, 0, s => Run(s, 21, 0, 1));
-			var console = Console.Out;
-			var printed = new StringWriter();
-			Console.SetOut(printed);
-			try { app.Tap(400, 80); }
-			finally { Console.SetOut(console); }
-			Assert.Contains("VK post: ", printed.ToString());
-			Assert.Contains("уровень в RUTZ всего за 21 секунду, при этом ни разу не умерев!", printed.ToString());
-			Assert.Contains("VK attachment: https://vk.com/rutzgame", printed.ToString());
+			string printed = Printed(() => app.Tap(400, 80));
+			Assert.Contains("VK post: ", printed);
+			Assert.Contains("уровень в RUTZ всего за 21 секунду, при этом ни разу не умерев!", printed);
+			Assert.Contains("VK attachment: https://vk.com/rutzgame", printed);
 		}
 
 		[Fact]

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using CocosSharp;
 using LANVOLIX.Logic;
 using LANVOLIX.Logic.Effects;
 using LANVOLIX.Logic.Menu;
 using Xunit;
+using static Tests.TestGame;
 
 namespace Tests
 {
@@ -15,27 +15,9 @@ namespace Tests
 	/// </summary>
 	public class StartTests
 	{
-		static IEnumerable<CCNode> Nodes(CCNode node)
-		{
-			yield return node;
-			for (int i = 0; i < node.ChildrenCount; i++)
-				foreach (var child in Nodes(node.Children[i]))
-					yield return child;
-		}
-
 		static IEnumerable<CCNode> Shown(CCApplication app)
 		{
 			return Nodes(app.MainWindow.DefaultDirector.RunningScene);
-		}
-
-		static string Printed(Action run)
-		{
-			var console = Console.Out;
-			var printed = new StringWriter();
-			Console.SetOut(printed);
-			try { run(); }
-			finally { Console.SetOut(console); }
-			return printed.ToString();
 		}
 
 		static PanelLayer Panel(CCApplication app, bool shop)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using CocosSharp;
 using Xunit;
@@ -26,6 +27,25 @@ namespace Tests
 			CCApplication.Input = new StringReader("");
 			Android.App.Activity.Launch<LANVOLIX.MainActivity>();
 			return CCApplication.SharedApplication;
+		}
+
+		public static IEnumerable<CCNode> Nodes(CCNode node)
+		{
+			yield return node;
+			for (int i = 0; i < node.ChildrenCount; i++)
+				foreach (var child in Nodes(node.Children[i]))
+					yield return child;
+		}
+
+		// What run prints on standard output.
+		public static string Printed(Action run)
+		{
+			var console = Console.Out;
+			var printed = new StringWriter();
+			Console.SetOut(printed);
+			try { run(); }
+			finally { Console.SetOut(console); }
+			return printed.ToString();
 		}
 
 		public static CCNode Running(CCApplication app)
