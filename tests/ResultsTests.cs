@@ -64,14 +64,16 @@ namespace Tests
 		}
 
 		[Fact]
-		public void TheRunIsSavedAndAWorseOneKeepsTheBest()
+		public void TheRunIsSavedAndAWorseOneKeepsTheBestAndTheWinIsReported()
 		{
 			var app = TestGame.Start();
-			Finish(app, 0, 0, s => Run(s, 20, 1, 4));
+			string printed = Printed(() => Finish(app, 0, 0, s => Run(s, 20, 1, 4)));
+			Assert.Contains("eventAction=Completed eventLabel=1|4|", printed);
 			var saved = GameSettings.ReadSettings().LevelResults[0];
 			Assert.Equal(new[] { 20, 1, 4 }, new[] { saved.Time, saved.Deathes, saved.LineCount });
 
-			Finish(app, 0, 0, s => Run(s, 30, 3, 2));
+			printed = Printed(() => Finish(app, 0, 0, s => Run(s, 30, 3, 2)));
+			Assert.Contains("eventAction=CompletedAgain eventLabel=3|2|", printed);
 			saved = GameSettings.ReadSettings().LevelResults[0];
 			Assert.Equal(new[] { 20, 1, 2 }, new[] { saved.Time, saved.Deathes, saved.LineCount });
 		}
@@ -110,13 +112,14 @@ namespace Tests
 		}
 
 		[Fact]
-		public void MenuGoesToTheSelector()
+		public void MenuGoesToTheSelectorWithTheNextLevelOpen()
 		{
 			var app = TestGame.Start();
 			Finish(app, 0, 0);
 			app.Tap(46, 437);
 			app.Wait(4);
 			Assert.IsType<LevelSelector>(Running(app));
+			Assert.Equal(1, GameSettings.ReadSettings().SharedZoneDirector.Zones[0].LastLevel);
 		}
 
 		[Fact]
@@ -157,12 +160,27 @@ namespace Tests
 		}
 
 		[Fact]
-		public void AMissedChallengeGivesNothing()
+		public void EarlierChallengesAreScoredOnTheRunsOwnValues()
+		{
+			// The first challenge (15 s) is done, the second (lines of 800 in all) is played.
+			var app = TestGame.Start();
+			GlobalGameSettings.currentSettings.LevelResults[5] = new StoryModeLevelResults { Time = 40, TotalLinesLength = 2000, Scores = new[] { true, false, false, false, false }.ToList() };
+			Finish(app, 1, 0, s => { Run(s, 12, 0, 1); s.TotalLineWidth = 400; });
+			app.Wait(3);
+			// 12 s of 15: 10 * 2 * (100 - 100 * 12 / 15) + 500; 400 of 800: 1000 * 2 * (800 / 400 - 1) + 500.
+			Assert.Contains("\"" + (900 + 2500) + "\"", app.Screen());
+		}
+
+		[Fact]
+		public void AMissedChallengeGivesNothingAndASkipShowsTheScore()
 		{
 			var app = WithChallenge();
 			var level = Finish(app, 1, 0, s => Run(s, 16, 0, 1));
 			Assert.Equal(0, GlobalGameSettings.currentSettings.Boolatin);
 			Assert.Equal(0, level.Achive.indexOfLastTrial());
+			// A tap skips the animation, and the score shows in full: the base 400.
+			app.Tap(400, 240);
+			Assert.Contains("\"400\"", app.Screen());
 		}
 	}
 }

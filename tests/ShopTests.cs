@@ -96,6 +96,12 @@ namespace Tests
             buyWithCurrency.Invoke(menu, new object[] { null });
             Assert.True(zone.isOpened);
             Assert.Equal(0, settings.Boolatin);
+
+            // Closing the app saves the unlock.
+            LANVOLIX.MainActivity.m.Finish();
+            TestGame.Start(StateTests.SavedXml());
+            Assert.True(GlobalGameSettings.getZoneById(1).isOpened);
+            Assert.Equal(0, GlobalGameSettings.currentSettings.Boolatin);
         }
     }
 }

@@ -31,6 +31,15 @@ namespace Tests
 			var screen = TestGame.Start().Screen();
 			foreach (var texture in new[] { "MainMenu/MenuButtonPlay", "MainMenu/Restore", "MainMenu/BlueStar", "LevelResult/VK", "LevelResult/FaceBook", "MainMenu/NewGear", "MainMenu/EXIT" })
 				Assert.Contains(texture, screen);
+
+			// After a muted start the arm's sound button shows the sound off.
+			var audio = LANVOLIX.Logic.AudioManager.AudioManager.DefaultManager;
+			audio.Mute = true;
+			GameSettings.WriteSettings(GlobalGameSettings.currentSettings);
+			audio.Mute = false;
+			screen = TestGame.Start(StateTests.SavedXml()).Screen();
+			audio.Mute = false;
+			Assert.Contains("MainMenu/MenuSoundOff", screen);
 		}
 
 		[Fact]
@@ -94,6 +103,10 @@ namespace Tests
 			Assert.True(credits._isOpen);
 			Assert.Equal(510, credits.PositionX);
 			Assert.Equal(10, credits.content.ChildrenCount);
+			// A drag down moves the content against its upward scroll.
+			float y = credits.content.PositionY;
+			app.Execute("drag 650 300 650 200");
+			Assert.True(credits.content.PositionY < y);
 		}
 
 		[Fact]

@@ -13,7 +13,7 @@ namespace Tests
 	/// </summary>
 	public class StateTests
 	{
-		static string SavedXml()
+		internal static string SavedXml()
 		{
 			return File.ReadAllText(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".lanvolix", "settings.xml"));
 		}

@@ -888,19 +888,10 @@ namespace LANVOLIX.Logic
 				TotalLinesLength = Statistics.TotalLineWidth,
 				LineLength = currentLineWidth
 			};
-			// The challenge being played judges the run; once only the combos are left, all three
-			// challenges count.
-			AnyTrial trial = Achive.CurrentTrial();
-			if (trial != null)
+			// Every challenge keeps the run's values, so the earlier ones are scored on them too.
+			foreach (AnyTrial t in Achive.TrialList)
 			{
-				trial.Consider(rd);
-			}
-			else
-			{
-				foreach (AnyTrial t in Achive.TrialList)
-				{
-					t.Consider(rd);
-				}
+				t.Consider(rd);
 			}
 		}
 	}

@@ -71,8 +71,10 @@ namespace CocosSharp
 
 		internal override Action<float> Begin(CCNode t)
 		{
+			// Relative: whatever moved the node since the last frame is carried into the start point.
 			var from = t.Position;
-			return f => t.Position = from + delta * f;
+			var last = from;
+			return f => { from += t.Position - last; t.Position = last = from + delta * f; };
 		}
 	}
 

@@ -33,6 +33,7 @@ namespace LANVOLIX
 		protected override void OnPause()
 		{
 			base.OnPause();
+			GameSettings.WriteSettings(GlobalGameSettings.currentSettings);
 			// Metric 16 goes out with the next hit when the player leaves without having played.
 			if (MainMenuLayer.EnteredGameNoPlay)
 			{

@@ -143,8 +143,9 @@ namespace LANVOLIX.Logic.Menu
 			// positions are relative to it.
 			var KickStarter = new CCMenu() { Position = new CCPoint(226, 160) };
 
-			Sound = new CCMenuItemImage(new CCSprite("images/MainMenu/MenuSoundOn"),
-				new CCSprite("images/MainMenu/MenuSoundOn"),
+			string soundImage = AudioManager.AudioManager.DefaultManager.Mute ? "images/MainMenu/MenuSoundOff" : "images/MainMenu/MenuSoundOn";
+			Sound = new CCMenuItemImage(new CCSprite(soundImage),
+				new CCSprite(soundImage),
 				Sound_OnButtonTap) { Position = new CCPoint(-61.5f, 122) };
 			Sound.ZoomBehaviorOnTouch = false;
 

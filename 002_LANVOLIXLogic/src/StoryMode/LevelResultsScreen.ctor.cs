@@ -9,8 +9,8 @@ namespace LANVOLIX.Logic.StoryMode
     public partial class LevelResultsScreen
     {
         /// <summary>
-        /// Judges the challenge that was played (a met one is marked, the next one opens and one
-        /// Boolatin is awarded), saves the run, and lays out the run's statistics, the score, the
+        /// Reports the win, judges the challenge that was played (a met one is marked, the next one
+        /// opens and one Boolatin is awarded), saves the run, opens the next level, and lays out the run's statistics, the score, the
         /// challenge plates and the buttons. On a first visit the challenge is not judged, because
         /// the player did not see it; the first one is shown instead. A tap before the buttons show
         /// skips the animation.
@@ -21,6 +21,13 @@ namespace LANVOLIX.Logic.StoryMode
             zone = saveZone;
             var achive = level.Achive;
             isFirstTime = !GlobalGameSettings.currentSettings.LevelResults.ContainsKey(level.LevelTag);
+            var run = level.Statistics;
+            MainPage.analyt.Level(level.LevelTag.ToString(), level._levelName, isFirstTime ? "Completed" : "CompletedAgain", run.currentDeathes + "|" + run.TotalLines, run.currentTime);
+            MainPage.analyt.Level(level.LevelTag.ToString(), level._levelName, "Line_Count", null, run.TotalLines);
+            if (run.TotalLines > 0)
+            {
+                MainPage.analyt.Level(level.LevelTag.ToString(), level._levelName, "Line_AVG_Length", null, (int)(run.TotalLineWidth / run.TotalLines));
+            }
             int index = achive == null ? 5 : achive.indexOfLastTrial();
             // The balance before the award; the "+1" refreshes it from the saved total on arrival.
             bullatinsLabel = new CCLabelTtf(GlobalGameSettings.currentSettings.Boolatin.ToString(), "Font", 36)
@@ -46,6 +53,8 @@ namespace LANVOLIX.Logic.StoryMode
                 }
             }
             SaveData();
+            // The won level opens the next one (saved) now, so Menu and Retry leave it open too.
+            bool canGoNext = zone.ApplyProgress();
             if (achive != null)
             {
                 achive.UpdateTrials();
@@ -79,27 +88,26 @@ namespace LANVOLIX.Logic.StoryMode
             Menu = new CCMenuItemImage(new CCSprite("images/LevelResult/Button"), new CCSprite("images/LevelResult/Button"), EventHandler1) { Position = new CCPoint(46, 437), Scale = 0.7f };
             Sound = new CCMenuItemImage(new CCSprite("images/LevelResult/Button"), new CCSprite("images/LevelResult/Button"), Music_OnButtonTap) { Position = new CCPoint(144, 434), Scale = 0.7f };
             Retry = new CCMenuItemImage(new CCSprite("images/LevelResult/Button"), new CCSprite("images/LevelResult/Button"), EventHandler2) { Position = new CCPoint(575, 87), Scale = 0.7f };
-            // Opens the level after this one (saved), then plays it, or at a zone's end goes on to
-            // the next zone in the selector (the tutorial's end from the tutorial).
+            // Plays the level after this one, or at a zone's end goes on to the next zone in the
+            // selector (the tutorial's end from the tutorial).
             Next = new CCMenuItemImage(new CCSprite("images/LevelResult/Button"), new CCSprite("images/LevelResult/Button"), item =>
             {
                 Next.Enabled = false;
-                zone.GoToNextLevel(Window, zone.ApplyProgress());
+                zone.GoToNextLevel(Window, canGoNext);
             }) { Position = new CCPoint(693, 107), Scale = 0.7f };
             Next.AddChild(new CCSprite("images/LevelResult/PlaySymbol") { Position = Next.ContentSize.Center });
             menu = new CCMenu(Menu, Retry, Next, Sound) { Position = CCPoint.Zero };
             Share_VK = new CCMenuItemImage(new CCSprite("images/LevelResult/Button"), new CCSprite("images/LevelResult/Button"), ShareVK_OnButtonTap) { Position = new CCPoint(400, 80), Scale = 0.7f };
             Share_VK.AddChild(new CCSprite("images/LevelResult/VK") { Position = Share_VK.ContentSize.Center });
             menuForVk = new CCMenu(Share_VK) { Position = CCPoint.Zero };
-            // Waits below the screen until the animation slides it in.
-            shareNode = new CCNode { Position = new CCPoint(0, -200) };
+            // Waits below the screen when a met challenge's animation slides it in.
+            shareNode = new CCNode { Position = new CCPoint(0, isTrialCompleated ? -200 : 0) };
             shareNode.AddChild(menuForVk);
             AddChild(shareNode);
 
             if (achive == null || index > 4)
             {
                 // Nothing to animate: no challenges, or all of them done.
-                shareNode.Position = CCPoint.Zero;
                 AddChild(menu);
                 AddChild(new CCSprite("images/LevelResult/Replay") { Position = Retry.Position }, 1);
                 AddChild(new CCSprite("images/LevelResult/MenuButton") { Position = Menu.Position }, 1);
@@ -194,6 +202,9 @@ namespace LANVOLIX.Logic.StoryMode
                     if (menu.Parent == null)
                     {
                         SkipAnimation();
+                        // The skip also stopped the score counter: its final tick shows the end value.
+                        _labelToAnim.Tag = _valueToAnim;
+                        animLabelScheduler(0);
                     }
                 }
             }, this);

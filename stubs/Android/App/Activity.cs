@@ -11,11 +11,15 @@ namespace Android.App
 
 		/// <summary>
 		/// Creates the activity and calls OnCreate with no saved state, as Android does when the app starts.
+		/// OnCreate runs the app; when it returns the app is closed, so the activity is paused unless
+		/// finishing already paused it.
 		/// </summary>
 		public static T Launch<T>() where T : Activity, new()
 		{
 			var activity = new T();
 			activity.OnCreate(null);
+			if (!activity.IsFinishing)
+				activity.OnPause();
 			return activity;
 		}
 
