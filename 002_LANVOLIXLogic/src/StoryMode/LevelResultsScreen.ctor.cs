@@ -10,8 +10,8 @@ namespace LANVOLIX.Logic.StoryMode
     {
         /// <summary>
         /// Reports the win, judges the challenge that was played (a met one is marked, the next one
-        /// opens and one Boolatin is awarded), saves the run, opens the next level, and lays out the run's statistics, the score, the
-        /// challenge plates and the buttons. On a first visit the challenge is not judged, because
+        /// opens and one Boolatin is awarded), saves the run, opens the next level, and lays out the
+        /// run's statistics, the score, the challenge plates and the buttons. On a first visit the challenge is not judged, because
         /// the player did not see it; the first one is shown instead. A tap before the buttons show
         /// skips the animation.
         /// </summary>
