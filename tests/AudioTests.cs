@@ -1,9 +1,12 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Threading;
 using CocosSharp;
 using LANVOLIX.Logic;
 using LANVOLIX.Logic.AudioManager;
+using LANVOLIX.Logic.StoryMode;
 using Microsoft.Xna.Framework.Audio;
 using Xunit;
 
@@ -11,10 +14,65 @@ namespace Tests
 {
     public class AudioTests
     {
+        static SoundEffectInstance Instance(AudioUnitEffect unit)
+        {
+            return (SoundEffectInstance)typeof(AudioUnitEffect).GetField("audioInstance", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(unit);
+        }
+
         static float Volume(AudioUnitEffect unit)
         {
-            var instance = (SoundEffectInstance)typeof(AudioUnitEffect).GetField("audioInstance", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(unit);
-            return instance.Volume;
+            return Instance(unit).Volume;
+        }
+
+        static int PlayCount(AudioUnitEffect unit)
+        {
+            return (int)typeof(AudioUnitEffect).GetField("PlayCount", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(unit);
+        }
+
+        static Level Open(CCApplication app, int tag)
+        {
+            app.MainWindow.DefaultDirector.ReplaceScene(LevelSelector.getLevelById(tag, app.MainWindow));
+            app.Wait(0.1f);
+            return TestGame.Find<Level>(TestGame.Running(app));
+        }
+
+        [Fact]
+        public void ALevelsLoopStopsWhenItIsLeftAndAStoppedSoundStaysStopped()
+        {
+            var app = TestGame.Start();
+            RutzAudio.LevelObjectsBlock.LoadBlock(); // as the loader does for a level
+            Open(app, 13); // level 14 runs the machine loop
+            Assert.Equal(SoundState.Playing, Instance(RutzAudio.Mech_Loop_2).State);
+            var level = Open(app, 15);
+            Assert.NotEqual(SoundState.Playing, Instance(RutzAudio.Mech_Loop_2).State);
+
+            // Level 16's periodic creak (first after 2 s), stopped, plays no more.
+            var creak = TestGame.Nodes(level).OfType<SoundInstanse>().First(n => n.GetType().Name == "MetalScrew");
+            creak.Stop();
+            app.Wait(3);
+            Assert.Equal(0, PlayCount(RutzAudio.Metal_creak));
+        }
+
+        [Fact]
+        public void PlayNotRepeatedWaitsOnlyWhileTheSoundPlays()
+        {
+            TestGame.Start();
+            var effect = RutzAudio.ButtonPress;
+            effect.Stop();
+            effect.Play();
+            effect.PlayNotRepeated();
+            Assert.Equal(1, PlayCount(effect));
+            Thread.Sleep(300); // the 50 ms sound has ended
+            effect.PlayNotRepeated();
+            Assert.Equal(2, PlayCount(effect));
+
+            RutzAudio.LevelSelectorAndFirstZoneBlock.LoadBlock(); // as the loader does for zone I
+            var music = RutzAudio.FirstTheme;
+            music.PlayNotRepeated();
+            music.Stop();
+            music.PlayNotRepeated();
+            Assert.False(music.isPaused);
+            music.Stop();
         }
 
         [Fact]

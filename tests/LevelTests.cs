@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using CocosSharp;
 using LANVOLIX.Logic;
 using LANVOLIX.Logic.LevelObjects;
@@ -168,20 +169,32 @@ namespace Tests
 			Assert.Equal(1, level.Statistics.currentDeathes);
 		}
 
+		static object Field(object o, string name)
+		{
+			return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+		}
+
 		[Fact]
 		public void TheToggleBuildsItsWall()
 		{
 			var app = TestGame.Start();
-			var level = PlayAt(app, 44, 570, 60);
+			var level = Open(app, 44);
+			app.Tap(700, 450);
 			Func<int> walls = () =>
 			{
 				int n = 0;
 				for (var body = level._world.BodyList; body != null; body = body.Next)
-					n += level.BorderList.Contains(body.UserData) ? 1 : 0;
+					n += body.UserData?.GetType().Name == "ToggleWall" ? 1 : 0;
 				return n;
 			};
-			int before = walls();
-			Assert.True(WaitFor(app, () => walls() == before + 1, 1));
+			// The switched walls start without a body; a reset before any hit leaves the switches ready.
+			Assert.Equal(0, walls());
+			level.Reset();
+			level.Balls[0].SetNewPosition(570, 60);
+			Assert.True(WaitFor(app, () => walls() == 1, 1));
+			var toggle = level.LevelObjects.Single(o => o.GetType().Name == "Toggle" && o.Position.Equals(new CCPoint(570, 60)));
+			app.Wait(0.6f);
+			Assert.Equal(-90, ((CCSprite)Field(toggle, "stick")).Rotation, 1);
 		}
 
 		[Fact]
@@ -199,6 +212,16 @@ namespace Tests
 			var level = PlayAt(app, 14, 439, 189);
 			var star = level.LevelObjects.Single(o => o.GetType().Name == "Stuff");
 			Assert.True(WaitFor(app, () => CCPoint.Distance(star.Position, level.SaveZone.Position) < 5, 2));
+
+			// A reset during the flight brings it back for good.
+			level.Reset();
+			var start = star.Position;
+			level.Balls[0].SetNewPosition(start.X, start.Y);
+			app.Wait(0.2f);
+			level.Balls[0].SetNewPosition(700, 400);
+			level.Reset();
+			app.Wait(1.5f);
+			Assert.Equal(start, star.Position);
 		}
 
 		[Fact]
@@ -207,6 +230,10 @@ namespace Tests
 			var app = TestGame.Start();
 			var level = PlayAt(app, 24, 481, 103);
 			var ball = level.Balls[0];
+			// The turret in range gives up its idle turn to aim.
+			var turret = level.LevelObjects.OfType<Turel>().OrderBy(t => CCPoint.Distance(t.Position, ball.Position)).First();
+			app.Wait(0.1f);
+			Assert.Null(Field(turret, "freeAction"));
 			Assert.True(WaitFor(app, () => { ball.SetNewPosition(481, 103); return ball.lives < 10; }, 5));
 		}
 

@@ -61,6 +61,8 @@ namespace Tests
 			Assert.Contains("Deaths 2", screen);
 			Assert.Contains("Lines 3", screen);
 			Assert.Contains("Time limit:", screen);
+			// The plates' shaft is tiled from whole 60-wide fragments over 800.
+			Assert.Contains(Nodes(Running(app)).OfType<CCSprite>(), s => s.ContentSize.Width == 780);
 		}
 
 		[Fact]
@@ -69,6 +71,8 @@ namespace Tests
 			var app = TestGame.Start();
 			string printed = Printed(() => Finish(app, 0, 0, s => Run(s, 20, 1, 4)));
 			Assert.Contains("eventAction=Completed eventLabel=1|4|", printed);
+			// The win's own dimensions and metrics go out with it.
+			Assert.Contains("customMetric3=1", printed.Split('\n').Single(l => l.Contains("eventAction=Completed ")));
 			var saved = GameSettings.ReadSettings().LevelResults[0];
 			Assert.Equal(new[] { 20, 1, 4 }, new[] { saved.Time, saved.Deathes, saved.LineCount });
 
@@ -140,10 +144,10 @@ namespace Tests
 		public void SharePostsTheResult()
 		{
 			var app = TestGame.Start();
-			Finish(app, 0, 0, s => Run(s, 21, 0, 1));
+			Finish(app, 0, 0, s => Run(s, 20, 0, 1));
 			string printed = Printed(() => app.Tap(400, 80));
 			Assert.Contains("VK post: ", printed);
-			Assert.Contains("уровень в RUTZ всего за 21 секунду, при этом ни разу не умерев!", printed);
+			Assert.Contains("уровень в RUTZ всего за 20 секунд, при этом ни разу не умерев!", printed);
 			Assert.Contains("VK attachment: https://vk.com/rutzgame", printed);
 		}
 
@@ -168,6 +172,17 @@ namespace Tests
 			Finish(app, 1, 0, s => { Run(s, 12, 0, 1); s.TotalLineWidth = 400; });
 			app.Wait(3);
 			// 12 s of 15: 10 * 2 * (100 - 100 * 12 / 15) + 500; 400 of 800: 1000 * 2 * (800 / 400 - 1) + 500.
+			Assert.Contains("\"" + (900 + 2500) + "\"", app.Screen());
+		}
+
+		[Fact]
+		public void WithAllChallengesOpenTheTripleBonusNeedsAllThree()
+		{
+			// Time and length met, wall touches (10) missed: the two challenges' points, no bonus.
+			var app = TestGame.Start();
+			GlobalGameSettings.currentSettings.LevelResults[5] = new StoryModeLevelResults { Time = 40, TotalLinesLength = 2000, Scores = new[] { true, true, true, true, true }.ToList() };
+			Finish(app, 1, 0, s => { Run(s, 12, 0, 1); s.TotalLineWidth = 400; s.TouchesWithBorders = 20; });
+			app.Wait(3);
 			Assert.Contains("\"" + (900 + 2500) + "\"", app.Screen());
 		}
 

@@ -329,8 +329,9 @@ namespace LANVOLIX.Logic
                                 if (Killer is HeavyMine)
                                 {
 				                    // Removes the pinning schedule added above before the ball is
-				                    // hidden.
+				                    // hidden, and keeps only the bounds check, as Dead does.
 				                    UnscheduleAll();
+				                    Schedule(OnStep);
                                     Visible = false;
                                     HeavyMine mine = Killer as HeavyMine;
                                     mine.Visible = false;

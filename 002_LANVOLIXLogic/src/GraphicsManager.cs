@@ -71,14 +71,13 @@ namespace LANVOLIX.Logic{
 		}
 		public static void LoadResourses(List<string>resousrses, string errorPrefix="LoadResourses ERROR" ){
 			CCTextureCache texCache = CCTextureCache.SharedTextureCache;
-			// The try wraps the whole loop, so the first failing path stops loading and later
-			// paths in the list are skipped.
-			try{
-				foreach(string image_url in resousrses){
+			// The try sits inside the loop, so one failing path does not stop the rest from loading.
+			foreach(string image_url in resousrses){
+				try{
 					texCache.AddImage (image_url);
+				}catch(Exception e){
+					Console.WriteLine("{0}:{1}",errorPrefix,e.ToString());
 				}
-			}catch(Exception e){
-				Console.WriteLine("{0}:{1}",errorPrefix,e.ToString());
 			}
 		}
 		static void UnloadResourses(List<string>resourses, string errorPrefix="UnloadResourses ERROR"){

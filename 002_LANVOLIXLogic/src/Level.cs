@@ -225,6 +225,8 @@ namespace LANVOLIX.Logic
 			}
 			for (int m = 0; m < Balls.Count; m++)
 			{
+				// Each ball searches the trials anew.
+				flagTIME = flagLINES = false;
 				if (Achive != null&&GlobalGameSettings.currentSettings.LevelResults.ContainsKey(LevelTag))
 				{
 					// The loop stops only once both flags are set, so a later matching trial of
@@ -395,7 +397,7 @@ namespace LANVOLIX.Logic
 			}
 			// The timer is hidden and both counters are zeroed when no time trial applies, or when
 			// the time is 0 or negative. For example, a Time of -3 formats as "0:0-3".
-			if (TrialTimer.Text == "0:0"||TrialTimer.Text.Contains("-")||TrialTimer.Text=="")
+			if (TrialTimer.Text == "0:00"||TrialTimer.Text.Contains("-")||TrialTimer.Text=="")
 			{
 				TrialTimer.Opacity = 0;
 				timer = 0; count = 0;
@@ -666,7 +668,7 @@ namespace LANVOLIX.Logic
 						if(l.Y+LineLengthCircle.ContentSize.Height/2f>=480)
 							l.Y=480-LineLengthCircle.ContentSize.Height/2f;
 						if(l.X-LineLengthCircle.ContentSize.Width/2f<=0)
-							l.X=LineLengthCircle.ContentSize.Height/2f;
+							l.X=LineLengthCircle.ContentSize.Width/2f;
 						LineLengthCircle.Position=l;
 					}
 				}

@@ -35,7 +35,7 @@ namespace LANVOLIX.Logic
             }
 
             renderTexture.End();
-            return new CCSprite(ResourseManager.Images.TrialsAnimation.Shaft_png);
+            return new CCSprite(renderTexture.Texture);
         }
     }
 }

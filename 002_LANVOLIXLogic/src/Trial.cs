@@ -316,8 +316,8 @@ namespace LANVOLIX.Logic
                     if (challenge.isComplited(_level.Statistics))
                         dubl += 1;
                 }
-                // The condition here is also dubl > 1, not 3.
-                if (dubl > 1)
+                // Awarded only when all three challenges are complete.
+                if (dubl > 2)
                     Result += TripleTrialPoints;
                 for (int i = 0; i <= 2; i++)
                 {

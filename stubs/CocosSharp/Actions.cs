@@ -5,7 +5,7 @@ using System;
 
 namespace CocosSharp
 {
-	internal abstract class CCActionState
+	public abstract class CCActionState
 	{
 		// Returns the unused time (>= 0) when the action has ended, else -1.
 		public abstract float Step(float dt);

@@ -207,7 +207,14 @@ namespace CocosSharp
 
 		#region Actions
 
-		public void RunAction(CCAction action) => actions.Add(action.Start(this));
+		public CCActionState RunAction(CCAction action)
+		{
+			var state = action.Start(this);
+			actions.Add(state);
+			return state;
+		}
+
+		public void StopAction(CCActionState actionState) => actions.Remove(actionState);
 
 		public void AddAction(CCAction action, bool paused = false) => RunAction(action);
 

@@ -79,6 +79,12 @@ namespace CocosSharp
 			Texture = CCTextureCache.SharedTextureCache.AddImage(fileName);
 			ContentSize = texRectInPixels?.Size ?? Texture.ContentSizeInPixels;
 		}
+
+		public CCSprite(CCTexture2D texture) : this()
+		{
+			Texture = texture;
+			ContentSize = texture.ContentSizeInPixels;
+		}
 	}
 
 	public class CCSpriteBatchNode : CCNode

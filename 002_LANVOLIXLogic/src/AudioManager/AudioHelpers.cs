@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Microsoft.Xna.Framework.Graphics;
 using CocosSharp;
 using Microsoft.Xna.Framework.Audio;
@@ -17,6 +18,8 @@ namespace LANVOLIX.Logic.AudioManager
 		private string path;
 		SoundEffect audio;  //Как загрузить 
 		SoundEffectInstance audioInstance; // Как воспроизвести
+		// One-shot plays still sounding; finished ones are released at the next one-shot.
+		List<SoundEffectInstance> shots = new List<SoundEffectInstance>();
 		string filePrefix = "sounds/";
 		int PlayCount;
 		string wav = ".wav";
@@ -79,9 +82,15 @@ namespace LANVOLIX.Logic.AudioManager
 		{
 			try
 			{
-				// Only the SoundEffect reference is dropped; audioInstance stays alive and can
-				// still play, but new one-shot plays through audio will fail.
+				// The SoundEffect reference is dropped and the stored instance stopped and released,
+				// so plays fail until the next Load.
 				audio=null;
+				if(audioInstance!=null)
+				{
+					audioInstance.Stop();
+					audioInstance.Dispose();
+					audioInstance=null;
+				}
 			}
 			catch(Exception e) 
 			{
@@ -105,16 +114,15 @@ namespace LANVOLIX.Logic.AudioManager
 
 		public void PlayNotRepeated()
 		{
-			// PlayCount is only reset by Stop, so after one play this method stays silent until
-			// Stop is called.
-			if (this.PlayCount > 0) //Если эффект играется, то не подзвучиваем
+			// Silent while a play since the last Stop still sounds.
+			if (this.PlayCount > 0 && (audioInstance != null && audioInstance.State == SoundState.Playing || shots.Exists(shot => shot.State == SoundState.Playing))) //Если эффект играется, то не подзвучиваем
                 return;
 			Play ();
 		}
 
 		/// <summary>
 		/// Looped playback reuses the single stored instance; one-shot playback creates a new
-		/// instance each time so shots can overlap.
+		/// instance each time so shots can overlap, and releases those that have finished.
 		/// </summary>
 		public void Play(bool repeate = false, float pitch=0f, float position = 0f,float vol = float.NaN)
 		{
@@ -138,6 +146,11 @@ namespace LANVOLIX.Logic.AudioManager
 				}
 				else
 				{
+					foreach(var shot in shots.FindAll(s => s.State == SoundState.Stopped))
+					{
+						shot.Dispose();
+						shots.Remove(shot);
+					}
 					SoundEffectInstance temp =audio.CreateInstance ();
 					// Immediately replaced by Vol below, so the final volume is always Vol.
 					temp.Volume=LocalVolume*DefaultManager.TotalVolume;
@@ -145,6 +158,7 @@ namespace LANVOLIX.Logic.AudioManager
 					temp.Pitch=pitch;
 					temp.Volume=Vol; 
 					temp.Play();  
+					shots.Add(temp);
 				}
 				PlayCount++;
 			}
@@ -312,8 +326,7 @@ namespace LANVOLIX.Logic.AudioManager
 		public void Stop()
 		{
 			PlayCount=0;
-			// Only the main theme's flag is cleared, whatever unit is stopped.
-			RutzAudio.MainTheme._isPlaying = false;
+			_isPlaying = false;
 			try
 			{
 				audio.Stop ();
@@ -403,6 +416,8 @@ namespace LANVOLIX.Logic.AudioManager
 
 		public virtual void Stop()
 		{
+			// The schedule goes too, so no later step plays the sound again; Start begins anew.
+			UnscheduleAll ();
 			audioUnit.Stop ();
 		}
 	}

@@ -87,9 +87,8 @@ namespace LANVOLIX.Logic.Effects
             CCPoint ptStart = Origin;
             CCPoint ptEnd = Hand.Position;
 
-            // The 90 is in degrees but Atan2 gives radians, and Cos and Sin take radians, so the
-            // two units are mixed here.
-            double beta = 90 - Math.Atan2(
+            // Atan2, Cos and Sin all work in radians, so the right angle is Math.PI / 2.
+            double beta = Math.PI / 2 - Math.Atan2(
                 Math.Abs(ptEnd.Y - ptStart.Y), Math.Abs(ptEnd.X - ptStart.X));
             leftSideStart = new CCPoint(
                 (float)(ptStart.X - BrushWidth * Math.Cos(beta)),
@@ -106,7 +105,7 @@ namespace LANVOLIX.Logic.Effects
 
             solidLineDrawNode.DrawPolygon(new CCPoint[] { leftSideStart, rightSideStart, rightSideEnd, leftSideEnd },
                 4,
-                new CCColor4B((byte)30, (byte)30,  (byte)30, (byte)10),
+                LineColor,
                 0,
                 LineColor);
 
@@ -136,7 +135,7 @@ namespace LANVOLIX.Logic.Effects
         }
 
         /// <summary>
-        /// Only walks the segments and moves Destination to the last point; nothing is drawn here.
+        /// Only walks the segments; nothing is drawn here and Destination is left as it is.
         /// </summary>
         private void drawLine(float dashLength)
         {
@@ -162,7 +161,7 @@ namespace LANVOLIX.Logic.Effects
                 CCPoint leftSideEnd;
                 CCPoint rightSideEnd;
 
-                double beta = 90 - Math.Atan2(
+                double beta = Math.PI / 2 - Math.Atan2(
                     Math.Abs(ptEnd.Y - ptStart.Y), Math.Abs(ptEnd.X - ptStart.X));
                 leftSideStart = new CCPoint(
                     (float)(ptStart.X - BrushWidth * Math.Cos(beta)),
@@ -180,9 +179,6 @@ namespace LANVOLIX.Logic.Effects
                 // The next point moves by twice the step, leaving a gap of one dash between
                 // dashes.
                 prevPosition = new CCPoint(prevPosition.X + incX/step, prevPosition.Y + incY/step);
-                // Destination is changed on each pass, so calling this again starts from a shorter
-                // or moved endpoint.
-                Destination = newPosition; 
             }
         }
 

@@ -42,12 +42,12 @@ namespace LANVOLIX.Logic.Effects
             _toDoTask = new Task(_toDo);
             _toDoTask.Start();
 
-            // The schedule is never removed here, so whenDone runs on every frame after completion
-            // until whenDone itself removes or replaces this layer.
+            // The schedule is removed on completion, so whenDone runs once.
             Schedule(item =>
             {
                 if (_toDoTask.IsCompleted)
                 {
+                    UnscheduleAll();
                     _whenDone();
                 }
             });

@@ -134,17 +134,10 @@ namespace LANVOLIX
             // a successful lookup.
             levelNumber = levelAdvancedNumber > 5 ? (levelAdvancedNumber-5).ToString() : (new char[] {'0','A','B','C','D','E'})[levelAdvancedNumber] + "";
 
-            // "SoundTurnedOff" sends no event here. No switch case matches it either, so that call
-            // records nothing.
-            if (trackingEvent.CompareTo("SoundTurnedOff") != 0)
-            {
-                MainActivity.tracker.TrackEvent("Level_" + levelNumber, trackingEvent, label + "|" + LANVOLIX.Logic.GlobalGameSettings.currentSettings.UniqueID, seconds);
-            }
-
             switch (trackingEvent)
             {
-                // Each case below sets dimensions and metrics only. They are attached to later
-                // hits, while the TrackEvent above has already been sent.
+                // Each case below sets dimensions and metrics only. They go out with the
+                // TrackEvent below.
                 case "Started":
                 MainActivity.tracker.SetCustomDimensionsAndMetrics(
                     new Dictionary<Java.Lang.Integer, string>() { { new Java.Lang.Integer(1), levelTag }, { new Java.Lang.Integer(4), levelNumber } }, 
@@ -174,7 +167,7 @@ namespace LANVOLIX
                     break;
                 // The label must be "a|b" with two integers, for example "3|120", which fills
                 // metrics 7 and 20. A different shape throws out of this method after the first
-                // dimension set has already been applied.
+                // dimension set has already been applied, and no event is sent.
                 case "Completed":
                     MainActivity.tracker.SetCustomDimensionsAndMetrics(
                         new Dictionary<Java.Lang.Integer, string>() { { new Java.Lang.Integer(1), levelTag }, { new Java.Lang.Integer(4), levelNumber } },
@@ -201,7 +194,7 @@ namespace LANVOLIX
                     }
                     catch
                     {
-                        return;
+                        break;
                     }
 
                     break;
@@ -234,6 +227,13 @@ namespace LANVOLIX
                     new Dictionary<Java.Lang.Integer, string>() { { new Java.Lang.Integer(2), levelTag }, { new Java.Lang.Integer(4), levelNumber} },
                     new Dictionary<Java.Lang.Integer, Java.Lang.Long>() { { new Java.Lang.Integer(11), new Java.Lang.Long(1) }, {new Java.Lang.Integer(19), new Java.Lang.Long( int.Parse(label)) } });
                     break;
+            }
+
+            // "SoundTurnedOff" sends no event here. No switch case matches it either, so that call
+            // records nothing.
+            if (trackingEvent.CompareTo("SoundTurnedOff") != 0)
+            {
+                MainActivity.tracker.TrackEvent("Level_" + levelNumber, trackingEvent, label + "|" + LANVOLIX.Logic.GlobalGameSettings.currentSettings.UniqueID, seconds);
             }
         }
 

@@ -104,9 +104,10 @@ namespace LANVOLIX.Logic.Layers
                 }
                 else
                 {
-                    // When all segments are done, the shine is hidden. The step schedule itself
-                    // stays active.
+                    // When all segments are done, the shine is hidden and the step stops until the
+                    // next animation.
                     shine.Opacity = 0;
+                    Unschedule(OnStepAnim);
                 }
             }
         }

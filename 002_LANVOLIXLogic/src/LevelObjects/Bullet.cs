@@ -132,7 +132,8 @@ namespace LANVOLIX.Logic.LevelObjects
                     {
                         ball.SetNewVelocity((int)_velocity.X, (int)_velocity.Y);
                     }
-
+                    // The bullet is spent on this ball.
+                    return;
                 }
             }
         }

@@ -28,11 +28,12 @@ namespace LANVOLIX.Logic.LevelObjects
 
         public void OnStep(float gt)
         {
-            // Count is read again on every pass because bullets remove themselves through Conserve
-            // while being stepped.
-            for (int i = 0; i < bulletsOnRun.Count; i++)
+            // Bullets remove themselves through Conserve while being stepped, so a copy is walked;
+            // one that a killing hit has sent back to the pool is skipped.
+            foreach (var bullet in bulletsOnRun.ToArray())
             {
-                bulletsOnRun[i].OnStep();
+                if (bulletsOnRun.Contains(bullet))
+                    bullet.OnStep();
             }
         }
 

@@ -18,6 +18,7 @@ namespace LANVOLIX.Logic.LevelObjects
             _centerOfCircle;
         int RadiusOfCircle; //Радиус кружка (для CCPoints.cs)
         float _startTotalVelocity,
+            _startAngleOfCircle,
             AngleOfCircle;
         #endregion
         #region Public data
@@ -257,6 +258,7 @@ namespace LANVOLIX.Logic.LevelObjects
             _centerOfCircle = Center;
             RadiusOfCircle = radius;
             AngleOfCircle = Angle;
+            _startAngleOfCircle = Angle;
             #endregion
         }
         #endregion
@@ -277,11 +279,14 @@ namespace LANVOLIX.Logic.LevelObjects
         /// </summary>
         public override void Reset()
         {
+            // The skin's old turn is stopped so Run does not add a second one.
+            Skin.StopAllActions();
             Run();
             Schedule(OnStep);
 
             Position = _startPoint;
             TotalVelocity = _startTotalVelocity;
+            AngleOfCircle = _startAngleOfCircle;
             Visible = true;
         }
 

@@ -190,6 +190,9 @@ namespace LANVOLIX.Logic.LevelObjects
                 if (start.ChildrenCount > 1)
                     start.Children[1].Color = CCColor3B.White;
             }
+            // The switch took the end glow off.
+            if (end != null && end.Parent == null)
+                AddChild(end, -1);
         }
     }
 

@@ -17,6 +17,7 @@ namespace LANVOLIX.Logic.LevelObjects
         CCPoint position;
         public bool isTaked;
         CCSprite Sprite;
+        CCActionState flight;
 
         public Stuff(CCPoint position)
         {
@@ -62,7 +63,9 @@ namespace LANVOLIX.Logic.LevelObjects
             // Only the sprite's actions stop; the node keeps spinning as it flies.
             Sprite.StopAllActions();
             AudioManager.RutzAudio.ModSoundPlay();
-            this.RunAction(
+            // A touch on the following frames starts the flight anew, so only one runs.
+            StopAction(flight);
+            flight = this.RunAction(
                 new CCSequence(
                     new CCEaseExponentialOut(new CCMoveTo(1, (Parent as Level).SaveZone.Position)),
                     new CCCallFunc(() =>
@@ -73,8 +76,10 @@ namespace LANVOLIX.Logic.LevelObjects
         public override void Reset()
         { 
             isTaked = false;
-            // Returns to the position given at creation and shows the sprite fully again after the
-            // fade-out.
+            // Stops the flight to the goal and the fade-out, returns to the position given at
+            // creation and shows the sprite fully again.
+            StopAction(flight);
+            Sprite.StopAllActions();
             Position = position;
             Visible = true;            
             Sprite.Opacity = 255;

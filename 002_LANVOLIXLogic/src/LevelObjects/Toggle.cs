@@ -26,8 +26,7 @@ namespace LANVOLIX.Logic.LevelObjects
 
             stick = new CCSprite("images/Switch2-1");
             togle = new CCSprite("images/Switch2-2");
-            // Only this constructor creates Light; Reset and CheckCollision use Light, so an
-            // object from the array constructor has it null.
+            // Reset and CheckCollision use Light, so both constructors create it.
             Light = new CCSprite("images/SwitchShineOn2-1.xnb");
             AddChild(Light);            
             this.AddChild(stick,1);
@@ -55,6 +54,8 @@ namespace LANVOLIX.Logic.LevelObjects
 			stick = new CCSprite("Switch2.png");
             stick.AnchorPoint = new CCPoint(0.5f, 0.5f);            
 			togle = new CCSprite("Switch.png");
+            Light = new CCSprite("images/SwitchShineOn2-1.xnb");
+            AddChild(Light);
 			var a = this.togle.ContentSize.Width;            
 			var b = this.togle.ContentSize.Height;
             
@@ -67,9 +68,8 @@ namespace LANVOLIX.Logic.LevelObjects
 
         public override void Reset()
         {
-            // This flips active rather than setting it true, so after a reset active is true only
-            // if the switch had been hit.
-            active = !active;
+            // The switch is ready for its next hit, whether or not it had been hit.
+            active = true;
             // Removing and re-adding the toggle puts it back on layer 0.
             this.RemoveChild(togle, true);
             // Every linked object turns back on, whether or not the switch was hit.

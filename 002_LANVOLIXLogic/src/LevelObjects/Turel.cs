@@ -174,7 +174,9 @@ namespace LANVOLIX.Logic.LevelObjects
 
             if (!isActive)
             {
-                this.StopAllActions();
+                // The idle turn runs on the head, so it is stopped there and not planned again.
+                movePart.StopAllActions();
+                freeAction = null;
                 shootAction = null;
                 RutzAudio.turret_switch.Play(false, 0, (PositionX - 400) / 8000.0f);
             }

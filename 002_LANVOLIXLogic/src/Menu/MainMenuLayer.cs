@@ -103,7 +103,7 @@ namespace LANVOLIX.Logic.Menu
 			PlayFrame.RunAction(new CCRepeatForever(new CCRotateBy(20, 360)));
 			AddChild(PlayFrame);
 			var PlaySprite = new CCSprite("images/MainMenu/Play") { Position = new CCPoint(400, 310) };
-			PlayFrame.RunAction(new CCRepeatForever(
+			PlaySprite.RunAction(new CCRepeatForever(
 				new CCSequence(
 					new CCScaleTo(1.6f, 1.05f),
 					new CCScaleTo(0.1f, 0.975f),
@@ -214,7 +214,6 @@ namespace LANVOLIX.Logic.Menu
 						}
 					}
 				};
-			AddEventListener(touchListener);
 
 			touchListener.OnTouchesMoved += (item1, item2) =>
 				{

@@ -1001,6 +1001,13 @@ namespace LANVOLIX.Logic.StoryMode
                     sound = new CCSprite("images/LevelResult/MenuSoundOff") { Position = Sound.Position };
                 }
                 AddChild(sound, 1);
+				// The currency that the commit step shows, when the skip came before it.
+				if (!isFirstTime && bullatinsLabel.Parent == null)
+				{
+					bullatinsLabel.Text = GlobalGameSettings.currentSettings.Boolatin.ToString();
+					AddChild(bullatinsLabel);
+					AddChild(crystile);
+				}
 				// Cancels all pending ScheduleOnce callbacks of TrialsAnimationRun or
 				// FirstTimeAnimation, so none of them fires over the final layout.
 				UnscheduleAll ();

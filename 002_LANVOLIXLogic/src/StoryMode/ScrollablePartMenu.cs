@@ -273,8 +273,8 @@ namespace LANVOLIX.Logic.StoryMode
                 ShopPanel.MoveX();
             }
             var white = new CCLayerColor() { Color = CCColor3B.White };
-            white.Opacity = 0;
-            white.RunAction(new CCSequence(new CCFadeOut(2f)));
+            white.Opacity = 255;
+            white.RunAction(new CCSequence(new CCFadeOut(2f), new CCCallFunc(() => white.RemoveFromParent(true))));
             pMenu.RunAction(new CCFadeTo(2f, 255));
             // Removing the shade and bringing the menu back to full opacity over 2 seconds make up
             // the reveal.
@@ -645,6 +645,7 @@ namespace LANVOLIX.Logic.StoryMode
         {
             if (selectedItem != null)
             {
+                selectedItem.Selected = false;
                 selectedItem = null;
                 state = CCMenuState.Waiting;
             }
@@ -754,7 +755,7 @@ namespace LANVOLIX.Logic.StoryMode
                 H = 60 * (var_r - var_g) / (var_Max - var_Min) + 240;
             }
 
-            L = ((CL.R + CL.G + CL.B) / 3.0);
+            L = (var_Max + var_Min) / 2;
             if (L == 0 || var_Max == var_Min)
             {
                 S = 0.0;

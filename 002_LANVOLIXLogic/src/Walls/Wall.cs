@@ -246,7 +246,7 @@ namespace LANVOLIX.Logic.Walls
                 node.DrawPolygon(points.ToArray(), points.Count, new CCColor4B(_color.R, _color.G, _color.B, Opacity), 1.5f, new CCColor4B(0,0,0,0));
         }
 
-        public void CreatePhisBody(b2World _world)
+        public override void CreatePhisBody(b2World _world)
         {
             if (_active)
                 base.CreatePhisBody(_world);

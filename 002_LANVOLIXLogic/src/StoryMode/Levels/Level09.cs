@@ -215,10 +215,11 @@ namespace LANVOLIX.Logic.StoryMode.Levels
 			// anything added later is not part of it.
 			AddAll();
 			
-			// The lamp sprite is created here but only its Play method is passed on, to the siren,
-			// which therefore controls when it runs.
+			// The lamp sprite is put behind the 9-2 background and its Play method is passed on, to
+			// the siren, which therefore controls when it runs.
 			LANVOLIX.Logic.Effects.DinamicBackground.LevelLampLight lampSPrite = new LANVOLIX.Logic.Effects.DinamicBackground.LevelLampLight();
 			lampSPrite.Position = new CCPoint(350, 100);
+			bgSkin2.AddChild(lampSPrite, -1);
 
 			// These three numbers are repeated the same way for each sound object. MetallBoom (7,
 			// 5, 7, true) uses exactly the same values in Level10.

@@ -140,11 +140,11 @@ namespace LANVOLIX.Logic.StoryMode.Levels
 
         }
         /// <summary>
-        /// OnExit stops FullMetallLoop, not the Mech_Loop_2 that this stage starts.
+        /// OnExit stops the Mech_Loop_2 that this stage starts.
         /// </summary>
         public override void OnExit()
         {
-            RutzAudio.FullMetallLoop.Stop();
+            RutzAudio.Mech_Loop_2.Stop();
 
             base.OnExit();
         }
