@@ -6,7 +6,6 @@ using System.Threading;
 using CocosSharp;
 using LANVOLIX.Logic;
 using LANVOLIX.Logic.AudioManager;
-using LANVOLIX.Logic.StoryMode;
 using Microsoft.Xna.Framework.Audio;
 using Xunit;
 
@@ -29,21 +28,14 @@ namespace Tests
             return (int)typeof(AudioUnitEffect).GetField("PlayCount", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(unit);
         }
 
-        static Level Open(CCApplication app, int tag)
-        {
-            app.MainWindow.DefaultDirector.ReplaceScene(LevelSelector.getLevelById(tag, app.MainWindow));
-            app.Wait(0.1f);
-            return TestGame.Find<Level>(TestGame.Running(app));
-        }
-
         [Fact]
         public void ALevelsLoopStopsWhenItIsLeftAndAStoppedSoundStaysStopped()
         {
             var app = TestGame.Start();
             RutzAudio.LevelObjectsBlock.LoadBlock(); // as the loader does for a level
-            Open(app, 13); // level 14 runs the machine loop
+            LevelTests.Open(app, 13); // level 14 runs the machine loop
             Assert.Equal(SoundState.Playing, Instance(RutzAudio.Mech_Loop_2).State);
-            var level = Open(app, 15);
+            var level = LevelTests.Open(app, 15);
             Assert.NotEqual(SoundState.Playing, Instance(RutzAudio.Mech_Loop_2).State);
 
             // Level 16's periodic creak (first after 2 s), stopped, plays no more.

@@ -23,7 +23,7 @@ namespace Tests
 
 		// A level, with the tutorial reached to its end; a tag of another zone passes getLevelById's
 		// bound check too, as it is not in the tutorial zone.
-		static Level Open(CCApplication app, int tag)
+		internal static Level Open(CCApplication app, int tag)
 		{
 			var zone = GlobalGameSettings.currentSettings.SharedZoneDirector.SelectedZone;
 			zone.LastLevel = zone.ZoneLevels.Count - 1;
