@@ -84,8 +84,7 @@ namespace Xamarin.GoogleAnalyticsV2.Tracking {
 			global::Xamarin.GoogleAnalyticsV2.Tracking.IExceptionParser __this = global::Java.Lang.Object.GetObject<global::Xamarin.GoogleAnalyticsV2.Tracking.IExceptionParser> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
 			Throwable p1 = global::Java.Lang.Object.GetObject<Throwable> (native_p1, JniHandleOwnership.DoNotTransfer);
-			IntPtr __ret = JNIEnv.NewString (__this.GetDescription (p0, p1));
-			return __ret;
+			return JNIEnv.NewString (__this.GetDescription (p0, p1));
 		}
 #pragma warning restore 0169
 

@@ -69,8 +69,7 @@ namespace Xamarin.GoogleAnalyticsV2.Tracking {
 				__args [0] = new JValue (native_p0);
 				// The result is copied out before the finally block runs, so deleting the string
 				// reference cannot affect the returned value.
-				int __ret = JNIEnv.CallStaticIntMethod  (class_ref, id_d_Ljava_lang_String_, __args);
-				return __ret;
+				return JNIEnv.CallStaticIntMethod  (class_ref, id_d_Ljava_lang_String_, __args);
 			} finally {
 				// Deletion happens on every path, including when the Java call throws.
 				JNIEnv.DeleteLocalRef (native_p0);
@@ -90,8 +89,7 @@ namespace Xamarin.GoogleAnalyticsV2.Tracking {
 			try {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (native_p0);
-				int __ret = JNIEnv.CallStaticIntMethod  (class_ref, id_dDebug_Ljava_lang_String_, __args);
-				return __ret;
+				return JNIEnv.CallStaticIntMethod  (class_ref, id_dDebug_Ljava_lang_String_, __args);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p0);
 			}
@@ -109,8 +107,7 @@ namespace Xamarin.GoogleAnalyticsV2.Tracking {
 			try {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (native_p0);
-				int __ret = JNIEnv.CallStaticIntMethod  (class_ref, id_e_Ljava_lang_String_, __args);
-				return __ret;
+				return JNIEnv.CallStaticIntMethod  (class_ref, id_e_Ljava_lang_String_, __args);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p0);
 			}
@@ -128,8 +125,7 @@ namespace Xamarin.GoogleAnalyticsV2.Tracking {
 			try {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (native_p0);
-				int __ret = JNIEnv.CallStaticIntMethod  (class_ref, id_eDebug_Ljava_lang_String_, __args);
-				return __ret;
+				return JNIEnv.CallStaticIntMethod  (class_ref, id_eDebug_Ljava_lang_String_, __args);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p0);
 			}
@@ -147,8 +143,7 @@ namespace Xamarin.GoogleAnalyticsV2.Tracking {
 			try {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (native_p0);
-				int __ret = JNIEnv.CallStaticIntMethod  (class_ref, id_i_Ljava_lang_String_, __args);
-				return __ret;
+				return JNIEnv.CallStaticIntMethod  (class_ref, id_i_Ljava_lang_String_, __args);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p0);
 			}
@@ -166,8 +161,7 @@ namespace Xamarin.GoogleAnalyticsV2.Tracking {
 			try {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (native_p0);
-				int __ret = JNIEnv.CallStaticIntMethod  (class_ref, id_iDebug_Ljava_lang_String_, __args);
-				return __ret;
+				return JNIEnv.CallStaticIntMethod  (class_ref, id_iDebug_Ljava_lang_String_, __args);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p0);
 			}
@@ -201,8 +195,7 @@ namespace Xamarin.GoogleAnalyticsV2.Tracking {
 			try {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (native_p0);
-				int __ret = JNIEnv.CallStaticIntMethod  (class_ref, id_v_Ljava_lang_String_, __args);
-				return __ret;
+				return JNIEnv.CallStaticIntMethod  (class_ref, id_v_Ljava_lang_String_, __args);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p0);
 			}
@@ -220,8 +213,7 @@ namespace Xamarin.GoogleAnalyticsV2.Tracking {
 			try {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (native_p0);
-				int __ret = JNIEnv.CallStaticIntMethod  (class_ref, id_vDebug_Ljava_lang_String_, __args);
-				return __ret;
+				return JNIEnv.CallStaticIntMethod  (class_ref, id_vDebug_Ljava_lang_String_, __args);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p0);
 			}
@@ -239,8 +231,7 @@ namespace Xamarin.GoogleAnalyticsV2.Tracking {
 			try {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (native_p0);
-				int __ret = JNIEnv.CallStaticIntMethod  (class_ref, id_w_Ljava_lang_String_, __args);
-				return __ret;
+				return JNIEnv.CallStaticIntMethod  (class_ref, id_w_Ljava_lang_String_, __args);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p0);
 			}
@@ -258,8 +249,7 @@ namespace Xamarin.GoogleAnalyticsV2.Tracking {
 			try {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (native_p0);
-				int __ret = JNIEnv.CallStaticIntMethod  (class_ref, id_wDebug_Ljava_lang_String_, __args);
-				return __ret;
+				return JNIEnv.CallStaticIntMethod  (class_ref, id_wDebug_Ljava_lang_String_, __args);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p0);
 			}

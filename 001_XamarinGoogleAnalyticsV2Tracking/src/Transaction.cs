@@ -131,8 +131,7 @@ namespace Xamarin.GoogleAnalyticsV2.Tracking
 					__args [0] = new JValue (native_p0);
 					// The returned builder is wrapped through GetObject, so a reference to a Java
 					// object that is already wrapped maps back to the same managed instance.
-					global::Xamarin.GoogleAnalyticsV2.Tracking.Transaction.Builder __ret = global::Java.Lang.Object.GetObject<global::Xamarin.GoogleAnalyticsV2.Tracking.Transaction.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setAffiliation_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
-					return __ret;
+					return global::Java.Lang.Object.GetObject<global::Xamarin.GoogleAnalyticsV2.Tracking.Transaction.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setAffiliation_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
 				} finally {
 					JNIEnv.DeleteLocalRef (native_p0);
 				}
@@ -149,8 +148,7 @@ namespace Xamarin.GoogleAnalyticsV2.Tracking
 				try {
 					JValue* __args = stackalloc JValue [1];
 					__args [0] = new JValue (native_p0);
-					global::Xamarin.GoogleAnalyticsV2.Tracking.Transaction.Builder __ret = global::Java.Lang.Object.GetObject<global::Xamarin.GoogleAnalyticsV2.Tracking.Transaction.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setCurrencyCode_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
-					return __ret;
+					return global::Java.Lang.Object.GetObject<global::Xamarin.GoogleAnalyticsV2.Tracking.Transaction.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setCurrencyCode_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
 				} finally {
 					JNIEnv.DeleteLocalRef (native_p0);
 				}
@@ -289,8 +287,7 @@ namespace Xamarin.GoogleAnalyticsV2.Tracking
 					try {
 						JValue* __args = stackalloc JValue [1];
 						__args [0] = new JValue (native_p0);
-						global::Xamarin.GoogleAnalyticsV2.Tracking.Transaction.Item.Builder __ret = global::Java.Lang.Object.GetObject<global::Xamarin.GoogleAnalyticsV2.Tracking.Transaction.Item.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setProductCategory_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
-						return __ret;
+						return global::Java.Lang.Object.GetObject<global::Xamarin.GoogleAnalyticsV2.Tracking.Transaction.Item.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setProductCategory_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
 					} finally {
 						JNIEnv.DeleteLocalRef (native_p0);
 					}

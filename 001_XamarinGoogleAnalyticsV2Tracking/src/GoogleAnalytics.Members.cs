@@ -198,8 +198,7 @@ namespace Xamarin.GoogleAnalyticsV2.Tracking {
 					id_getInstance_Landroid_content_Context_ = JNIEnv.GetStaticMethodID (class_ref, "getInstance", "(Landroid/content/Context;)Lcom/google/analytics/tracking/android/GoogleAnalytics;");
 				// The returned local reference is handed to the wrapper with TransferLocalRef, so
 				// the wrapper releases it and the caller has nothing to free.
-				global::Xamarin.GoogleAnalyticsV2.Tracking.GoogleAnalytics __ret = global::Java.Lang.Object.GetObject<global::Xamarin.GoogleAnalyticsV2.Tracking.GoogleAnalytics> (JNIEnv.CallStaticObjectMethod (class_ref, id_getInstance_Landroid_content_Context_, __args), JniHandleOwnership.TransferLocalRef);
-				return __ret;
+				return global::Java.Lang.Object.GetObject<global::Xamarin.GoogleAnalyticsV2.Tracking.GoogleAnalytics> (JNIEnv.CallStaticObjectMethod (class_ref, id_getInstance_Landroid_content_Context_, __args), JniHandleOwnership.TransferLocalRef);
 			} finally {
 			}
 		}
@@ -217,8 +216,7 @@ namespace Xamarin.GoogleAnalyticsV2.Tracking {
 		{
 			global::Xamarin.GoogleAnalyticsV2.Tracking.GoogleAnalytics __this = global::Java.Lang.Object.GetObject<global::Xamarin.GoogleAnalyticsV2.Tracking.GoogleAnalytics> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
-			IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.GetTracker (p0));
-			return __ret;
+			return JNIEnv.ToLocalJniHandle (__this.GetTracker (p0));
 		}
 #pragma warning restore 0169
 
