@@ -32,7 +32,7 @@ namespace LANVOLIX.Logic
 			ballBody.World.DestroyBody (ballBody);
 		}
 
-		private void PhysStuff (b2World _world)
+		private void PhysStuff (b2World world)
 		{
 			ballBodyDef = new b2BodyDef ();
 			ballBodyDef.type = b2BodyType.b2_dynamicBody;
@@ -41,7 +41,7 @@ namespace LANVOLIX.Logic
 			ballBodyDef.position.Set (PositionX / PTM_Ratio, PositionY / PTM_Ratio);
 			// userData lets contact handlers map the body back to this Ball.
 			ballBodyDef.userData = this;
-			ballBody = _world.CreateBody (ballBodyDef);
+			ballBody = world.CreateBody (ballBodyDef);
 			circle = new b2CircleShape ();
 			circle.Radius = Radius / PTM_Ratio;
 			ballShapeDef = new b2FixtureDef ();
@@ -53,8 +53,7 @@ namespace LANVOLIX.Logic
 			ballShapeDef.restitution = 1.0f;
 			_ballFixture = ballBody.CreateFixture (ballShapeDef);
 
-			b2Vec2 velocity = new b2Vec2 (Velocity.X, Velocity.Y);
-			ballBody.LinearVelocity = velocity;
+			ballBody.LinearVelocity = new b2Vec2 (Velocity.X, Velocity.Y);
 
 		}
 
@@ -88,12 +87,12 @@ namespace LANVOLIX.Logic
 				float velocityVal = 50;
 				float velosityLenght = velocity.X*velocity.X+velocity.Y*velocity.Y;
 				// Rescales the vector so its squared length becomes 50: dividing by sqrt(len²/50)
-				// gives a length of sqrt(50), about 7.07. For (30, 40), len² is 2500, variab is
+				// gives a length of sqrt(50), about 7.07. For (30, 40), len² is 2500, divisor is
 				// sqrt(50) ≈ 7.07, and the result is about (4.24, 5.66). A zero velocity makes
-				// variab zero and the components NaN.
-				float variab = (float)System.Math.Sqrt (velosityLenght / velocityVal);
-				velocity.X = velocity.X / variab;
-				velocity.Y = velocity.Y / variab;
+				// divisor zero and the components NaN.
+				float divisor = (float)System.Math.Sqrt (velosityLenght / velocityVal);
+				velocity.X = velocity.X / divisor;
+				velocity.Y = velocity.Y / divisor;
 			}
 
             switch (SkinId)
@@ -149,7 +148,7 @@ namespace LANVOLIX.Logic
 
 		public void AddStreak1()
 		{
-			particleNode = new CCSpriteBatchNode("images/LevelSelector/FirstZone/Light", (int)29);
+			particleNode = new CCSpriteBatchNode("images/LevelSelector/FirstZone/Light", 29);
 			Layer.AddChild(particleNode);
 
 			Schedule (ParticleStep1,0.3f);
@@ -163,12 +162,11 @@ namespace LANVOLIX.Logic
 
 			for (int i = 0; i < 5; i++) {
 				float time =CCRandom.GetRandomFloat (0, 1f);
-				float stime = time;
-				byte tpsc = (byte)CCRandom.GetRandomInt (100, 200);
-				var stuff = new CCSprite("images/LevelSelector/FirstZone/Light") { Scale =CCRandom.GetRandomFloat(0.2f,0.4f), Opacity =tpsc , Position =  Position+new CCPoint(0.8f*CCRandom.GetRandomInt(-Radius,Radius),0.8f*CCRandom.GetRandomInt(-Radius,Radius)), Color=CCColor3B.White,BlendFunc =new CCBlendFunc(1, 771)};
+				byte opacity = (byte)CCRandom.GetRandomInt (100, 200);
+				var stuff = new CCSprite("images/LevelSelector/FirstZone/Light") { Scale =CCRandom.GetRandomFloat(0.2f,0.4f), Opacity =opacity , Position =  Position+new CCPoint(0.8f*CCRandom.GetRandomInt(-Radius,Radius),0.8f*CCRandom.GetRandomInt(-Radius,Radius)), Color=CCColor3B.White,BlendFunc =new CCBlendFunc(1, 771)};
 				// Each particle drifts back along the ball's current velocity, in Box2D units, for
 				// its lifetime and removes itself when the move ends.
-				stuff.RunAction(new CCSpawn(new CCSequence(new CCFadeTo(time, 0)), new CCSequence(new CCMoveTo(stime, Position-new CCPoint(ballBody.LinearVelocity.x,ballBody.LinearVelocity.y)*stime), new CCCallFunc(() => {stuff.RemoveFromParent(true);stuff=null; } )), new CCScaleTo(stime, 0f)));
+				stuff.RunAction(new CCSpawn(new CCSequence(new CCFadeTo(time, 0)), new CCSequence(new CCMoveTo(time, Position-new CCPoint(ballBody.LinearVelocity.x,ballBody.LinearVelocity.y)*time), new CCCallFunc(() => {stuff.RemoveFromParent(true);stuff=null; } )), new CCScaleTo(time, 0f)));
 				particleNode.AddChild(stuff);
 			}
 			Schedule (ParticleStep1,0.1f);
@@ -254,14 +252,14 @@ namespace LANVOLIX.Logic
             // A one-based running index of this level across all zones. If the tag is never found,
             // it ends at the total level count plus one.
             int levelIndex = 1;
-            bool trigger = false;
+            bool found = false;
             for (int zone = 0; zone < GlobalGameSettings.currentSettings.SharedZoneDirector.Zones.Count; zone++)
             {
                 for (int level = 0; level < GlobalGameSettings.currentSettings.SharedZoneDirector.Zones[zone].ZoneLevels.Count; level++)
                 {
                     if (GlobalGameSettings.currentSettings.SharedZoneDirector.Zones[zone].ZoneLevels[level] == (Parent as Level).LevelTag)
                     {
-                        trigger = true;
+                        found = true;
                         break;
                     }
                     else
@@ -269,7 +267,7 @@ namespace LANVOLIX.Logic
                         levelIndex++;
                     }
                 }
-                if (trigger)
+                if (found)
                     break;
             }
 			Menu.MainPage.analyt.Level((Parent as Level).LevelTag.ToString(),lvl._levelName, "PlayerDead", (Parent as Level).Statistics.TimeFromBornToDeath.ToString(), (Parent as Level).Statistics.currentDeathes);
@@ -279,18 +277,18 @@ namespace LANVOLIX.Logic
             isDead = true;
             // Used as the length of the tint and scale step that comes before the explosion
             // effects. It stays at 0 unless a HeavyMine or an undrawn Lazer is the killer.
-            double perem = 0;
+            double explosionDelay = 0;
             if (Killer is HeavyMine)
             {
-                perem = 0.3;
+                explosionDelay = 0.3;
             }
             if (Killer is Lazer && !((Killer as Lazer).isDraw))
             {
-                perem = 0.3;
-                this.Children[0].RunAction(new CCTintTo((float)perem, 100, 100, 100));
+                explosionDelay = 0.3;
+                this.Children[0].RunAction(new CCTintTo((float)explosionDelay, 100, 100, 100));
                 if (shine != null)
                 {
-                    shine.RunAction(new CCFadeTo((float)(0.75 * perem), 0));
+                    shine.RunAction(new CCFadeTo((float)(0.75 * explosionDelay), 0));
                 }
             }
             if (Parent is Level)
@@ -300,11 +298,11 @@ namespace LANVOLIX.Logic
                 (Parent as Level).bf.Opacity = 100;
                 (Parent as Level).bf.Color = CCColor3B.Red;
                 Parent.Unschedule(lvl.OnStep);
-                BackgroundFlash mw = (Parent as Level).bf;
+                BackgroundFlash flash = (Parent as Level).bf;
                 // A death within a second of the last respawn finds the last flash still fading:
                 // it is taken off first, so its end does not remove the new flash and its actions.
-                mw.RemoveFromParent(true);
-                mw.RunAction(new CCSequence(
+                flash.RemoveFromParent(true);
+                flash.RunAction(new CCSequence(
                         new CCSpawn(
                          new CCFadeTo(0.5f, 0),
                            new CCCallFunc(() =>
@@ -323,7 +321,7 @@ namespace LANVOLIX.Logic
 
                             }),
                         new CCSequence(
-                            new CCScaleTo((float)perem, 1),
+                            new CCScaleTo((float)explosionDelay, 1),
                             new CCCallFunc(() =>
                             {
                                 if (Killer is HeavyMine)

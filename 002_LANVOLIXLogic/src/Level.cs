@@ -124,9 +124,9 @@ namespace LANVOLIX.Logic
 		{
 			_isRepeated = isRepeated;
 			_touchListener = new CCEventListenerTouchAllAtOnce();
-			CCEventListenerKeyboard _key = new CCEventListenerKeyboard();
-			_key.OnKeyPressed = OnKeyReleased;
-			AddEventListener(_key, this);
+			CCEventListenerKeyboard keyListener = new CCEventListenerKeyboard();
+			keyListener.OnKeyPressed = OnKeyReleased;
+			AddEventListener(keyListener, this);
 			_touchListener.OnTouchesBegan = TouchesBegan;
 			_touchListener.OnTouchesEnded = TouchesEnded;
 			_touchListener.OnTouchesMoved = TouchesMoved;
@@ -150,7 +150,7 @@ namespace LANVOLIX.Logic
 		/// LetItGo is static, so it is also reset in the constructor. Without that reset, a value
 		/// left over from a previous level would end this counter at once.
 		/// </summary>
-		void step (float obj) {
+		void step (float dt) {
 			if(LetItGo==false){
 				timebeforelevelstarted++;
 			}else{
@@ -184,8 +184,8 @@ namespace LANVOLIX.Logic
 
 			//////////////Define Level Name
 
-			int _myLevelTag = 1;
-			bool finFlag=false;
+			int levelIndex = 1;
+			bool found=false;
 			// Counts levels across all zones in order until LevelTag is found, so numberoflevel is
 			// the 1-based position over every zone. Zones listed earlier shift the numbers of
 			// later ones.
@@ -195,13 +195,13 @@ namespace LANVOLIX.Logic
 				{
 					if (GlobalGameSettings.currentSettings.SharedZoneDirector.Zones[i].ZoneLevels[j] == LevelTag)
 					{
-						numberoflevel = _myLevelTag;
-						finFlag = true;
+						numberoflevel = levelIndex;
+						found = true;
 						break;
 					}
-					_myLevelTag++;
+					levelIndex++;
 				}
-				if (finFlag)
+				if (found)
 				{
 					break;
 				}
@@ -326,7 +326,7 @@ namespace LANVOLIX.Logic
 			GC.SuppressFinalize(this);
 		}
 
-		public virtual void TouchesEndedForLook(List<CCTouch> arg1, CCEvent arg2)
+		public virtual void TouchesEndedForLook(List<CCTouch> touches, CCEvent touchEvent)
 		{
 			StoryMode_OnButtonTap(null);
 		}
@@ -415,7 +415,7 @@ namespace LANVOLIX.Logic
 			RutzAudio.PlayPreLevel.Play();
 		}
 
-		private void TimeKeeper(float obj)
+		private void TimeKeeper(float dt)
 		{
 			// Runs one tick before count reaches 0, so the label dips and then slides 100 units up
 			// off screen as time runs out.
@@ -455,7 +455,7 @@ namespace LANVOLIX.Logic
 			}
 		}
 
-		private void TimeKeeperFromBornToComplete(float obj)
+		private void TimeKeeperFromBornToComplete(float dt)
 		{
 				if (Statistics != null)
 				{
@@ -468,7 +468,7 @@ namespace LANVOLIX.Logic
 				}
 		}
 
-		private void TimeKeeperFromBornToDeath(float obj)
+		private void TimeKeeperFromBornToDeath(float dt)
 		{
 				if (Statistics != null)
 				{
@@ -522,10 +522,10 @@ namespace LANVOLIX.Logic
 		{
 			for (int i = 0; i < Balls.Count; i++)
 			{
-				var _ball = Balls[i];
+				var ball = Balls[i];
 				// A dead ball whose death animation has finished resets the statistics and every
 				// ball, then ends this frame before physics is stepped.
-				if (_ball.isDead && _ball.AnimOfDead)
+				if (ball.isDead && ball.AnimOfDead)
 				{
 					Statistics.ResetAll();
 					for (int j = 0; j < Balls.Count; j++)
@@ -537,7 +537,7 @@ namespace LANVOLIX.Logic
 				// Entering the safe zone triggers the ending only once, because
 				// isEndingAnimationRunning is set here and also blocks further collision checks
 				// and physics steps.
-				if ((CCPoint.Distance(_ball.Position, SaveZone.Position) < _ball.Radius + SaveZone.Radius)&&isEndingAnimationRunning==false)
+				if ((CCPoint.Distance(ball.Position, SaveZone.Position) < ball.Radius + SaveZone.Radius)&&isEndingAnimationRunning==false)
 				{
 					KillLine(0f);
 					RutzAudio.SafeZoneIn.Play();
@@ -545,14 +545,14 @@ namespace LANVOLIX.Logic
 					Unschedule(TimeKeeper);
 					Unschedule(TimeKeeperFromBornToComplete);
 					SaveZone.ActivationAnimationRun();
-					_ball.RunAction(new CCScaleTo(1f, 0.2f));
-					if (_ball.shine != null)
+					ball.RunAction(new CCScaleTo(1f, 0.2f));
+					if (ball.shine != null)
 					{
-						_ball.shine.RunAction(new CCFadeTo(1f, 0));
+						ball.shine.RunAction(new CCFadeTo(1f, 0));
 					}
-					_ball.RunAction(new CCSequence(new CCMoveTo(0.3f, SaveZone.Position), new CCCallFunc(delegate
+					ball.RunAction(new CCSequence(new CCMoveTo(0.3f, SaveZone.Position), new CCCallFunc(delegate
 						{
-							_ball.Visible = false;
+							ball.Visible = false;
 						})));
 					isEndingAnimationRunning = true;
 
@@ -584,31 +584,31 @@ namespace LANVOLIX.Logic
 				if (isEndingAnimationRunning == false)
 				{
 					_world.Step(dt, 10, 10);
-					for (b2Body b2Body = _world.BodyList; b2Body != null; b2Body = b2Body.Next)
+					for (b2Body body = _world.BodyList; body != null; body = body.Next)
 					{
-						if (b2Body.UserData != null)
+						if (body.UserData != null)
 						{
-							CCNode cCNode = (CCNode)b2Body.UserData;
-							if (cCNode is Ball)
+							CCNode node = (CCNode)body.UserData;
+							if (node is Ball)
 							{
-								(cCNode as Ball).ScaleVelocity();
-								(cCNode as Ball).currentposition=cCNode.Position;
+								(node as Ball).ScaleVelocity();
+								(node as Ball).currentposition=node.Position;
 								// A ball that has not moved since the last step clears the drawn
 								// line.
-								if((cCNode as Ball).currentposition==(cCNode as Ball).lastposition)
+								if((node as Ball).currentposition==(node as Ball).lastposition)
 									dotsController.ClearDots();
-								(cCNode as Ball).lastposition=(cCNode as Ball).currentposition;
+								(node as Ball).lastposition=(node as Ball).currentposition;
 							}
 							// Body positions are in metres and are converted back to pixels with
 							// the same 32 ratio used to build the world.
-							cCNode.PositionX = b2Body.Position.x * _PTM_Ratio;
-							cCNode.PositionY = b2Body.Position.y * _PTM_Ratio;
-							if (b2Body.UserData is DinamicWall)
+							node.PositionX = body.Position.x * _PTM_Ratio;
+							node.PositionY = body.Position.y * _PTM_Ratio;
+							if (body.UserData is DinamicWall)
 							{
-								(b2Body.UserData as DinamicWall).Update();
+								(body.UserData as DinamicWall).Update();
 								// Box2D angles are counter-clockwise radians while Cocos rotation
 								// is clockwise degrees, hence the negation.
-								cCNode.Rotation = -1f * CCMathHelper.ToDegrees(b2Body.Angle);
+								node.Rotation = -1f * CCMathHelper.ToDegrees(body.Angle);
 							}
 						}
 					}
@@ -621,7 +621,7 @@ namespace LANVOLIX.Logic
 			}
 		}
 
-		public virtual void TouchesBegan(List<CCTouch> touches, CCEvent arg2)
+		public virtual void TouchesBegan(List<CCTouch> touches, CCEvent touchEvent)
 		{
 			if (touches.Count > 1)
 			{
@@ -644,32 +644,32 @@ namespace LANVOLIX.Logic
 				isPauseEnable = true;
 				Unschedule (KillLine);
 				KillLine (0);
-				bool flag = false;
+				bool touchesBall = false;
 				for (int i = 0; i < Balls.Count; i++)
 				{
 					// Touches that start on or near a ball, within 1.2 times its radius, do not
 					// start a line.
 					if (CCPoint.Distance(Balls[i].Position, touches[0].Location) < 1.2f * Balls[i].Radius)
 					{
-						flag = true;
+						touchesBall = true;
 					}
 				}
-				if (!flag)
+				if (!touchesBall)
 				{
 					_prevLoc = touches[0].Location;
 					dotsController.AddDot(_prevLoc, CCPoint.Distance(touches[0].Location, _prevLoc));
 					if(_PrevStateIsHold==false&&linelen.Text!="0")
 					{
-						CCPoint l=(touches[0].Location+new CCPoint(-LineLengthCircle.ContentSize.Width/2f,LineLengthCircle.ContentSize.Height/2f));
+						CCPoint circlePosition=(touches[0].Location+new CCPoint(-LineLengthCircle.ContentSize.Width/2f,LineLengthCircle.ContentSize.Height/2f));
 						if(isOneLine==true)
 							linelen.Text=linelength.ToString();
 						// Keeps the length badge inside the 480-pixel-high screen and off the left
 						// edge.
-						if(l.Y+LineLengthCircle.ContentSize.Height/2f>=480)
-							l.Y=480-LineLengthCircle.ContentSize.Height/2f;
-						if(l.X-LineLengthCircle.ContentSize.Width/2f<=0)
-							l.X=LineLengthCircle.ContentSize.Width/2f;
-						LineLengthCircle.Position=l;
+						if(circlePosition.Y+LineLengthCircle.ContentSize.Height/2f>=480)
+							circlePosition.Y=480-LineLengthCircle.ContentSize.Height/2f;
+						if(circlePosition.X-LineLengthCircle.ContentSize.Width/2f<=0)
+							circlePosition.X=LineLengthCircle.ContentSize.Width/2f;
+						LineLengthCircle.Position=circlePosition;
 					}
 				}
 			}
@@ -723,15 +723,15 @@ namespace LANVOLIX.Logic
 				{
 					Statistics.MaxLineWidth = (int)currentLineWidth;
 				}
-				CCPoint cCPoint = touches[0].Location;
+				CCPoint location = touches[0].Location;
 				// Dots are added only after the finger moves more than 5 pixels, which limits how
 				// many points a line has.
-				if (CCPoint.Distance(cCPoint, _prevLoc) > 5f || _PointIsWaiting)
+				if (CCPoint.Distance(location, _prevLoc) > 5f || _PointIsWaiting)
 				{
 					// For single-line trials the target colour blends from light green to white
 					// over the first 150 pixels of the line. For example, at 75 pixels each
 					// channel sits halfway to 255.
-					if (150f - currentLineWidth>0&&e1==true&&isOneLine==true)
+					if (150f - currentLineWidth>0&&isLineShort==true&&isOneLine==true)
 					{
 						dotsController.target.Sprite.Color = new CCColor3B((byte)(orange.R + (byte)((255 - orange.R) * ((150 - currentLineWidth) / 150))), (byte)(orange.G + (byte)((255 - orange.G) * ((150 - currentLineWidth) / 150))), (byte)(orange.B + (byte)((255 - orange.B) * ((150 - currentLineWidth) / 150))));
 					}
@@ -739,23 +739,23 @@ namespace LANVOLIX.Logic
 					{
 						dotsController.brush.Color=CCColor3B.White;
 						dotsController.LineColor = dotsController.brush.Color;
-						if(e1==true&&isOneLine==true)
+						if(isLineShort==true&&isOneLine==true)
 							dotsController.target.Sprite.RunAction(new CCSequence(new CCTintTo(0.2f, 255, 182, 153), new CCTintTo(0.2f, 255, 84, 17), new CCTintTo(0.2f, 255, 182, 153), new CCTintTo(0.2f, 255, 84, 17),new CCTintTo(0.3f,255,255,255)));
 						if(isOneLine==true){
 							dotsController.target.Sprite.AnchorPoint=CCPoint.AnchorMiddle;
 						}
-						// Going past 150 pixels clears e1, and when the touch ends that clears
+						// Going past 150 pixels clears isLineShort, and when the touch ends that clears
 						// isOneLine for the rest of the level.
-						e1=false;
+						isLineShort=false;
 					}
-					dotsController.AddDot(cCPoint, CCPoint.Distance(cCPoint, _prevLoc));
+					dotsController.AddDot(location, CCPoint.Distance(location, _prevLoc));
 					_PointIsWaiting = false;
-					_prevLoc = cCPoint;
+					_prevLoc = location;
 				}
 			}
 		}
 		CCColor3B orange=new CCColor3B(255,0,0);
-		private bool e1=true;
+		private bool isLineShort=true;
 		private bool moving = false; 
 		private bool shift1 = false;
 		private bool shift2 = false;
@@ -767,7 +767,7 @@ namespace LANVOLIX.Logic
 				return;
 			}
 
-			if (e1==false) {
+			if (isLineShort==false) {
 				isOneLine = false;
 			}
 			// Statistics is used here without a null check, unlike the counting just below.
@@ -822,14 +822,14 @@ namespace LANVOLIX.Logic
 			{
 				// Spawns at most about 30 sparks by stepping through the dots. For example, 90
 				// dots give a step of 4 and 23 sparks.
-				int num = 1 + dotsController.dots.Count / 30;
-				for (int i = 0; i < dotsController.dots.Count; i += num)
+				int dotStep = 1 + dotsController.dots.Count / 30;
+				for (int i = 0; i < dotsController.dots.Count; i += dotStep)
 				{
-					CCPoint cCPoint = dotsController.dots [i];
+					CCPoint dot = dotsController.dots [i];
 					CCSprite brush = new CCSprite("images/LevelSelector/FirstZone/Light");
 					CCBlendFunc blendFunc = new CCBlendFunc (CCOGLES.GL_ONE, CCOGLES.GL_ONE_MINUS_SRC_ALPHA);
 					brush.BlendFunc = blendFunc;
-					brush.Position = cCPoint;
+					brush.Position = dot;
 					brush.Scale = 0.3f;
 					brush.Opacity = 225;
 					brush.Color = dotsController.LineColor;
@@ -865,13 +865,12 @@ namespace LANVOLIX.Logic
 		{
 			// Each body is destroyed while the loop is still walking the body list and reading
 			// Next from it afterwards.
-			for (b2Body b2Body = _world.BodyList; b2Body != null; b2Body = b2Body.Next)
+			for (b2Body body = _world.BodyList; body != null; body = body.Next)
 			{
 				CCLog.Log("nodes found");
-				b2Body b2Body2 = b2Body;
-				if (b2Body2 != null)
+				if (body != null)
 				{
-					b2Body2.World.DestroyBody(b2Body2);
+					body.World.DestroyBody(body);
 				}
 			}
 		}

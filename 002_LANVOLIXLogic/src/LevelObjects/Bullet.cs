@@ -15,7 +15,7 @@ namespace LANVOLIX.Logic.LevelObjects
         CCPoint _velocity;
         public CCPoint Position;
         BulletFactory factory;
-        CCPoint multPoint;
+        CCPoint startOffset;
 
         public Bullet(Level level, bool shotNow = false)
         {
@@ -33,8 +33,8 @@ namespace LANVOLIX.Logic.LevelObjects
             // angles grow clockwise, as node rotation does.
             _velocity = new CCPoint(speed * velocityY, speed * velocityX);
             // Starts the bullet 4 steps (12 units) out from the turret centre.
-            multPoint = new CCPoint(4 * _velocity.X, 4 * _velocity.Y);
-            this.Position = position + multPoint;
+            startOffset = new CCPoint(4 * _velocity.X, 4 * _velocity.Y);
+            this.Position = position + startOffset;
         }
 
         public void Stop()

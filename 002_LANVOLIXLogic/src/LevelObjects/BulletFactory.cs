@@ -26,7 +26,7 @@ namespace LANVOLIX.Logic.LevelObjects
             this.Schedule(OnStep);
         }
 
-        public void OnStep(float gt)
+        public void OnStep(float dt)
         {
             // Bullets remove themselves through Conserve while being stepped, so a copy is walked;
             // one that a killing hit has sent back to the pool is skipped.
@@ -39,9 +39,9 @@ namespace LANVOLIX.Logic.LevelObjects
 
         public void RemooveBullets()
         {
-            foreach (var b in bulletsOnRun)
+            foreach (var bullet in bulletsOnRun)
             {
-                bullets.Push(b);
+                bullets.Push(bullet);
             }
             // Replaced with a new list, so an OnStep loop still running goes on over the old list.
             bulletsOnRun = new List<Bullet>();

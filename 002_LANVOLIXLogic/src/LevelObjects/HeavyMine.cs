@@ -346,7 +346,7 @@ namespace LANVOLIX.Logic.LevelObjects
                 RutzAudio.Mine.Play(
                     position: (ball.PositionX - 400f) / 8000f
                     );
-                ((ball as Ball)).Dead(this);
+                (ball as Ball).Dead(this);
             }
         }
         #endregion

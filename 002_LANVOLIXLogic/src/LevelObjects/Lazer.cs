@@ -99,10 +99,10 @@ namespace LANVOLIX.Logic.LevelObjects
             AddChild(stick);
             // Atan2 of start minus end gives the angle pointing back to the start; the next line
             // maps it to the sprite rotation.
-            float tangle = CCMathHelper.ToDegrees((float)Math.Atan2(Start.Y - End.Y, Start.X - End.X));
-            tangle = tangle < 90 ? Math.Abs(90 - tangle) + 90 : 90 - Math.Abs(90 - tangle);
-            start.Rotation = tangle;
-            Ray.Rotation = tangle;
+            float angle = CCMathHelper.ToDegrees((float)Math.Atan2(Start.Y - End.Y, Start.X - End.X));
+            angle = angle < 90 ? Math.Abs(90 - angle) + 90 : 90 - Math.Abs(90 - angle);
+            start.Rotation = angle;
+            Ray.Rotation = angle;
             AddChild(start);
             AddChild(end, -1);
             AddChild(Ray, -1);
@@ -111,10 +111,10 @@ namespace LANVOLIX.Logic.LevelObjects
         public override bool CheckCollision(Ball ball, Level level)
         {
             // radius is never set in this file, so unless set elsewhere the rect has zero size.
-            CCRect r = new CCRect(ball.PositionX - radius, ball.PositionY - radius, 2 * radius, 2 * radius);
+            CCRect ballRect = new CCRect(ball.PositionX - radius, ball.PositionY - radius, 2 * radius, 2 * radius);
             // Switching off runs every frame the ball overlaps, so Active is tested before it is
             // cleared.
-            if (r.IntersectsRect(Togle) && Active)
+            if (ballRect.IntersectsRect(Togle) && Active)
             {
                 stick.RunAction(new CCEaseBounceIn(new CCRotateTo(0.5f, -90f)));
                 if (Light != null)

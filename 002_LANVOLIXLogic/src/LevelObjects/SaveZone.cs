@@ -114,7 +114,7 @@ namespace LANVOLIX.Logic.LevelObjects
         { 
         }
 
-        private void PauseAnim(float obj)
+        private void PauseAnim(float dt)
         {
             // Fades up to 180 over 1 s and back to 0 over 1 s, so a pulse takes 2 s.
             pausesprite.RunAction(new CCSequence(new CCFadeTo(1f, 180), new CCFadeTo(1f, 0)));

@@ -216,7 +216,7 @@ namespace LANVOLIX.Logic.LevelObjects
             }
         }
 
-        private void Shotting(float obj)
+        private void Shotting(float dt)
         {
             int r = CCRandom.GetRandomInt(0, 2);
             if (r == 0)

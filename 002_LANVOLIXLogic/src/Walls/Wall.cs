@@ -67,10 +67,10 @@ namespace LANVOLIX.Logic.Walls
         /// isLineCross, the closing edge is not tested, and a polygon with fewer than two points
         /// never hits.
         /// </summary>
-        public bool isCross(CCPoint a, int radius)
+        public bool isCross(CCPoint center, int radius)
         {
             for (int i = 1; i < points.Count; i++)
-                if (CircleAndLine(points[i - 1], points[i], a, radius))
+                if (CircleAndLine(points[i - 1], points[i], center, radius))
                     return true;
             
             return false;
@@ -130,30 +130,30 @@ namespace LANVOLIX.Logic.Walls
         {
             _world = world;
 
-            var paddleBodyDef = new b2BodyDef();
-            paddleBodyDef.type = b2BodyType.b2_staticBody;
-            paddleBodyDef.position.Set(0.0f, 0.0f);
-            paddleBodyDef.userData = this;
-            _paddleBody = world.CreateBody(paddleBodyDef);
+            var bodyDef = new b2BodyDef();
+            bodyDef.type = b2BodyType.b2_staticBody;
+            bodyDef.position.Set(0.0f, 0.0f);
+            bodyDef.userData = this;
+            _paddleBody = world.CreateBody(bodyDef);
 
-            var paddleShapeDef = new b2PolygonShape();
-            var tempList = new List<b2Vec2>();
-            int tempi = 0;
+            var shape = new b2PolygonShape();
+            var vertices = new List<b2Vec2>();
+            int vertexCount = 0;
             for (int i = 0; i < points.Count; i++)
             {
                 // Divides pixel coordinates by 32 to get physics units. For example, (160, 440)
                 // becomes (5, 13.75).
-                tempList.Add(new b2Vec2(points[i].X / 32, points[i].Y / 32));
-                tempi++;
+                vertices.Add(new b2Vec2(points[i].X / 32, points[i].Y / 32));
+                vertexCount++;
             }
 
-            paddleShapeDef.Set(tempList.ToArray(), tempi);
-            var paddleFixtureDef = new b2FixtureDef();
-            paddleFixtureDef.shape = paddleShapeDef;
-            paddleFixtureDef.density = 10;
-            paddleFixtureDef.friction = 0.4f;
-            paddleFixtureDef.restitution = 0.1f;
-            _paddleFixture = _paddleBody.CreateFixture(paddleFixtureDef);
+            shape.Set(vertices.ToArray(), vertexCount);
+            var fixtureDef = new b2FixtureDef();
+            fixtureDef.shape = shape;
+            fixtureDef.density = 10;
+            fixtureDef.friction = 0.4f;
+            fixtureDef.restitution = 0.1f;
+            _paddleFixture = _paddleBody.CreateFixture(fixtureDef);
         }
     }
 
@@ -163,21 +163,21 @@ namespace LANVOLIX.Logic.Walls
     class DinamicWall : Wall
     {
         CCPoint diff = CCPoint.Zero;
-        b2BodyDef paddleBodyDef;
+        b2BodyDef bodyDef;
 
         public override void CreatePhisBody(b2World world)
         {
             _world = world;
             this.AnchorPoint = CCPoint.Zero;
-            paddleBodyDef = new b2BodyDef();
-            paddleBodyDef.type = b2BodyType.b2_dynamicBody;
-            paddleBodyDef.position.Set(points[0].X / 32, points[0].Y / 32);
+            bodyDef = new b2BodyDef();
+            bodyDef.type = b2BodyType.b2_dynamicBody;
+            bodyDef.position.Set(points[0].X / 32, points[0].Y / 32);
             
             Position = points[0];
-            paddleBodyDef.userData = this;
-            _paddleBody = world.CreateBody(paddleBodyDef);
+            bodyDef.userData = this;
+            _paddleBody = world.CreateBody(bodyDef);
 
-            var paddleShapeDef = new b2PolygonShape();
+            var shape = new b2PolygonShape();
             // Rebases the points so that the first point is (0, 0). The shape then rotates around
             // it, and the saved offset restores the world position. Note that this overwrites
             // points, so later hit tests use the local coordinates.
@@ -187,20 +187,20 @@ namespace LANVOLIX.Logic.Walls
             {
                 points[i] = new CCPoint(points[i].X - diff.X, points[i].Y - diff.Y);
             }
-            var tempList = new List<b2Vec2>();
-            int tempi = 0;
+            var vertices = new List<b2Vec2>();
+            int vertexCount = 0;
             for (int i = 0; i < points.Count; i++)
             {
-                tempList.Add(new b2Vec2(points[i].X / 32, points[i].Y / 32));
-                tempi++;
+                vertices.Add(new b2Vec2(points[i].X / 32, points[i].Y / 32));
+                vertexCount++;
             }
-            paddleShapeDef.Set(tempList.ToArray(), tempi);
-            var paddleFixtureDef = new b2FixtureDef();
-            paddleFixtureDef.shape = paddleShapeDef;
-            paddleFixtureDef.density = 0.5f;
-            paddleFixtureDef.friction = 3;
-            paddleFixtureDef.restitution = 0.1f;
-            _paddleFixture = _paddleBody.CreateFixture(paddleFixtureDef);
+            shape.Set(vertices.ToArray(), vertexCount);
+            var fixtureDef = new b2FixtureDef();
+            fixtureDef.shape = shape;
+            fixtureDef.density = 0.5f;
+            fixtureDef.friction = 3;
+            fixtureDef.restitution = 0.1f;
+            _paddleFixture = _paddleBody.CreateFixture(fixtureDef);
             _paddleBody.AngularVelocity = 4;
             // Setting Mass here overrides the mass Box2D derived from density.
             _paddleBody.Mass = 100;
@@ -239,17 +239,17 @@ namespace LANVOLIX.Logic.Walls
             Schedule(Step);
         }
 
-        void Step(float obj)
+        void Step(float dt)
         {
             node.Clear();
             if (_active)
                 node.DrawPolygon(points.ToArray(), points.Count, new CCColor4B(_color.R, _color.G, _color.B, Opacity), 1.5f, new CCColor4B(0,0,0,0));
         }
 
-        public override void CreatePhisBody(b2World _world)
+        public override void CreatePhisBody(b2World world)
         {
             if (_active)
-                base.CreatePhisBody(_world);
+                base.CreatePhisBody(world);
         }
 
         public bool Active
