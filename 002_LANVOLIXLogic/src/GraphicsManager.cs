@@ -109,12 +109,11 @@ namespace LANVOLIX.Logic{
 		/// "levels/6-2" and "levels/6-3".
 		/// </summary>
 		static List<string> LevelPathFactory(int leveltag){
-			List <string>result = new List <string> (){
+			return new List <string> (){
 				"levels/" + (leveltag+1).ToString()+"-1",
 				"levels/" + (leveltag+1).ToString()+"-2",
 				"levels/" + (leveltag+1).ToString()+"-3"
 			};
-			return result;
 		}
 
 		public static void LoadLevelResourses(int LevelTag){

@@ -51,10 +51,10 @@ namespace LANVOLIX.Logic
             if (GlobalGameSettings.currentSettings.LevelResults.ContainsKey(levelTag))
             {
                 var result = GlobalGameSettings.currentSettings.LevelResults[levelTag];
-                var a = result.Scores;
+                var scores = result.Scores;
                 // A saved list that doesn't have exactly five entries is replaced by all false
                 // instead of being used partly.
-                if (a.Count != 5)
+                if (scores.Count != 5)
                 {
                     TrialsProgress = new List<bool> { false, false, false, false, false };
                 }
@@ -62,7 +62,7 @@ namespace LANVOLIX.Logic
                 {
                     // Uses the saved list itself, so OpenNewTrial changes the stored results
                     // directly.
-                    TrialsProgress = a;
+                    TrialsProgress = scores;
                 }
             }
             else
@@ -166,8 +166,7 @@ namespace LANVOLIX.Logic
         }
         public bool isCurrentTrialCompleated()
         {
-            var indexLastTrial = indexOfLastTrial();
-            return isTrialCompleated(indexLastTrial);
+            return isTrialCompleated(indexOfLastTrial());
             
         }
 
@@ -288,15 +287,15 @@ namespace LANVOLIX.Logic
             }
             if (count == 4)
             {
-                int dubl = 0;
+                int completeCount = 0;
                 foreach (var challenge in TrialList)
                 {
                     if (challenge.isComplited(_level.Statistics))
-                        dubl += 1;
+                        completeCount += 1;
                 }
                 // Awarded when more than one challenge is complete. Example: 2 complete adds
                 // DoubleTrialPoints, which is 4000 by default.
-                if (dubl > 1)
+                if (completeCount > 1)
                     Result += DoubleTrialPoints;
                 for (int i = 0; i <= 2; i++)
                 {
@@ -310,14 +309,14 @@ namespace LANVOLIX.Logic
             }
             if (count == 5)
             {
-                int dubl = 0;
+                int completeCount = 0;
                 foreach (var challenge in TrialList)
                 {
                     if (challenge.isComplited(_level.Statistics))
-                        dubl += 1;
+                        completeCount += 1;
                 }
                 // Awarded only when all three challenges are complete.
-                if (dubl > 2)
+                if (completeCount > 2)
                     Result += TripleTrialPoints;
                 for (int i = 0; i <= 2; i++)
                 {
@@ -443,8 +442,7 @@ namespace LANVOLIX.Logic
         }
          public override CCMenuItem GetSkin()
         {
-            var skin = GetStartSkin();
-            return skin;
+            return GetStartSkin();
         }
          public override CCMenuItem GetStartSkin()
         {

@@ -102,9 +102,9 @@ namespace LANVOLIX
         {
 
             int levelAdvancedNumber = -1;
-            // qw is a 1-based position counted across all zones in order, not reset per zone. With
+            // position is a 1-based position counted across all zones in order, not reset per zone. With
             // zones [3 levels] and [4 levels], the second level of zone two is position 5.
-            int qw = 1;
+            int position = 1;
 
             bool found = false;
 
@@ -116,11 +116,11 @@ namespace LANVOLIX
                         // throws on the first level checked.
                         if (LANVOLIX.Logic.GlobalGameSettings.currentSettings.SharedZoneDirector.Zones[i].ZoneLevels[j] == int.Parse(levelTag))
                         {
-                            levelAdvancedNumber = qw;
+                            levelAdvancedNumber = position;
                             found = true;
                             break;
                         }
-                    qw++;
+                    position++;
                 }
 
                 // Found is needed because break only leaves the inner loop.
@@ -299,7 +299,7 @@ namespace LANVOLIX
         {
 
             int levelAdvancedNumber = -1;
-            int qw = 1;
+            int position = 1;
 
             bool found = false;
 
@@ -309,11 +309,11 @@ namespace LANVOLIX
                 {
                     if (LANVOLIX.Logic.GlobalGameSettings.currentSettings.SharedZoneDirector.Zones[i].ZoneLevels[j] == levelTag)
                     {
-                        levelAdvancedNumber = qw;
+                        levelAdvancedNumber = position;
                         found = true;
                         break;
                     }
-                    qw++;
+                    position++;
                 }
 
                 if (found)

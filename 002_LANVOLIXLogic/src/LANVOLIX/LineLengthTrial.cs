@@ -36,35 +36,35 @@ namespace LANVOLIX
 
 			public override CCMenuItem GetSkin ()
 			{
-				CCMenuItem ccmenuItem = GetStartSkin();
-				ccmenuItem.AddChild (new CCLabelTtf (string.Concat (CurrentLength), "Microsoft_Yi_Baiti", 37F){
+				CCMenuItem skin = GetStartSkin();
+				skin.AddChild (new CCLabelTtf (string.Concat (CurrentLength), "Microsoft_Yi_Baiti", 37F){
 					AnchorPoint = CCPoint.AnchorMiddle,
-					Position = ccmenuItem.ContentSize.Center + new CCPoint (0f, -25f),
+					Position = skin.ContentSize.Center + new CCPoint (0f, -25f),
 					Color = CCColor3B.Gray,
 					Scale = 0.5F
 				});
-				return ccmenuItem;
+				return skin;
 			}
 
 			public override CCMenuItem GetStartSkin ()
 			{
-				CCSprite t;
+				CCSprite badgeImage;
 				if (IsWasExist || IsExist) {
 					if (IsExist) {
-						t = new CCSprite ("images/DoneAch");
+						badgeImage = new CCSprite ("images/DoneAch");
 					} else {
-						t = new CCSprite ("images/WasDoneAch");
+						badgeImage = new CCSprite ("images/WasDoneAch");
 					}
 				} else {
-					t = new CCSprite ("images/UndoneAch");
+					badgeImage = new CCSprite ("images/UndoneAch");
 				}
-				var toResult = new CCMenuItemImage (t, t, null);
+				var toResult = new CCMenuItemImage (badgeImage, badgeImage, null);
 				toResult.Tag = 0;
 				toResult.Target = delegate(object item) {
 					if (toResult.Tag == 0) {
-						foreach (CCNode ccnode in toResult.Parent.Children) {
-							ccnode.RemoveAllChildrenByTag (999, true);
-							ccnode.Tag = 0;
+						foreach (CCNode node in toResult.Parent.Children) {
+							node.RemoveAllChildrenByTag (999, true);
+							node.Tag = 0;
 						}
 						AchiveInfo achiveInfo = new AchiveInfo ();
 						achiveInfo.Tag = 999;

@@ -23,15 +23,15 @@ namespace LANVOLIX
                 int indexVariant = 0;
                 // Uses the last digit and the tens digit. For example, 22 gives form 1, 12 gives
                 // form 2 because the tens digit is 1, 20 gives form 2, and 21 gives form 0.
-                int v1 = number % 10;
-                int v2 = (number / 10) % 10;
-                if (v1 > 1 && v1 < 5)
+                int lastDigit = number % 10;
+                int tensDigit = (number / 10) % 10;
+                if (lastDigit > 1 && lastDigit < 5)
                 {
                     indexVariant = 1;
                 }
                 // Checked after the 2-4 rule so that 12-14 become form 2. Negative numbers produce
                 // negative digits and fall back to form 0.
-                if ((v2 == 1) || (v1 >= 5) || (v1 == 0))
+                if ((tensDigit == 1) || (lastDigit >= 5) || (lastDigit == 0))
                 {
                     indexVariant = 2;
                 }

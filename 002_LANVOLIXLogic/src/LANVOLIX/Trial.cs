@@ -65,31 +65,31 @@ namespace LANVOLIX
 					text += "0";
 				}
 				text = text + (CurrentTime % 60).ToString ();
-				CCMenuItem ccmenuItem = GetStartSkin();
-				ccmenuItem.AddChild (new CCLabelTtf (text, "Microsoft_Yi_Baiti", 37f){
+				CCMenuItem skin = GetStartSkin();
+				skin.AddChild (new CCLabelTtf (text, "Microsoft_Yi_Baiti", 37f){
 					AnchorPoint = CCPoint.AnchorMiddle,
-					Position = ccmenuItem.ContentSize.Center + new CCPoint (0, -25),
+					Position = skin.ContentSize.Center + new CCPoint (0, -25),
 					Color = CCColor3B.Gray,
 					Scale = 0.5f
 				});
-				return ccmenuItem;
+				return skin;
 			}
 
 			public override CCMenuItem GetStartSkin ()
 			{
-				CCSprite t;
+				CCSprite badgeImage;
 				// Three badge states: DoneAch while the goal is still alive, WasDoneAch if it was
 				// done before, UndoneAch otherwise.
 				if (IsWasExist || IsExist) {
 					if (IsExist) {
-						t = new CCSprite ("images/DoneAch");
+						badgeImage = new CCSprite ("images/DoneAch");
 					} else {
-						t = new CCSprite ("images/WasDoneAch");
+						badgeImage = new CCSprite ("images/WasDoneAch");
 					}
 				} else {
-					t = new CCSprite ("images/UndoneAch");
+					badgeImage = new CCSprite ("images/UndoneAch");
 				}
-				var toResult = new CCMenuItemImage (t, t, null);
+				var toResult = new CCMenuItemImage (badgeImage, badgeImage, null);
 
 				toResult.AddChild (new CCLabelTtf ("Time", "Microsoft_Yi_Baiti", 37F){
 					AnchorPoint = CCPoint.AnchorMiddle,
@@ -109,9 +109,9 @@ namespace LANVOLIX
 					}
 					// Before opening, every sibling badge's pop-up is closed and its toggle reset,
 					// so at most one pop-up shows at a time.
-					foreach (CCNode ccnode in toResult.Parent.Children) {
-						ccnode.RemoveAllChildrenByTag (999, true);
-						ccnode.Tag = 0;
+					foreach (CCNode node in toResult.Parent.Children) {
+						node.RemoveAllChildrenByTag (999, true);
+						node.Tag = 0;
 					}
 					AchiveInfo achiveInfo = new AchiveInfo ();
 					achiveInfo.Tag = 999;
@@ -150,15 +150,15 @@ namespace LANVOLIX
 			/// <summary>
 			/// Score = a * difficulty * A + Price, where A falls linearly from 100 at zero time to
 			/// 0 at the limit, and goes negative past it. Example: Time = 120, CurrentTime = 90
-			/// gives num = -0.8333 and A = 25. With difficulty 1 and Price 50 that is 10 * 1 * 25 +
+			/// gives slope = -0.8333 and A = 25. With difficulty 1 and Price 50 that is 10 * 1 * 25 +
 			/// 50 = 300.
 			/// </summary>
 			public override void CountPoints ()
 			{
-				double num;
+				double slope;
 				if (isRecordExist ()) {
-					num = -100 / (double)Time;
-					A = num * (double)CurrentTime + 100;
+					slope = -100 / (double)Time;
+					A = slope * (double)CurrentTime + 100;
 					Result = (int)(a * difficulty * A + (double)Price);
 					return;
 				}
@@ -166,14 +166,14 @@ namespace LANVOLIX
 					Result = 0;
 					return;
 				}
-				num = -100 / (double)Time;
-				A = num * (double)CurrentTime + 100;
+				slope = -100 / (double)Time;
+				A = slope * (double)CurrentTime + 100;
 				Result = (int)(a * difficulty * A + (double)Price);
 				// The saved run is scored with the same formula, and only the difference from it
 				// is kept, so a run earns points just for beating the saved best.
-				double recordA = num * (double)_level.Statistics.currentTime + 100;
-				int num2 = (int)(this.a * difficulty * recordA + (double)Price);
-				Result -= num2;
+				double recordA = slope * (double)_level.Statistics.currentTime + 100;
+				int recordResult = (int)(this.a * difficulty * recordA + (double)Price);
+				Result -= recordResult;
 			}
 
 			public override bool isRecordExist ()
@@ -275,37 +275,37 @@ namespace LANVOLIX
 
 			public override CCMenuItem GetSkin ()
 			{
-				CCMenuItem ccmenuItem = GetStartSkin();
-				ccmenuItem.AddChild (new CCLabelTtf (string.Concat (CurrentTouches), "Microsoft_Yi_Baiti", 37F){
+				CCMenuItem skin = GetStartSkin();
+				skin.AddChild (new CCLabelTtf (string.Concat (CurrentTouches), "Microsoft_Yi_Baiti", 37F){
 					AnchorPoint = CCPoint.AnchorMiddle,
-					Position = ccmenuItem.ContentSize.Center + new CCPoint (0, -25),
+					Position = skin.ContentSize.Center + new CCPoint (0, -25),
 					Color = CCColor3B.Gray,
 					Scale = 0.5F
 				});
-				ccmenuItem.Scale = 0.2F;
-				ccmenuItem.RunAction (new CCEaseBounceOut (new CCScaleTo (CCRandom.GetRandomFloat (0.2F, 0.6F), 1)));
-				return ccmenuItem;
+				skin.Scale = 0.2F;
+				skin.RunAction (new CCEaseBounceOut (new CCScaleTo (CCRandom.GetRandomFloat (0.2F, 0.6F), 1)));
+				return skin;
 			}
 
 			public override CCMenuItem GetStartSkin ()
 			{
-				CCSprite t;
+				CCSprite badgeImage;
 				if (IsWasExist || IsExist) {
 					if (IsExist) {
-						t = new CCSprite ("images/DoneAch");
+						badgeImage = new CCSprite ("images/DoneAch");
 					} else {
-						t = new CCSprite ("images/WasDoneAch");
+						badgeImage = new CCSprite ("images/WasDoneAch");
 					}
 				} else {
-					t = new CCSprite ("images/UndoneAch");
+					badgeImage = new CCSprite ("images/UndoneAch");
 				}
-				var toResult = new CCMenuItemImage (t, t, null);
+				var toResult = new CCMenuItemImage (badgeImage, badgeImage, null);
 				toResult.Tag = 0;
 				toResult.Target = delegate(object item) {
 					if (toResult.Tag == 0) {
-						foreach (CCNode ccnode in toResult.Parent.Children) {
-						ccnode.RemoveAllChildrenByTag (999, true);
-							ccnode.Tag = 0;
+						foreach (CCNode node in toResult.Parent.Children) {
+						node.RemoveAllChildrenByTag (999, true);
+							node.Tag = 0;
 						}
 						AchiveInfo achiveInfo = new AchiveInfo ();
 						achiveInfo.Tag = 999;
@@ -357,9 +357,9 @@ namespace LANVOLIX
                 A = 1 - CurrentTouches / (double)Touches;
                 Result = (int)(a * difficulty * A + Price);
                 // The saved run is scored the same way, and only the gain over it is kept.
-                double num = 1 - _level.Statistics.TouchesWithBorders / (double)Touches;
-				int num2 = (int)(a * difficulty * num + Price);
-				Result -= num2;
+                double recordA = 1 - _level.Statistics.TouchesWithBorders / (double)Touches;
+				int recordResult = (int)(a * difficulty * recordA + Price);
+				Result -= recordResult;
 			}
 
 			public override int ReturnCurrentResult ()
@@ -445,37 +445,37 @@ namespace LANVOLIX
 
 			public override CCMenuItem GetSkin ()
 			{
-				CCMenuItem ccmenuItem = GetStartSkin();
-				ccmenuItem.AddChild (new CCLabelTtf (string.Concat (CurrentTouches), "Microsoft_Yi_Baiti", 37F){
+				CCMenuItem skin = GetStartSkin();
+				skin.AddChild (new CCLabelTtf (string.Concat (CurrentTouches), "Microsoft_Yi_Baiti", 37F){
 					AnchorPoint = CCPoint.AnchorMiddle,
-					Position = ccmenuItem.ContentSize.Center + new CCPoint (0, -25),
+					Position = skin.ContentSize.Center + new CCPoint (0, -25),
 					Color = CCColor3B.Gray,
 					Scale = 0.5F
 				});
-				ccmenuItem.Scale = 0.2F;
-				ccmenuItem.RunAction (new CCEaseBounceOut (new CCScaleTo (CCRandom.GetRandomFloat (0.2F, 0.6F), 1)));
-				return ccmenuItem;
+				skin.Scale = 0.2F;
+				skin.RunAction (new CCEaseBounceOut (new CCScaleTo (CCRandom.GetRandomFloat (0.2F, 0.6F), 1)));
+				return skin;
 			}
 
 			public override CCMenuItem GetStartSkin ()
 			{
-				CCSprite t;
+				CCSprite badgeImage;
 				if (IsWasExist || IsExist) {
 					if (IsExist) {
-						t = new CCSprite ("images/DoneAch");
+						badgeImage = new CCSprite ("images/DoneAch");
 					} else {
-						t = new CCSprite ("images/WasDoneAch");
+						badgeImage = new CCSprite ("images/WasDoneAch");
 					}
 				} else {
-					t = new CCSprite ("images/UndoneAch");
+					badgeImage = new CCSprite ("images/UndoneAch");
 				}
-				var toResult = new CCMenuItemImage (t, t, null);
+				var toResult = new CCMenuItemImage (badgeImage, badgeImage, null);
 				toResult.Tag = 0;
 				toResult.Target = delegate(object item) {
 					if (toResult.Tag == 0) {
-						foreach (CCNode ccnode in toResult.Parent.Children) {
-						ccnode.RemoveAllChildrenByTag (999, true);
-							ccnode.Tag = 0;
+						foreach (CCNode node in toResult.Parent.Children) {
+						node.RemoveAllChildrenByTag (999, true);
+							node.Tag = 0;
 						}
 						AchiveInfo achiveInfo = new AchiveInfo ();
 						achiveInfo.Tag = 999;
@@ -525,9 +525,9 @@ namespace LANVOLIX
 				}
                 A = 1 - CurrentTouches / (double)Touches;
                 Result = (int)(a * difficulty * A + Price);
-                double num = 1 - _level.Statistics.TouchesWithLine / (double)Touches;
-				int num2 = (int)(a * difficulty * num + Price);
-				Result -= num2;
+                double recordA = 1 - _level.Statistics.TouchesWithLine / (double)Touches;
+				int recordResult = (int)(a * difficulty * recordA + Price);
+				Result -= recordResult;
 			}
 
 			public override int ReturnCurrentResult ()
@@ -539,7 +539,7 @@ namespace LANVOLIX
 			{
 				int toResult;
 				if (isRecordExist ()) {
-					toResult = (int)GlobalGameSettings.currentSettings.LevelResults [_level.LevelTag].TouchesWithLine;
+					toResult = GlobalGameSettings.currentSettings.LevelResults [_level.LevelTag].TouchesWithLine;
 				} else {
 					toResult = -1;
 				}
@@ -608,18 +608,18 @@ namespace LANVOLIX
 			public int Length = 0;
 			private int CurrentLength;
 
-			public TotalLineLengthTrial (int touches, int difficulty, int price)
+			public TotalLineLengthTrial (int length, int difficulty, int price)
 			{
-				Length = touches;
+				Length = length;
 				this.difficulty = difficulty;
 				a = 1000;
 				Price = price;
 			}
 
-			public TotalLineLengthTrial (float touches, int difficulty, int price, Level level)
+			public TotalLineLengthTrial (float length, int difficulty, int price, Level level)
 			{
 				_level = level;
-				Length = (int)touches;
+				Length = (int)length;
 				this.difficulty = difficulty;
 				a=1000;
 				Price = price;
@@ -637,37 +637,37 @@ namespace LANVOLIX
 
 			public override CCMenuItem GetSkin ()
 			{
-				CCMenuItem ccmenuItem = GetStartSkin();
-				ccmenuItem.AddChild (new CCLabelTtf (string.Concat (CurrentLength), "Microsoft_Yi_Baiti", 37F){
+				CCMenuItem skin = GetStartSkin();
+				skin.AddChild (new CCLabelTtf (string.Concat (CurrentLength), "Microsoft_Yi_Baiti", 37F){
 					AnchorPoint = CCPoint.AnchorMiddle,
-					Position = ccmenuItem.ContentSize.Center + new CCPoint (0f, -25f),
+					Position = skin.ContentSize.Center + new CCPoint (0f, -25f),
 					Color = CCColor3B.Gray,
 					Scale = 0.5F
 				});
-				ccmenuItem.Scale = 0.2F;
-				ccmenuItem.RunAction (new CCEaseBounceOut (new CCScaleTo (CCRandom.GetRandomFloat (0.2F, 0.6F), 1)));
-				return ccmenuItem;
+				skin.Scale = 0.2F;
+				skin.RunAction (new CCEaseBounceOut (new CCScaleTo (CCRandom.GetRandomFloat (0.2F, 0.6F), 1)));
+				return skin;
 			}
 
 			public override CCMenuItem GetStartSkin ()
 			{
-				CCSprite t;
+				CCSprite badgeImage;
 				if (IsWasExist || IsExist) {
 					if (IsExist) {
-						t = new CCSprite ("images/DoneAch");
+						badgeImage = new CCSprite ("images/DoneAch");
 					} else {
-						t = new CCSprite ("images/WasDoneAch");
+						badgeImage = new CCSprite ("images/WasDoneAch");
 					}
 				} else {
-					t = new CCSprite ("images/UndoneAch");
+					badgeImage = new CCSprite ("images/UndoneAch");
 				}
-				var toResult = new CCMenuItemImage (t, t, null);
+				var toResult = new CCMenuItemImage (badgeImage, badgeImage, null);
 				toResult.Tag = 0;
 				toResult.Target = delegate(object item) {
 					if (toResult.Tag == 0) {
-						foreach (CCNode ccnode in toResult.Parent.Children) {
-						ccnode.RemoveAllChildrenByTag (999, true);
-							ccnode.Tag = 0;
+						foreach (CCNode node in toResult.Parent.Children) {
+						node.RemoveAllChildrenByTag (999, true);
+							node.Tag = 0;
 						}
 						AchiveInfo achiveInfo = new AchiveInfo ();
 						achiveInfo.Tag = 999;
@@ -716,7 +716,7 @@ namespace LANVOLIX
 					} else {
 						A = Length / (double)CurrentLength - 1;
 					}
-					Result = (int)(a *(double) difficulty * A + Price);
+					Result = (int)(a * difficulty * A + Price);
 					return;
 				}
 				if (!isNewRecord()) {
@@ -728,11 +728,11 @@ namespace LANVOLIX
 				} else {
 					A = Length / (double)CurrentLength - 1;
 				}
-				Result = (int)(a * (double)difficulty * A + Price);
+				Result = (int)(a * difficulty * A + Price);
 				// The saved run's score is subtracted, so only the improvement counts.
-				double num = _level.Statistics.TotalLineWidth / (double)CurrentLength - 1;
-				int num2 = (int)(a * (double)difficulty * num + Price);
-				Result -= num2;
+				double recordA = _level.Statistics.TotalLineWidth / (double)CurrentLength - 1;
+				int recordResult = (int)(a * difficulty * recordA + Price);
+				Result -= recordResult;
 			}
 
 			public override int ReturnCurrentResult ()
