@@ -129,19 +129,19 @@ namespace LANVOLIX.Logic.AudioManager
 			try
 			{	
 				audioInstance.IsLooped=repeate;    //Включен ли повтор
-				float Vol = _localVolume*DefaultManager.TotalVolume;
+				float playVolume = _localVolume*DefaultManager.TotalVolume;
 				// An explicit vol in 0..1 replaces the local volume but is still scaled by the
 				// total volume; NaN or out-of-range values fall back to the local volume.
 				if(!float.IsNaN(vol)&&vol>=0f&&vol<=1f)
 				{
-					Vol = vol*DefaultManager.TotalVolume; //Extra способ громкости
+					playVolume = vol*DefaultManager.TotalVolume; //Extra способ громкости
 				}
 				if(repeate)
 				{
 					audioInstance.IsLooped=true;
 					audioInstance.Pan=position;
 					audioInstance.Pitch=pitch;
-					audioInstance.Volume=Vol; 
+					audioInstance.Volume=playVolume; 
 					audioInstance.Play();
 				}
 				else
@@ -151,14 +151,14 @@ namespace LANVOLIX.Logic.AudioManager
 						shot.Dispose();
 						shots.Remove(shot);
 					}
-					SoundEffectInstance temp =audio.CreateInstance ();
-					// Immediately replaced by Vol below, so the final volume is always Vol.
-					temp.Volume=LocalVolume*DefaultManager.TotalVolume;
-					temp.Pan=position;
-					temp.Pitch=pitch;
-					temp.Volume=Vol; 
-					temp.Play();  
-					shots.Add(temp);
+					SoundEffectInstance newShot =audio.CreateInstance ();
+					// Immediately replaced by playVolume below, so the final volume is always playVolume.
+					newShot.Volume=LocalVolume*DefaultManager.TotalVolume;
+					newShot.Pan=position;
+					newShot.Pitch=pitch;
+					newShot.Volume=playVolume; 
+					newShot.Play();  
+					shots.Add(newShot);
 				}
 				PlayCount++;
 			}
@@ -398,10 +398,10 @@ namespace LANVOLIX.Logic.AudioManager
 			// Clears any earlier schedule so a repeated Start does not run two timers.
 			UnscheduleAll ();
 			// The first sound waits for the fixed first interval; the rest use random intervals.
-			base.Schedule ((obj)=>{ onStep(obj);},_firstinterval);
+			base.Schedule ((dt)=>{ onStep(dt);},_firstinterval);
 		}
 
-		void onStep (float obj)
+		void onStep (float dt)
 		{
 			playSound.Invoke ();
 			if(doSomething!=null)
@@ -411,7 +411,7 @@ namespace LANVOLIX.Logic.AudioManager
 			// Rescheduling with a new random delay each time gives uneven spacing, for example
 			// anywhere between 2 and 6 seconds for min 2 and max 6.
 			UnscheduleAll ();
-			base.Schedule ((scedobj)=>{ onStep(scedobj);},CCRandom.GetRandomFloat (_mininterval, _maxinterval));
+			base.Schedule ((dt)=>{ onStep(dt);},CCRandom.GetRandomFloat (_mininterval, _maxinterval));
 		}
 
 		public virtual void Stop()

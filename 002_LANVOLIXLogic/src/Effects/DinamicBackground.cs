@@ -16,15 +16,15 @@ namespace LANVOLIX.Logic.Effects
         {
             get
             {
-                CCLayerColor l = new CCLayerColor();
+                CCLayerColor layer = new CCLayerColor();
 
                 // Every background layer centres its images at (400, 240), the middle of an 800 by
                 // 480 design screen.
                 var center = new CCSprite("images/LevelSelector/LevelTut-01"); 
                 center.Position = new CCPoint(400, 240);
 
-                l.AddChild(center);
-                return l;
+                layer.AddChild(center);
+                return layer;
             }
         }
 
@@ -35,11 +35,11 @@ namespace LANVOLIX.Logic.Effects
             {
                 CCLayerColor lobby = new CCLayerColor();
 
-                var center = new CCSprite("images/LevelSelector/FirstZone/top");  
-                center.Position = new CCPoint(400, 240);
-
-                var top = new CCSprite("images/LevelSelector/FirstZone/middle");
+                var top = new CCSprite("images/LevelSelector/FirstZone/top");  
                 top.Position = new CCPoint(400, 240);
+
+                var middle = new CCSprite("images/LevelSelector/FirstZone/middle");
+                middle.Position = new CCPoint(400, 240);
 
                 var color = new CCSprite("images/LevelSelector/FirstZone/color");
                 color.Position = new CCPoint(400, 240);
@@ -47,8 +47,8 @@ namespace LANVOLIX.Logic.Effects
                 // Tags 1 to 3 let callers find the three image layers; all sit at z-order 0, so
                 // draw order follows add order: color, then middle, then top.
                 lobby.AddChild(color, 0, 3);
-                lobby.AddChild(top, 0, 2);
-                lobby.AddChild(center, 0, 1);
+                lobby.AddChild(middle, 0, 2);
+                lobby.AddChild(top, 0, 1);
                 // Two dust layers with sizes 1 and 2 give fine and coarse motes.
                 lobby.AddChild(new Dust(1));
                 lobby.AddChild(new Dust(2));
@@ -63,13 +63,13 @@ namespace LANVOLIX.Logic.Effects
 
             get
             {
-                CCLayerColor l = new CCLayerColor();
+                CCLayerColor layer = new CCLayerColor();
                 var center = new CCSprite("images/LevelSelector/SecZone/ZoneBack");  
 
                 center.Position = new CCPoint(400, 240);
 
-                l.AddChild(center);
-                return l;
+                layer.AddChild(center);
+                return layer;
             }
         }
 
@@ -89,10 +89,10 @@ namespace LANVOLIX.Logic.Effects
                 base.OnEnter();
 				
                 // Each flicker starts after a random 1 to 5 second delay.
-                Schedule(Mig,CCRandom.GetRandomFloat(1f,5f));
+                Schedule(Flicker,CCRandom.GetRandomFloat(1f,5f));
             }
 
-            void Mig(float dt)
+            void Flicker(float dt)
             {
                 // A 0.1 s fade out and back in gives a blink of 0.2 s.
                 Lamp.RunAction (
@@ -103,8 +103,8 @@ namespace LANVOLIX.Logic.Effects
                         }));
                 // Rescheduling picks a new random interval so flickers do not fall into a steady
                 // rhythm.
-                Unschedule(Mig);
-                Schedule(Mig,CCRandom.GetRandomFloat(1f,5f));
+                Unschedule(Flicker);
+                Schedule(Flicker,CCRandom.GetRandomFloat(1f,5f));
             }
 
         }
@@ -141,7 +141,7 @@ namespace LANVOLIX.Logic.Effects
                     var key = i;
                     // The loop index is copied so each callback reads its own entry; opacity and
                     // timestamp must have the same length, both 20 here.
-                    ScheduleOnce ((item)=>{Lamp.Opacity = opacity[key];}, timestamp [key]);
+                    ScheduleOnce ((dt)=>{Lamp.Opacity = opacity[key];}, timestamp [key]);
                 }
             }
 				
@@ -151,7 +151,7 @@ namespace LANVOLIX.Logic.Effects
                 base.OnEnter();
             }
 
-            void Mig(float dt)
+            void Flicker(float dt)
             {
                 
             }

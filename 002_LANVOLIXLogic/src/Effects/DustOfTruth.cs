@@ -28,7 +28,7 @@ namespace LANVOLIX.Logic.Effects
 			UnscheduleAll ();
 			// Moves every mote about every 0.01 s, so their speed depends on this timer rate, not
 			// on elapsed time.
-			Schedule ((item=>{for (int i = 0; i < _motes.Count; i++)
+			Schedule ((dt=>{for (int i = 0; i < _motes.Count; i++)
 				{
 					_motes [i].Go ();
 				}

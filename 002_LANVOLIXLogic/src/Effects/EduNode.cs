@@ -77,7 +77,7 @@ namespace LANVOLIX.Logic.Effects
         /// Runs every frame while scheduled, redrawing a band from the origin to the hand's current
         /// position so the line grows as the hand moves.
         /// </summary>
-        void DrawLineToHand(float obj)
+        void DrawLineToHand(float dt)
         {
             solidLineDrawNode.Clear();
             CCPoint leftSideStart;
@@ -143,9 +143,9 @@ namespace LANVOLIX.Logic.Effects
             CCPoint start = new CCPoint(Origin.X,Origin.Y); // Long double look out!!!
             float dist = CCPoint.Distance(Origin, Destination);
 
-            CCPoint disY = Destination.Sub(ref start);
-            float incX = (disY.X / dist) * dashLength;
-            float incY = (disY.Y / dist) * dashLength;
+            CCPoint delta = Destination.Sub(ref start);
+            float incX = (delta.X / dist) * dashLength;
+            float incY = (delta.Y / dist) * dashLength;
 
 
             float step = 0.5f;

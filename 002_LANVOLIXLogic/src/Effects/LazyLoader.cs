@@ -43,7 +43,7 @@ namespace LANVOLIX.Logic.Effects
             _toDoTask.Start();
 
             // The schedule is removed on completion, so whenDone runs once.
-            Schedule(item =>
+            Schedule(dt =>
             {
                 if (_toDoTask.IsCompleted)
                 {

@@ -27,26 +27,26 @@ namespace LANVOLIX.Logic.Effects
             Opacity = 255;
 
             Tag = tag;
-            CCSprite Fui = new CCSprite("images/LevelObjects/Frame");
+            CCSprite frame = new CCSprite("images/LevelObjects/Frame");
 
             // One full turn every 10 seconds, counter-clockwise because the angle is negative.
-            Fui.RunAction(new CCRepeatForever(new CCRotateBy(10, -360)));
+            frame.RunAction(new CCRepeatForever(new CCRotateBy(10, -360)));
 
             // Pulses between opacity 100 and 255, one cycle every 1.2 seconds, running alongside
             // the rotation.
-            Fui.RunAction(new CCRepeatForever(new CCSequence(
+            frame.RunAction(new CCRepeatForever(new CCSequence(
                 new CCFadeTo(0.6F, 100),
                 new CCFadeTo(0.6F, 255))));
 
             // Fixed at 400,240, the centre of an 800x480 layout.
-            Fui.Position = new CCPoint(400, 240);
+            frame.Position = new CCPoint(400, 240);
 
-            AddChild(Fui);
+            AddChild(frame);
             AddChild(new CCLabelTtf("LOADING", "Font", 22f)
             {
                 AnchorPoint = CCPoint.AnchorMiddle,
                 Position =
-                    Fui.Position -
+                    frame.Position -
                     new CCPoint(0, 100) 
             });
 
@@ -94,7 +94,7 @@ namespace LANVOLIX.Logic.Effects
         /// Polls every frame; once the task is completed the next scene is built and this schedule
         /// is stopped so the replace happens only once.
         /// </summary>
-        private void OnStep(float obj)
+        private void OnStep(float dt)
         {
             // IsCompleted is also true for a faulted task, so a load that throws still moves on to
             // the next scene.

@@ -122,12 +122,12 @@ namespace LANVOLIX.Logic.Layers
 
             float oneTickTime = (1.0f/30.0f);
 
-            int newpoint = (int) Value + newValue;
+            int totalValue = (int) Value + newValue;
 
             // y is the fill left in the last cycle and x is how many times the bar wraps past
             // MaxValue.
-            var y = newpoint%MaxValue;
-            var x = newpoint/MaxValue;
+            var y = totalValue%MaxValue;
+            var x = totalValue/MaxValue;
 
 
             toUpdateNode = toUpdate;
@@ -169,15 +169,15 @@ namespace LANVOLIX.Logic.Layers
         public void RunAnimToEnd(float duration = 1.0f)
         {
             // 1/30 s, the tick interval.
-            float valueToAdd = 0.033333335f;
+            float oneTickTime = 0.033333335f;
 
             float delvalue = (MaxValue - Value);
-            _dvalueToEndAnim = delvalue/(duration/valueToAdd);
+            _dvalueToEndAnim = delvalue/(duration/oneTickTime);
 
-            Schedule(_runAnimToEndSheduler, valueToAdd);
+            Schedule(_runAnimToEndSheduler, oneTickTime);
         }
 
-        private void _runAnimToEndSheduler(float obj)
+        private void _runAnimToEndSheduler(float dt)
         {
             if (Value < MaxValue)
             {
@@ -203,22 +203,22 @@ namespace LANVOLIX.Logic.Layers
                 return;
             }
 
-            float valueToAdd = 0.033333335f;
+            float oneTickTime = 0.033333335f;
 
-            _dvalueToEndAnim = value / (duration / valueToAdd);
+            _dvalueToEndAnim = value / (duration / oneTickTime);
 
             Value = 0;
 
-            _subValueForAmin1 = value;
+            _animTargetValue = value;
 
-            Schedule(_runAnimFromZeroToValueScheduler, valueToAdd);
+            Schedule(_runAnimFromZeroToValueScheduler, oneTickTime);
         }
 
-        private int _subValueForAmin1;
+        private int _animTargetValue;
 
-        private void _runAnimFromZeroToValueScheduler(float obj)
+        private void _runAnimFromZeroToValueScheduler(float dt)
         {
-            if (Value < _subValueForAmin1)
+            if (Value < _animTargetValue)
             {
                 Value += _dvalueToEndAnim;
             }
@@ -235,17 +235,17 @@ namespace LANVOLIX.Logic.Layers
         /// </summary>
         public void RunAnimFromValueToValue(int valueFrom, int valueTo, float duration = 1.0f)
         {
-            float valueToAdd = 0.033333335f;
+            float oneTickTime = 0.033333335f;
 
             float delvalue = (valueTo - valueFrom);
 
-            _dvalueToEndAnim = delvalue / (duration / valueToAdd);
+            _dvalueToEndAnim = delvalue / (duration / oneTickTime);
 
             Value = valueFrom;
 
-            _subValueForAmin1 = valueTo;
+            _animTargetValue = valueTo;
 
-            Schedule(_runAnimFromZeroToValueScheduler, valueToAdd);
+            Schedule(_runAnimFromZeroToValueScheduler, oneTickTime);
         }        
     }
 }

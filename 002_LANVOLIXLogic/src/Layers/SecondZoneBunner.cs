@@ -16,7 +16,7 @@ namespace LANVOLIX.Logic.Layers
                         
                 });
 
-            var ttf = new CCLabelTtf("KUPI SUKA)))00", "Font", 22)
+            var title = new CCLabelTtf("KUPI SUKA)))00", "Font", 22)
             {
                 Position = new CCPoint(400, 400),
                 
@@ -45,7 +45,7 @@ namespace LANVOLIX.Logic.Layers
             var menu = new CCMenu(laterCompany, minet);
 
             AddChild(menu);
-            AddChild(ttf);
+            AddChild(title);
             
 
             Color = CCColor3B.White;

@@ -4,7 +4,7 @@ namespace LANVOLIX.Logic.Menu
 {
     class GameIsPaused : CocosSharp.CCScene
     {
-        public GameIsPaused(CCWindow Window1, int p, Level level, CCRenderTexture target): base(Window1)
+        public GameIsPaused(CCWindow window, int levelTag, Level level, CCRenderTexture target): base(window)
         {
             // Fixed 800 by 480 design size, the same field the bullets use.
             CCSize windowSize = new CCSize(800, 480);
@@ -14,7 +14,7 @@ namespace LANVOLIX.Logic.Menu
             // The snapshot texture is centred and placed at z -1, behind the pause text.
             AddChild(target, -1);
 
-            AddChild(new GameIsPausedString(p, level));
+            AddChild(new GameIsPausedString(levelTag, level));
         }
     }
 }

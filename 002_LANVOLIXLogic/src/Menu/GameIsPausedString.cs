@@ -25,7 +25,7 @@ namespace LANVOLIX.Logic.Menu
         CCMenuItemImage Play;
         CCMenuItemImage Sound;
         CCMenuItemImage SkipLevel;
-        CCLayerColor skipmate;
+        CCLayerColor headerLayer;
         CCSprite Gear;
         Level _level;
         /// <summary>
@@ -57,8 +57,8 @@ namespace LANVOLIX.Logic.Menu
         /// </summary>
         void OnTouchesEnded(List<CCTouch> touches, CCEvent touchEvent)
         {
-            var d = new CCRect(236, 0, 564, 480);
-            if (touches.Count > 0 && d.ContainsPoint(touches[0].Location))
+            var closeRect = new CCRect(236, 0, 564, 480);
+            if (touches.Count > 0 && closeRect.ContainsPoint(touches[0].Location))
             {
                 AudioManager.RutzAudio.ButtonPress.Play();
                 Window.DefaultDirector.PopScene();
@@ -77,31 +77,31 @@ namespace LANVOLIX.Logic.Menu
             AddEventListener(keyboardListener, this);
             _level = level;
             LvlTag = lvltag+1;
-            var Main = new CCSprite(ResourseManager.Images.TrialsAnimation.Crystall_xnb)
+            var crystal = new CCSprite(ResourseManager.Images.TrialsAnimation.Crystall_xnb)
             {
                 Position = new CCPoint(760, 455)
             };
-            var kuk = new CCSprite(ResourseManager.Images.LevelResult.Shine_xnb)
+            var crystalShine = new CCSprite(ResourseManager.Images.LevelResult.Shine_xnb)
             {
                 Scale = 0.25f,
-                Position = Main.ContentSize.Center,
+                Position = crystal.ContentSize.Center,
                 Color = new CCColor3B(70, 199, 241)
             };
-            Main.AddChild(kuk, -1);
+            crystal.AddChild(crystalShine, -1);
             // The label text is a settings value turned into a string by concatenation; a null
             // gives an empty label, not an exception.
-            var LevelNumber = new CCLabelTtf("" + GlobalGameSettings.currentSettings.Boolatin, "Font", 36)
+            var boolatinLabel = new CCLabelTtf("" + GlobalGameSettings.currentSettings.Boolatin, "Font", 36)
             {
                 AnchorPoint = CCPoint.AnchorMiddleRight,
                 Position = new CCPoint(735, 449),
                 Color = new CCColor3B(255, 255, 255)
             };
-            AddChild(Main);
-            AddChild(LevelNumber);
+            AddChild(crystal);
+            AddChild(boolatinLabel);
             // Nearly transparent layer at z 1 that holds the skip button, gear, level name and
             // sliding "Level" caption, so they draw above the main sprites.
-            skipmate = new CCLayerColor(new CCColor4B(100, 100, 100, 10));
-            AddChild(skipmate, 1);
+            headerLayer = new CCLayerColor(new CCColor4B(100, 100, 100, 10));
+            AddChild(headerLayer, 1);
             SkipLevel = new CCMenuItemImage(new CCSprite("images/LevelResult/Button"),
                                                             new CCSprite("images/LevelResult/Button"),
                                                             ToNextLevel_OnButtonTap)
@@ -119,7 +119,7 @@ namespace LANVOLIX.Logic.Menu
             {
                 SkipLevel.Visible = false;
             }
-            skipmate.AddChild(new CCMenu(SkipLevel) { Position = CCPoint.Zero });
+            headerLayer.AddChild(new CCMenu(SkipLevel) { Position = CCPoint.Zero });
 
             Gear = new CCSprite("images/MainMenu/NewGear")
             {
@@ -128,8 +128,8 @@ namespace LANVOLIX.Logic.Menu
                 Position = new CCPoint(376, 390),
             };
             Gear.RepeatForever(new CCRotateBy(30, 360));
-            skipmate.AddChild(Gear);
-            skipmate.AddChild(new CCSprite("images/LevelResult/Shine")
+            headerLayer.AddChild(Gear);
+            headerLayer.AddChild(new CCSprite("images/LevelResult/Shine")
             {
                 Position = new CCPoint(400, 410),
                 Color = new CCColor3B(70, 199, 241),
@@ -140,14 +140,14 @@ namespace LANVOLIX.Logic.Menu
                 Position = new CCPoint(400, 410),
             };
             skipRec.RunAction(new CCFadeIn(0.3f));
-            skipmate.AddChild(skipRec, 1);
-            var LevelNumberConst = new CCLabelTtf(_level._levelName, "Akashi-35", 35)
+            headerLayer.AddChild(skipRec, 1);
+            var levelNameLabel = new CCLabelTtf(_level._levelName, "Akashi-35", 35)
             {
                 AnchorPoint = CCPoint.AnchorMiddle,
                 Position = new CCPoint(402, 405),
                 Color = new CCColor3B(255, 255, 255)
             };
-            skipmate.AddChild(LevelNumberConst, 1);
+            headerLayer.AddChild(levelNameLabel, 1);
             var skipText = new CCLabelTtf("Level", "Akashi-35", 35)
             {
                 AnchorPoint = CCPoint.AnchorMiddleRight,
@@ -166,17 +166,17 @@ namespace LANVOLIX.Logic.Menu
                 ScaleY = 0.5f,
                 Opacity = 100,
             }, -1);
-            skipmate.AddChild(skipText);
+            headerLayer.AddChild(skipText);
 
-            var dd = new CCDrawNode();
-            dd.RunAction(new CCFadeIn(0.3f));
+            var dimNode = new CCDrawNode();
+            dimNode.RunAction(new CCFadeIn(0.3f));
             // Grey dimming rect sized to the full 800x480 screen; the trial panel below is
             // attached to it as a child.
-            dd.DrawRect(new CCRect(0, 0, 800, 480), new CCColor4B(100, 100, 100, 140));
-            AddChild(dd);
+            dimNode.DrawRect(new CCRect(0, 0, 800, 480), new CCColor4B(100, 100, 100, 140));
+            AddChild(dimNode);
 
             Play = new CCMenuItemImage(new CCSprite("images/LevelResult/Button"),
-                                                    new CCSprite("images/LevelResult/Button"), item1 =>
+                                                    new CCSprite("images/LevelResult/Button"), sender =>
                                                     {
                                                         AudioManager.RutzAudio.ButtonPress.Play();
                                                         Window.DefaultDirector.PopScene();
@@ -211,14 +211,14 @@ namespace LANVOLIX.Logic.Menu
             Sound.RunAction(new CCEaseBounceOut(new CCScaleTo(CCRandom.GetRandomFloat(0.2f, 0.7f), 0.7f)));
             // Centred on the level's save zone, so the pause icon and the spinning frame appear
             // over that spot on the level.
-            var ScrollFrame = new CCSprite("images/LevelResult/Pause")
+            var pauseIcon = new CCSprite("images/LevelResult/Pause")
             {
                 AnchorPoint = CCPoint.AnchorMiddle,
                 Position = _level.SaveZone.Position,
                 Scale = 0.2f,
                 Color = new CCColor3B(58, 58, 60)
             };
-            ScrollFrame.RunAction(new CCEaseBounceOut(new CCScaleTo(CCRandom.GetRandomFloat(0.2f, 0.6f), 1f)));
+            pauseIcon.RunAction(new CCEaseBounceOut(new CCScaleTo(CCRandom.GetRandomFloat(0.2f, 0.6f), 1f)));
             var PauseFrame = new CCSprite("images/LevelResult/PauseFrame")
             {
                 AnchorPoint = CCPoint.AnchorMiddle,
@@ -231,7 +231,7 @@ namespace LANVOLIX.Logic.Menu
             PauseFrame.RunAction(new CCRepeatForever(new CCRotateBy(10, 360)));
             AddChild(PauseFrame);
 
-            AddChild(ScrollFrame);
+            AddChild(pauseIcon);
             // The challenge panel shows only when the level has trials, the last trial index is at
             // most 4, and a stored result exists for this level.
             if (_level.Achive != null && _level.Achive.indexOfLastTrial() <= 4 && GlobalGameSettings.currentSettings.LevelResults.ContainsKey(_level.LevelTag))
@@ -241,11 +241,11 @@ namespace LANVOLIX.Logic.Menu
                 // The panel starts 400 units below its final place; the scheduled CCMoveTo to zero
                 // slides it up.
                 TrialNodes.PositionY -= 400;
-                // Filled with dots only in the index 3 or 4 branch; elsewhere ts[0] stays null,
+                // Filled with dots only in the index 3 or 4 branch; elsewhere titleDots[0] stays null,
                 // and the null check before adding them relies on that.
-                var ts = new CCDrawNode[3];
+                var titleDots = new CCDrawNode[3];
                 var shaft = new CCSprite(ResourseManager.Images.TrialsAnimation.Shaft_png) { Position = new CCPoint(400, 100) };
-                dd.AddChild(TrialNodes);
+                dimNode.AddChild(TrialNodes);
                 TrialNodes.AddChild(shaft);
                 var trialPlace = new CCSprite()
                 {
@@ -323,15 +323,15 @@ namespace LANVOLIX.Logic.Menu
                     trialText3.ScaleY -= 0.1f;
                     trialText2.ScaleY -= 0.1f;
 
-                    ts = new CCDrawNode[3];
-                    for (int i = 0; i < ts.Length; i++)
+                    titleDots = new CCDrawNode[3];
+                    for (int i = 0; i < titleDots.Length; i++)
                     {
-                        ts[i] = new CCDrawNode();
-                        ts[i].DrawSolidCircle(CCPoint.Zero, 3, CCColor4B.White);
+                        titleDots[i] = new CCDrawNode();
+                        titleDots[i].DrawSolidCircle(CCPoint.Zero, 3, CCColor4B.White);
                     }
-                    ts[0].Position = trialText1.Position + new CCPoint(90, 0);
-                    ts[1].Position = trialText3.Position + new CCPoint(90, 0);
-                    ts[2].Position = trialText2.Position + new CCPoint(90, 0);
+                    titleDots[0].Position = trialText1.Position + new CCPoint(90, 0);
+                    titleDots[1].Position = trialText3.Position + new CCPoint(90, 0);
+                    titleDots[2].Position = trialText2.Position + new CCPoint(90, 0);
                 }
                 else if (_level.Achive.indexOfLastTrial() < 3)
                 {
@@ -348,17 +348,17 @@ namespace LANVOLIX.Logic.Menu
                 trialPlace.AddChild(trialText1);
                 trialPlace.AddChild(trialText3);
                 trialPlace.AddChild(trialText2);
-                if (ts[0] != null)
+                if (titleDots[0] != null)
                 {
-                    trialPlace.AddChild(ts[0]);
-                    trialPlace.AddChild(ts[1]);
-                    trialPlace.AddChild(ts[2]);
+                    trialPlace.AddChild(titleDots[0]);
+                    trialPlace.AddChild(titleDots[1]);
+                    trialPlace.AddChild(titleDots[2]);
                 }
                 TrialNodes.AddChild(trialPlace);
 
                 // Delayed 0.3 s so the slide and rail sound start after the fade-ins of the dim
                 // layer and buttons.
-                ScheduleOnce((float item) =>
+                ScheduleOnce((float dt) =>
                 {
                     TrialNodes.RunAction(new CCEaseExponentialOut(new CCMoveTo(1f, CCPoint.Zero)));
                     AudioManager.RutzAudio.Rail.Play();

@@ -18,7 +18,7 @@ namespace LANVOLIX.Logic.Menu
 		CCMenuItemImage Settings;
 		CCMenuItemImage Sound;
 		CCMenuItemImage Credits;
-		CCMenuItemImage Shop;
+		CCMenuItemImage Restore;
 		
 		CCMenuItemImage ShopButton;
 		#endregion
@@ -119,13 +119,13 @@ namespace LANVOLIX.Logic.Menu
 
 			var Vk = new CCMenuItemImage(new CCSprite("images/LevelResult/Button"),
 				new CCSprite("images/LevelResult/Button"),
-				obj => { IntroLayer.OurVkUriLink(); }) { Position = new CCPoint(55, 185), Scale = 0.63f, AnchorPoint = CCPoint.AnchorMiddle };
+				sender => { IntroLayer.OurVkUriLink(); }) { Position = new CCPoint(55, 185), Scale = 0.63f, AnchorPoint = CCPoint.AnchorMiddle };
 			Vk.AddChild(new CCSprite("images/LevelResult/VK") { Position = Vk.ContentSize.Center });
 			Buttons.AddChild(Vk);
 
 			var Fb = new CCMenuItemImage(new CCSprite("images/LevelResult/Button"),
 				new CCSprite("images/LevelResult/Button"),
-				obj => { IntroLayer.OurFbUriLink(); }) { Position = new CCPoint(55, 260), Scale = 0.63f, AnchorPoint = CCPoint.AnchorMiddle };
+				sender => { IntroLayer.OurFbUriLink(); }) { Position = new CCPoint(55, 260), Scale = 0.63f, AnchorPoint = CCPoint.AnchorMiddle };
 			Fb.AddChild(new CCSprite("images/LevelResult/FaceBook") { Position = Fb.ContentSize.Center });
 			Buttons.AddChild(Fb);
 			
@@ -149,11 +149,11 @@ namespace LANVOLIX.Logic.Menu
 				Sound_OnButtonTap) { Position = new CCPoint(-61.5f, 122) };
 			Sound.ZoomBehaviorOnTouch = false;
 
-			Shop = new CCMenuItemImage(new CCSprite
+			Restore = new CCMenuItemImage(new CCSprite
 				("images/MainMenu/RestorePurchases"),
 				new CCSprite("images/MainMenu/RestorePurchases"),
 				Restore_OnButtonTap) { Position = new CCPoint(-137, -8) };
-			Shop.ZoomBehaviorOnTouch = false;
+			Restore.ZoomBehaviorOnTouch = false;
 
 			Credits = new CCMenuItemImage(new CCSprite("images/MainMenu/Creators"),
 				new CCSprite("images/MainMenu/Creators"),
@@ -163,7 +163,7 @@ namespace LANVOLIX.Logic.Menu
 			Kick.AddChild(KickStarter);
 
 			KickStarter.AddChild(Sound);
-			KickStarter.AddChild(Shop);
+			KickStarter.AddChild(Restore);
 			KickStarter.AddChild(Credits);
 			#endregion
 
@@ -185,12 +185,12 @@ namespace LANVOLIX.Logic.Menu
 			AddEventListener(_eventEscape, this);
 
 			var touchListener = new CCEventListenerTouchAllAtOnce();
-			touchListener.OnTouchesEnded += (item1, item2) =>
+			touchListener.OnTouchesEnded += (touches, touchEvent) =>
 				{
 
 					// Closes the credits only when the touch both started and ended left of x 500,
 					// so a swipe that begins on the panel does not close it.
-					if (CreditsPanel._isOpen && item1[0].Location.X < 500 && item1[0].StartLocation.X < 500)
+					if (CreditsPanel._isOpen && touches[0].Location.X < 500 && touches[0].StartLocation.X < 500)
 					{
 						Credits_OnButtonTap(null);
 					}
@@ -208,32 +208,32 @@ namespace LANVOLIX.Logic.Menu
 						}
 						// A touch that starts and ends left of x 500, outside the panel, also
 						// toggles the shop.
-						if (item1[0].Location.X < 500 && item1[0].StartLocation.X < 500)
+						if (touches[0].Location.X < 500 && touches[0].StartLocation.X < 500)
 						{
 							Shop_OnButtonTap(null);
 						}
 					}
 				};
 
-			touchListener.OnTouchesMoved += (item1, item2) =>
+			touchListener.OnTouchesMoved += (touches, touchEvent) =>
 				{
 
 					// Only touches to the right of the panel's left edge drag it, at twice the
 					// finger's speed.
-					if (ShopPanel != null && item1[0].Location.X > ShopPanel.PositionX)
+					if (ShopPanel != null && touches[0].Location.X > ShopPanel.PositionX)
 					{
 						// Leftward drags stop once the panel reaches x 510, its open position, so
 						// it cannot be pulled further in.
-						if (!(item1[0].Delta.X < 0 && ShopPanel.PositionX <= 510))
+						if (!(touches[0].Delta.X < 0 && ShopPanel.PositionX <= 510))
 						{
-							ShopPanel.PositionX += item1[0].Delta.X * 2;
+							ShopPanel.PositionX += touches[0].Delta.X * 2;
 						}
 					}
 
 					// Vertical drags over the credits panel scroll its content of stacked faces.
-					if (item1[0].Location.X > CreditsPanel.PositionX)
+					if (touches[0].Location.X > CreditsPanel.PositionX)
 					{
-						CreditsPanel.content.PositionY += item1[0].Delta.Y;
+						CreditsPanel.content.PositionY += touches[0].Delta.Y;
 					}
 				};
 			AddEventListener(touchListener);
@@ -353,7 +353,7 @@ namespace LANVOLIX.Logic.Menu
 
 		void Restore_OnButtonTap(object sender)
 		{
-			Shop.RunAction(new CCSequence(new CCScaleTo(0.1f, 1, 0f), new CCScaleTo(0.1f, 1, 1)));
+			Restore.RunAction(new CCSequence(new CCScaleTo(0.1f, 1, 0f), new CCScaleTo(0.1f, 1, 1)));
 			if (ShopPanel == null)
 			{
 				ShopPanel = new PanelLayer();
@@ -371,32 +371,32 @@ namespace LANVOLIX.Logic.Menu
 
 			// Stars 2 to 5 appear one by one every 0.1 s, 80 units apart from x 180 to 420, next
 			// to the rate button.
-			ScheduleOnce((item) => 
+			ScheduleOnce((dt) => 
 			    {
 					AddChild(Star2);
 			    },
 				0.1f);
 
-			ScheduleOnce((item) =>
+			ScheduleOnce((dt) =>
 				{
 					AddChild(Star3);
 				},
 				0.2f);
 
-			ScheduleOnce((item) =>
+			ScheduleOnce((dt) =>
 				{
 					AddChild(Star4);
 				},
 				0.3f);
 
-			ScheduleOnce((item) =>
+			ScheduleOnce((dt) =>
                 {
 					AddChild(Star5);
 				},
 				0.4f);
 			
 			// At 0.5 s all four grow and fade; the fade lasts 0.3 s.
-			ScheduleOnce((item) =>
+			ScheduleOnce((dt) =>
 				{
 					Star2.RunAction(new CCScaleTo(0.2f, 1.2f));
 					Star2.RunAction(new CCFadeOut(.3f));
@@ -413,7 +413,7 @@ namespace LANVOLIX.Logic.Menu
 				0.5f);
 
 			// 0.8 s is 0.5 + 0.3, so rating opens just as the stars finish fading.
-			ScheduleOnce((item) => 
+			ScheduleOnce((dt) => 
 			     {
 					IntroLayer.Rate();
 			     },

@@ -97,7 +97,7 @@ namespace LANVOLIX.Logic.Menu
                 // While open, this check runs every half second; the content drifts up 800 units
                 // per 5 seconds, so a child that passes 1500 above or below is shifted by 3300 to
                 // re-enter at the other end, making the scroll loop endlessly.
-                Schedule(ei => { for (var i = 0; i < content.ChildrenCount; i++)
+                Schedule(dt => { for (var i = 0; i < content.ChildrenCount; i++)
                     {
                         if (content.Position.Y + content.Children[i].PositionY > 1500)
                         {
@@ -126,7 +126,7 @@ namespace LANVOLIX.Logic.Menu
         /// <summary>
         /// Same wrap rule as the scheduled lambda in MoveX.
         /// </summary>
-        private void ei(float item) { for (var i = 0; i < content.ChildrenCount; i++)
+        private void WrapContent(float dt) { for (var i = 0; i < content.ChildrenCount; i++)
             {
                 if (content.Position.Y + content.Children[i].PositionY > 1500)
                 {
