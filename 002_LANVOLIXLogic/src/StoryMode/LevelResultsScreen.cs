@@ -28,7 +28,7 @@ namespace LANVOLIX.Logic.StoryMode
         CCMenuItemImage Next;
         CCMenuItemImage Sound;
         CCMenuItemImage Share_VK;
-        CCLabelTtf LargeFont;
+        CCLabelTtf LevelTitle;
 
         /// <summary>
         /// Used to leave the level scene before the screen switches to the level selector or to a
@@ -349,7 +349,7 @@ namespace LANVOLIX.Logic.StoryMode
 		{
 			// Time for TrialsNode to rise from y = -400 to 0.
 			float delay = 1.5f;
-            float spd = 2f;
+            float slideTime = 2f;
             // Horizontal distance the plates start off screen to the right; they later move back
             // by -sub to their layout positions.
             float sub = 500;
@@ -422,20 +422,20 @@ namespace LANVOLIX.Logic.StoryMode
                 Color = new CCColor3B(142, 216, 248)
             };
             // Summary layout: line 2, the result line and line 3 list trials 0, 1 and 2, each with
-            // a dot. The strings array has three slots, so TrialList must hold at most three
+            // a dot. The titles array has three slots, so TrialList must hold at most three
             // entries here.
             if (index == 3 || index == 4)
             {
-                string[] strings = new string[3];
+                string[] titles = new string[3];
                 
                 for (int i = 0; i < _level.Achive.TrialList.Count; i++)
                 {
-                    strings[i] = _level.Achive.TitleOfTrialByIndex(i);
+                    titles[i] = _level.Achive.TitleOfTrialByIndex(i);
                 }
                 _com_line1.Position = new CCPoint(0,35);
-                _com_line2.Text = strings[0];
-                _com_line3.Text = strings[2];
-                _com_lineResult.Text = strings[1];
+                _com_line2.Text = titles[0];
+                _com_line3.Text = titles[2];
+                _com_lineResult.Text = titles[1];
                 _com_line2.Color =
                _com_line3.Color = _com_lineResult.Color = CCColor3B.White;
                 _com_line2.AnchorPoint =
@@ -481,14 +481,14 @@ namespace LANVOLIX.Logic.StoryMode
                 // s ...).
                 compleatedSprites[0].RunAction(new CCSequence(
                                                      new CCEaseExponentialOut(
-                                                         new CCMoveBy(spd, new CCPoint(-sub, 0)))));
+                                                         new CCMoveBy(slideTime, new CCPoint(-sub, 0)))));
                 for (int i = 0; i < lockedSprites.Count; i++)
                 {
                     // Copies the loop variable so each delayed callback moves its own plate.
                     var z = i;
                     ScheduleOnce(obj => lockedSprites[z].RunAction(new CCSequence(
                                                                    new CCEaseExponentialOut(
-                                                                       new CCMoveBy(spd, new CCPoint(-sub, 0))))), 0.3f + z * 0.3f);
+                                                                       new CCMoveBy(slideTime, new CCPoint(-sub, 0))))), 0.3f + z * 0.3f);
 
                 }
                 ScheduleOnce(lightsOn =>
@@ -1045,12 +1045,11 @@ namespace LANVOLIX.Logic.StoryMode
                     doneSprites[i].Children[5].Opacity = 255;
                     if (_level.Achive.isTrialCompleated(i))
                     {
-                        var u = i;
-                        doneSprites[u].Children[4].Color = new CCColor3B(0, 192, 243);
-                        doneSprites[u].Children[5].Color = new CCColor3B(0, 192, 243);
-                        if (u >= 3 || _level.Achive.TrialList[u] is TakeStuff)
+                        doneSprites[i].Children[4].Color = new CCColor3B(0, 192, 243);
+                        doneSprites[i].Children[5].Color = new CCColor3B(0, 192, 243);
+                        if (i >= 3 || _level.Achive.TrialList[i] is TakeStuff)
                         {
-                            doneSprites[u].Children[2].Color = new CCColor3B(0, 192, 243);
+                            doneSprites[i].Children[2].Color = new CCColor3B(0, 192, 243);
                     
                         }
                     }
@@ -1100,10 +1099,9 @@ namespace LANVOLIX.Logic.StoryMode
                 // line.
                 if (_level.Achive.indexOfLastTrial() - isLastComleted < 3)
                 {
-                    var t = _level.Achive.TrialList[_level.Achive.indexOfLastTrial() - isLastComleted].ReturnCurrentResult();
-                    resultLine = t+"";
+                    resultLine = _level.Achive.TrialList[_level.Achive.indexOfLastTrial() - isLastComleted].ReturnCurrentResult()+"";
                 }
-                string[] strings = new string[]{_level.Achive.TitleOfTrialByIndex(_level.Achive.indexOfLastTrial()-isLastComleted)+"",_level.Achive.TitleOfTrialByIndex2(_level.Achive.indexOfLastTrial()-isLastComleted)+"",
+                string[] lines = new string[]{_level.Achive.TitleOfTrialByIndex(_level.Achive.indexOfLastTrial()-isLastComleted)+"",_level.Achive.TitleOfTrialByIndex2(_level.Achive.indexOfLastTrial()-isLastComleted)+"",
                     resultLine,"Result:"};
                 // The four text children 3 to 6 may not exist yet if the skip came before they
                 // were attached. They are created here so the index-based code below can run.
@@ -1111,7 +1109,7 @@ namespace LANVOLIX.Logic.StoryMode
                 {
 					for (int i = 0; i < 4; i++)
 					{
-						compleatedNowSprites[0].AddChild(new CCLabelTtf(strings[i],
+						compleatedNowSprites[0].AddChild(new CCLabelTtf(lines[i],
 							"Akashi-25", 25f)
 					{
 						AnchorPoint = CCPoint.AnchorMiddle,
@@ -1154,11 +1152,11 @@ namespace LANVOLIX.Logic.StoryMode
                         speed = roatateSpeed / (doneSprites.Count + 3);
                                     // The trial just completed, since the index has already
                                     // advanced past it.
-                                    var g = _level.Achive.indexOfLastTrial()-1;
+                                    var playedIndex = _level.Achive.indexOfLastTrial()-1;
                                     // Summary layout: only the centred title remains. Children 7
                                     // to 9 are the dots, which exist only if they were attached
                                     // before the skip, hence the try.
-                                    if (g>2)
+                                    if (playedIndex>2)
                                     {
                                         compleatedNowSprites[0].Children[3].StopAllActions();
 		                                compleatedNowSprites[0].Children[3].Position = CCPoint.Zero;
@@ -1173,7 +1171,7 @@ namespace LANVOLIX.Logic.StoryMode
                                         }
                                         catch{}
                                     }
-                                    else if (_level.Achive.TrialList[g] is TakeStuff)
+                                    else if (_level.Achive.TrialList[playedIndex] is TakeStuff)
                                     {
                                     compleatedNowSprites[0].Children[3].StopAllActions();
 		                            compleatedNowSprites[0].Children[3].Position = CCPoint.Zero;
@@ -1579,7 +1577,7 @@ namespace LANVOLIX.Logic.StoryMode
         /// <summary>
         /// Обработчик кнопки выхода в меню выбора уровней
         /// </summary>
-        private void EventHandler1(object item1)
+        private void ToLevelSelector_OnButtonTap(object sender)
 	    {
 	        RutzAudio.ButtonPress.Play();
             // Reports leaving the level from the results screen, with the run's time.
@@ -1595,7 +1593,7 @@ namespace LANVOLIX.Logic.StoryMode
 	    /// <summary>
 	    /// Replay: leaves the level scene and loads the same level again.
 	    /// </summary>
-	    private void EventHandler2(object item1)
+	    private void Retry_OnButtonTap(object sender)
         {
 			zone.Quit(Window,false);
 		

@@ -60,8 +60,8 @@ namespace LANVOLIX.Logic.StoryMode
                 achive.UpdateTrials();
             }
 
-            LargeFont = new CCLabelTtf("Level " + level._levelName, "Akashi-35", 35) { Position = new CCPoint(400, 430) };
-            AddChild(LargeFont);
+            LevelTitle = new CCLabelTtf("Level " + level._levelName, "Akashi-35", 35) { Position = new CCPoint(400, 430) };
+            AddChild(LevelTitle);
             var stats = new string[] { "Time " + level.Statistics.currentTime / 60 + ":" + (level.Statistics.currentTime % 60).ToString("00"),
                 "Deaths " + level.Statistics.currentDeathes, "Lines " + level.Statistics.TotalLines };
             for (int i = 0; i < stats.Length; i++)
@@ -85,9 +85,9 @@ namespace LANVOLIX.Logic.StoryMode
                 animLabel(0, score, 2f, ScoreLabelValue);
             }
 
-            Menu = new CCMenuItemImage(new CCSprite("images/LevelResult/Button"), new CCSprite("images/LevelResult/Button"), EventHandler1) { Position = new CCPoint(46, 437), Scale = 0.7f };
+            Menu = new CCMenuItemImage(new CCSprite("images/LevelResult/Button"), new CCSprite("images/LevelResult/Button"), ToLevelSelector_OnButtonTap) { Position = new CCPoint(46, 437), Scale = 0.7f };
             Sound = new CCMenuItemImage(new CCSprite("images/LevelResult/Button"), new CCSprite("images/LevelResult/Button"), Music_OnButtonTap) { Position = new CCPoint(144, 434), Scale = 0.7f };
-            Retry = new CCMenuItemImage(new CCSprite("images/LevelResult/Button"), new CCSprite("images/LevelResult/Button"), EventHandler2) { Position = new CCPoint(575, 87), Scale = 0.7f };
+            Retry = new CCMenuItemImage(new CCSprite("images/LevelResult/Button"), new CCSprite("images/LevelResult/Button"), Retry_OnButtonTap) { Position = new CCPoint(575, 87), Scale = 0.7f };
             // Plays the level after this one, or at a zone's end goes on to the next zone in the
             // selector (the tutorial's end from the tutorial).
             Next = new CCMenuItemImage(new CCSprite("images/LevelResult/Button"), new CCSprite("images/LevelResult/Button"), item =>

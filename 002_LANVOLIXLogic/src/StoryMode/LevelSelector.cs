@@ -193,8 +193,7 @@ namespace LANVOLIX.Logic.StoryMode
             BlockAllNavigation();
             // Animation
             ZoneInfo zone = GlobalGameSettings.currentSettings.SharedZoneDirector.SelectedZone;
-            int levelTag = tagTo;
-            int indexOfLevel = zone.ZoneLevels.IndexOf(levelTag);
+            int indexOfLevel = zone.ZoneLevels.IndexOf(tagTo);
 
             CCColor4B ColorMap; CCColor3B Color1, Color2, Color3;
             #region Color map
@@ -252,26 +251,26 @@ namespace LANVOLIX.Logic.StoryMode
                 if (Лев1 != null && Лев2 != null) break;
             }
 
-            CCSprite Frame = new CCSprite("images/LevelObjects/BallShine");
+            CCSprite spark = new CCSprite("images/LevelObjects/BallShine");
             // Лев1 stays null if no menu item carries tagFrom, and this line would then throw.
-            Frame.Position = Лев1.Position + menu.ItemNode.Position;
-            Frame.Scale = 0;
-            Frame.Opacity = 255;
+            spark.Position = Лев1.Position + menu.ItemNode.Position;
+            spark.Scale = 0;
+            spark.Opacity = 255;
 
             // The spark grows to 4x and fades out over 1 s while it spins. After a 0.1 s pause it
             // removes itself and then starts the zoom to tagTo.
-            Frame.RunAction
+            spark.RunAction
                 (new CCSequence(
                       new CCParallel(
                           new CCScaleTo(1, 4),
                           new CCRepeatForever(new CCRotateBy(5, 360)),
                           new CCFadeTo(1, 0)),
                           new CCRotateBy(.1f, 0),
-                          new CCCallFunc(() => { Frame.RemoveFromParent(true); }),
+                          new CCCallFunc(() => { spark.RemoveFromParent(true); }),
                           new CCCallFunc(() => { TransitionAnimationRun(tagTo); })
                       ));
 
-            AddChild(Frame);
+            AddChild(spark);
             RutzAudio.iskorka.Play();
         }
 
@@ -301,13 +300,13 @@ namespace LANVOLIX.Logic.StoryMode
                         LevelSelectorMenu.FrameTag = tag;
                         if (Лев.Children.Count == 2)
                         {
-                            CCSprite Image = new CCSprite("images/LevelObjects/Frame")
+                            CCSprite frame = new CCSprite("images/LevelObjects/Frame")
                             { 
                                 Position = new CCPoint(35, 35), Scale = 0.8f 
                             };
-                            Image.RunAction(new CCRepeatForever(new CCRotateBy(10, 360)));
-                            Image.RunAction(new CCRepeatForever(new CCSequence(new CCScaleTo(.8f, .95f), new CCScaleTo(.95f, .8f))));
-                            ЭлементМеню.AddChild(Image);
+                            frame.RunAction(new CCRepeatForever(new CCRotateBy(10, 360)));
+                            frame.RunAction(new CCRepeatForever(new CCSequence(new CCScaleTo(.8f, .95f), new CCScaleTo(.95f, .8f))));
+                            ЭлементМеню.AddChild(frame);
                         }
                     }
                 }

@@ -47,12 +47,11 @@ namespace LANVOLIX.Logic.StoryMode
                 SkipLevel.Visible = false;
             }
 
-            var mainMenu = mate;
-            var CB = new CCMenu(SkipLevel);
+            var skipMenu = new CCMenu(SkipLevel);
             // With the menu at the origin, SkipLevel's position is read directly in mate's
             // coordinates.
-            CB.Position = CCPoint.Zero;
-            mainMenu.AddChild(CB);
+            skipMenu.Position = CCPoint.Zero;
+            mate.AddChild(skipMenu);
 
             var gear = new CCSprite("images/MainMenu/NewGear") { Color = new CCColor3B(58, 58, 60), Scale = 0.25f, Position = new CCPoint(376, 390) };
             gear.RepeatForever(new CCRotateBy(30, 360));
@@ -77,13 +76,13 @@ namespace LANVOLIX.Logic.StoryMode
             levelText.AddChild(new CCSprite("images/LevelResult/Shine") { Position = levelText.ContentSize.Center, Color = new CCColor3B(70, 199, 241),ScaleX = 1.5f,ScaleY = 0.5f,Opacity = 100},-1);
             mate.AddChild(levelText);
 
-            var levelIcon = new CCSprite(ResourseManager.Images.TrialsAnimation.Crystall_xnb) { Position = new CCPoint(760, 455) };
-            levelIcon.AddChild(new CCSprite(ResourseManager.Images.LevelResult.Shine_xnb) { Scale = 0.25f, Position = levelIcon.ContentSize.Center, Color = new CCColor3B(70, 199, 241) }, -1);
+            var balanceIcon = new CCSprite(ResourseManager.Images.TrialsAnimation.Crystall_xnb) { Position = new CCPoint(760, 455) };
+            balanceIcon.AddChild(new CCSprite(ResourseManager.Images.LevelResult.Shine_xnb) { Scale = 0.25f, Position = balanceIcon.ContentSize.Center, Color = new CCColor3B(70, 199, 241) }, -1);
 
-            var levelNumber = new CCLabelTtf(GlobalGameSettings.currentSettings.Boolatin.ToString(), "Font", 36) { AnchorPoint = CCPoint.AnchorMiddleRight, Position = new CCPoint(735, 449), Color = new CCColor3B(255, 255, 255) };
+            var balanceLabel = new CCLabelTtf(GlobalGameSettings.currentSettings.Boolatin.ToString(), "Font", 36) { AnchorPoint = CCPoint.AnchorMiddleRight, Position = new CCPoint(735, 449), Color = new CCColor3B(255, 255, 255) };
 
-            mate.AddChild(levelIcon);
-            mate.AddChild(levelNumber);
+            mate.AddChild(balanceIcon);
+            mate.AddChild(balanceLabel);
 
             // The challenge panel appears only for trial indexes up to 4, and only once this level
             // already has an entry in LevelResults.
@@ -110,12 +109,12 @@ namespace LANVOLIX.Logic.StoryMode
                         Position = new CCPoint(400, 100),
                     };
 
-                    CCSprite Blover = new CCSprite(ResourseManager.Images.TrialsAnimation.Gear2_png)
+                    CCSprite trialGear = new CCSprite(ResourseManager.Images.TrialsAnimation.Gear2_png)
                     {
                         Color = CCColor3B.Black,
                     };
-                    GearC.AddChild(Blover);
-                    Blover.RunAction(new CCRepeatForever(new CCRotateBy(5, 360)));
+                    GearC.AddChild(trialGear);
+                    trialGear.RunAction(new CCRepeatForever(new CCRotateBy(5, 360)));
 
                     CCLabelTtf l1 = new CCLabelTtf(_level.Achive.TitleOfTrialByIndex(_level.Achive.indexOfLastTrial()), "Akashi-25", 36)
                     {
@@ -156,20 +155,20 @@ namespace LANVOLIX.Logic.StoryMode
                     // the shifts they sit at (-45,10), (-45,-10) and (-45,-30), scaled 0.4.
                     if (indexTrial == 3 || indexTrial == 4)
                     {
-                        string[] bals = new string[3];
+                        string[] titles = new string[3];
 
-                        // This writes one slot per entry of TrialList into bals, which has three
+                        // This writes one slot per entry of TrialList into titles, which has three
                         // slots, so the list must hold at most three trials.
                         for (int i = 0; i < _level.Achive.TrialList.Count; ++i)
                         {
-                            bals[i] = _level.Achive.TitleOfTrialByIndex(i);
+                            titles[i] = _level.Achive.TitleOfTrialByIndex(i);
                         }
 
                         l1.Position = new CCPoint(0, 35);
 
-                        l2.Text = bals[0];
-                        l4.Text = bals[2];
-                        l3.Text = bals[1];
+                        l2.Text = titles[0];
+                        l4.Text = titles[2];
+                        l3.Text = titles[1];
 
                         l2.Color = CCColor3B.White;
                         l4.Color = CCColor3B.White;

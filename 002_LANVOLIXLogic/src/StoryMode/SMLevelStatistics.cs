@@ -25,13 +25,13 @@ namespace LANVOLIX.Logic.StoryMode
         public int Stars
         {
             get {
-                int x = 3;
+                int stars = 3;
                 for (int i = 0; i < StarsDeathes.Length; i++)
                 {
                     if (currentDeathes > StarsDeathes[i])
-                        x--;
+                        stars--;
                 }
-                return x;
+                return stars;
             }
         }
 

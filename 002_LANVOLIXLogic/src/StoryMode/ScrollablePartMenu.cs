@@ -586,13 +586,12 @@ namespace LANVOLIX.Logic.StoryMode
                         // Keys 18 and 19 are skipped, so their entries never tint the background.
                         if ((((LevelSelectorMenu)Parent).positionInCurrentZone11 != 18)&&(((LevelSelectorMenu)Parent).positionInCurrentZone11 != 19))
                         {
-                            var b = zone1ColorMap[((LevelSelectorMenu)Parent).positionInCurrentZone11];
-                            int y = ((LevelSelectorMenu)Parent).positionInCurrentZone11;
-                            firstcolor = new CCColor3B(b.R, b.G, b.B);
+                            var color = zone1ColorMap[((LevelSelectorMenu)Parent).positionInCurrentZone11];
+                            firstcolor = new CCColor3B(color.R, color.G, color.B);
                             // Darker shade at 66% per channel, truncated. For example, (70, 129,
                             // 229) becomes (46, 85, 151).
-                            secondcolor = new CCColor3B((byte)(b.R * 0.66f), (byte)(b.G * 0.66), (byte)(b.B * 0.66));
-                            thirdcolor = new CCColor3B((byte)(b.R * 0.66f), (byte)(b.G * 0.66), (byte)(b.B * 0.66));
+                            secondcolor = new CCColor3B((byte)(color.R * 0.66f), (byte)(color.G * 0.66), (byte)(color.B * 0.66));
+                            thirdcolor = new CCColor3B((byte)(color.R * 0.66f), (byte)(color.G * 0.66), (byte)(color.B * 0.66));
 
                             // Children tagged 1 to 3 of the zone background are tinted from
                             // darkest to brightest over half a second.
@@ -654,9 +653,9 @@ namespace LANVOLIX.Logic.StoryMode
         public void TouchesMoved(List<CCTouch> touches, CCEvent e)
         {
             var touch = touches[0];
-            var err = GetItemWithinTouch(touch);
+            var touchedItem = GetItemWithinTouch(touch);
             // Dragging off a pressed item releases it, so a later lift does not activate it.
-            if (err == null && selectedItem != null)
+            if (touchedItem == null && selectedItem != null)
             {
                 selectedItem.Selected = false;
                 selectedItem = null;
@@ -664,7 +663,7 @@ namespace LANVOLIX.Logic.StoryMode
                 return;
             }
             // While the finger stays on the pressed item, the pages do not scroll.
-            if (err != null && selectedItem != null)
+            if (touchedItem != null && selectedItem != null)
                return;
             touchStop = touch.Location;
             fMoveDelta = touchStop.X - touchOrigin.X;
