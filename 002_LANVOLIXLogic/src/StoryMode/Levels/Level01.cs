@@ -133,7 +133,7 @@ namespace LANVOLIX.Logic.StoryMode.Levels
             AddChild(new Loader(WhereToGo.ToLevelSelector, 0), 1);
         }
 
-        void OnStep(float obj)
+        void OnStep(float dt)
         {
             if (Balls.Count != 0)
             {
@@ -235,7 +235,7 @@ namespace LANVOLIX.Logic.StoryMode.Levels
         /// Close to the goal, the hand is stopped and made transparent. The next release starts it
         /// again.
         /// </summary>
-        void HideHandNearSaveZone(float obj)
+        void HideHandNearSaveZone(float dt)
         {
             if (CCPoint.Distance(Balls[0].Position, SaveZone.Position) < 100)
             {
@@ -381,7 +381,7 @@ namespace LANVOLIX.Logic.StoryMode.Levels
         /// Same arrow rule as the first stage: the arrow points from the ball toward the goal and
         /// hides when the two circles overlap.
         /// </summary>
-        void OnStep(float obj)
+        void OnStep(float dt)
         {
             if (Balls.Count != 0)
             {

@@ -81,21 +81,21 @@ namespace LANVOLIX.Logic.StoryMode.Levels
                 AddChild(Header);
                 this.LevelTag = 2;
 
-                Wall WallList = new Wall();
-                WallList.points = new List<CCPoint>() { new CCPoint(1, 479), new CCPoint(1, 280), new CCPoint(393, 280), new CCPoint(393, 479) };
-                this.BorderList.Add(WallList);
+                Wall wall = new Wall();
+                wall.points = new List<CCPoint>() { new CCPoint(1, 479), new CCPoint(1, 280), new CCPoint(393, 280), new CCPoint(393, 479) };
+                this.BorderList.Add(wall);
 
-                WallList = new Wall();
-                WallList.points = new List<CCPoint>() { new CCPoint(0, 245), new CCPoint(34, 279), new CCPoint(0, 279) };
-                this.BorderList.Add(WallList);
+                wall = new Wall();
+                wall.points = new List<CCPoint>() { new CCPoint(0, 245), new CCPoint(34, 279), new CCPoint(0, 279) };
+                this.BorderList.Add(wall);
 
-                WallList = new Wall();
-                WallList.points = new List<CCPoint>() { new CCPoint(393, 282), new CCPoint(423, 312), new CCPoint(392, 312)};
-                this.BorderList.Add(WallList);
+                wall = new Wall();
+                wall.points = new List<CCPoint>() { new CCPoint(393, 282), new CCPoint(423, 312), new CCPoint(392, 312)};
+                this.BorderList.Add(wall);
 
-                WallList = new Wall();
-                WallList.points = new List<CCPoint>() { new CCPoint(392, 480), new CCPoint(392, 310), new CCPoint(424, 310), new CCPoint(424, 480)};
-                this.BorderList.Add(WallList);
+                wall = new Wall();
+                wall.points = new List<CCPoint>() { new CCPoint(392, 480), new CCPoint(392, 310), new CCPoint(424, 310), new CCPoint(424, 480)};
+                this.BorderList.Add(wall);
 
                 this.LevelObjects.Add(new Lazer(new CCPoint(792, 365), new CCPoint(433, 379)));
                 Balls.Add(new Ball(new CCPoint(58, 83), new CCPoint((float)3, (float)10), 35, this._world, 0));
@@ -108,9 +108,7 @@ namespace LANVOLIX.Logic.StoryMode.Levels
                 AddAll();
             // Hides the hand and hold hint once the ball is within 100 units of the goal, so no
             // swipe hint plays over a finished shot.
-            Action<float> exitSchedul = null;
-            if (exitSchedul == null)
-                exitSchedul = (float obj) =>
+            Action<float> exitSchedul = (float dt) =>
                 {
                     if (CCPoint.Distance(Balls[0].Position, SaveZone.Position) < 100)
                     {
@@ -124,19 +122,19 @@ namespace LANVOLIX.Logic.StoryMode.Levels
 				
 				arrow = new CCNode();
 				
-                CCSprite SR = new CCSprite("images/Tutorial/Arrow-1");
+                CCSprite arrowSprite = new CCSprite("images/Tutorial/Arrow-1");
 
                 // OnStep reads Balls[0], so the ball has to be added before this is scheduled and
                 // before the arrow is attached.
                 Schedule(OnStep);
-                SR.Rotation = 90;
+                arrowSprite.Rotation = 90;
                 // The arrow sprite sits 25 units outside the ball edge; with radius 35 it is drawn
                 // 60 units from the centre and turns with the parent node.
-                SR.Position = new CCPoint(Balls[0].Radius + 25, 0);
-                SR.AnchorPoint = CCPoint.AnchorMiddle;
-                SR.Scale = 0.8f;
-                SR.Opacity = 100;
-                arrow.AddChild(SR);
+                arrowSprite.Position = new CCPoint(Balls[0].Radius + 25, 0);
+                arrowSprite.AnchorPoint = CCPoint.AnchorMiddle;
+                arrowSprite.Scale = 0.8f;
+                arrowSprite.Opacity = 100;
+                arrow.AddChild(arrowSprite);
                 // Parenting the arrow to the ball keeps it moving with the ball without per-frame
                 // position updates.
                 Balls[0].AddChild(arrow);
@@ -147,7 +145,7 @@ namespace LANVOLIX.Logic.StoryMode.Levels
         /// Per frame, points the arrow from the ball toward the goal and hides it while the ball
         /// overlaps the goal.
         /// </summary>
-        void OnStep(float obj)
+        void OnStep(float dt)
         {
             if (Balls.Count != 0)
                 {
@@ -217,7 +215,7 @@ namespace LANVOLIX.Logic.StoryMode.Levels
 			return scene;
 		}
 
-        void ew(float obj)
+        void HideHintsNearSaveZone(float dt)
         {
             if (CCPoint.Distance(Balls[0].Position, SaveZone.Position) < 100)
             {

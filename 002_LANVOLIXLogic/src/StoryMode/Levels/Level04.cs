@@ -60,21 +60,21 @@ namespace LANVOLIX.Logic.StoryMode.Levels
 
                 this.LevelTag = 3;
 
-                Wall WallList = new Wall();
-                WallList.points = new List<CCPoint>() { new CCPoint(0, 480), new CCPoint(0, 430), new CCPoint(532, 430), new CCPoint(532, 480) };
-                this.BorderList.Add(WallList);
+                Wall wall = new Wall();
+                wall.points = new List<CCPoint>() { new CCPoint(0, 480), new CCPoint(0, 430), new CCPoint(532, 430), new CCPoint(532, 480) };
+                this.BorderList.Add(wall);
 
-                WallList = new Wall();
-                WallList.points = new List<CCPoint>() { new CCPoint(0, 52), new CCPoint(0, 0), new CCPoint(533, 0), new CCPoint(533, 52) };
-                this.BorderList.Add(WallList);
+                wall = new Wall();
+                wall.points = new List<CCPoint>() { new CCPoint(0, 52), new CCPoint(0, 0), new CCPoint(533, 0), new CCPoint(533, 52) };
+                this.BorderList.Add(wall);
 
-                WallList = new Wall();
-                WallList.points = new List<CCPoint>() { new CCPoint(530, 430), new CCPoint(591, 370), new CCPoint(798, 371), new CCPoint(798, 480), new CCPoint(531, 480) };
-                this.BorderList.Add(WallList);
+                wall = new Wall();
+                wall.points = new List<CCPoint>() { new CCPoint(530, 430), new CCPoint(591, 370), new CCPoint(798, 371), new CCPoint(798, 480), new CCPoint(531, 480) };
+                this.BorderList.Add(wall);
 
-                WallList = new Wall();
-                WallList.points = new List<CCPoint>() { new CCPoint(590, 110), new CCPoint(532, 51), new CCPoint(532, 2), new CCPoint(800, 2), new CCPoint(800, 111) };
-                this.BorderList.Add(WallList);
+                wall = new Wall();
+                wall.points = new List<CCPoint>() { new CCPoint(590, 110), new CCPoint(532, 51), new CCPoint(532, 2), new CCPoint(800, 2), new CCPoint(800, 111) };
+                this.BorderList.Add(wall);
 
                 // The goal sits between the slanted top and bottom walls, past the gap the laser
                 // at x=604 crosses.
@@ -83,26 +83,26 @@ namespace LANVOLIX.Logic.StoryMode.Levels
                     Position = new CCPoint(717, 240)
                 };
 
-                WallList = new Wall();
+                wall = new Wall();
                 // Thin wall splitting the left half into two lanes; the ball starts in the upper
                 // one.
-                WallList.points = new List<CCPoint>() { new CCPoint(0, 252), new CCPoint(0, 235), new CCPoint(400, 235), new CCPoint(400, 252) };
-                this.BorderList.Add(WallList);
+                wall.points = new List<CCPoint>() { new CCPoint(0, 252), new CCPoint(0, 235), new CCPoint(400, 235), new CCPoint(400, 252) };
+                this.BorderList.Add(wall);
                 
                 Balls.Add(new Ball(new CCPoint(94, 342), new CCPoint((float)4, (float)4), 35, this._world, 0));
 
                 this.LevelObjects.Add(new Lazer(new CCPoint(604, 121), new CCPoint(604, 362), new CCRect(70,90,100,100)));
 
-                CCSprite SR = new CCSprite("images/Tutorial/Arrow-1");
+                CCSprite arrowSprite = new CCSprite("images/Tutorial/Arrow-1");
                 arrow = new CCNode();
 
                 Schedule(OnStep);
-                SR.Rotation = 90;
-                SR.Position = new CCPoint(Balls[0].Radius + 25, 0);
-                SR.AnchorPoint = CCPoint.AnchorMiddle;
-                SR.Scale = 0.8f;
-                SR.Opacity = 100;
-                arrow.AddChild(SR);
+                arrowSprite.Rotation = 90;
+                arrowSprite.Position = new CCPoint(Balls[0].Radius + 25, 0);
+                arrowSprite.AnchorPoint = CCPoint.AnchorMiddle;
+                arrowSprite.Scale = 0.8f;
+                arrowSprite.Opacity = 100;
+                arrow.AddChild(arrowSprite);
                 Balls[0].AddChild(arrow);
 
 
@@ -113,14 +113,14 @@ namespace LANVOLIX.Logic.StoryMode.Levels
             /// While an active laser exists, the arrow aims at the fixed point (130,130) rather
             /// than the goal; otherwise it aims at the goal.
             /// </summary>
-            void OnStep(float obj)
+            void OnStep(float dt)
             {
                 Lazer lazer = null;
                 // If more than one laser exists, only the last one found decides the target.
-                foreach (LevelObject i in LevelObjects)
-                    if (i is Lazer)
+                foreach (LevelObject levelObject in LevelObjects)
+                    if (levelObject is Lazer)
                     {
-                        lazer = (i as Lazer);
+                        lazer = (levelObject as Lazer);
                     }
 
                 if (Balls.Count != 0 && lazer != null && lazer.Active)

@@ -36,13 +36,13 @@ namespace LANVOLIX.Logic.StoryMode.Levels
 
             this.LevelTag = 4;
 
-            Wall WallList = new Wall();
-            WallList.points = new List<CCPoint>() { new CCPoint(0, 481), new CCPoint(0, 360), new CCPoint(350, 360), new CCPoint(350, 481) };
-            this.BorderList.Add(WallList);
+            Wall wall = new Wall();
+            wall.points = new List<CCPoint>() { new CCPoint(0, 481), new CCPoint(0, 360), new CCPoint(350, 360), new CCPoint(350, 481) };
+            this.BorderList.Add(wall);
 
-            WallList = new Wall();
-            WallList.points = new List<CCPoint>() { new CCPoint(0, 122), new CCPoint(0, 2), new CCPoint(350, 2), new CCPoint(350, 122) };
-            this.BorderList.Add(WallList);
+            wall = new Wall();
+            wall.points = new List<CCPoint>() { new CCPoint(0, 122), new CCPoint(0, 2), new CCPoint(350, 2), new CCPoint(350, 122) };
+            this.BorderList.Add(wall);
 
             this.SaveZone = new SaveZone(70, 5, this)
             {

@@ -116,7 +116,7 @@ namespace LANVOLIX.Logic.StoryMode.Levels
             RutzAudio.Mech_Loop_2.Play(true);
 
             // The boom fires on a timer about 1.017 seconds after scheduling.
-            Schedule(new Action<float>((item) =>
+            Schedule(new Action<float>((dt) =>
             {
 
                 RutzAudio.MetallBoom.Play();

@@ -239,8 +239,8 @@ namespace LANVOLIX.Logic.StoryMode.Levels
         public static CCScene Scene(CCWindow mainWindow)
         {
             var scene = new CCScene(mainWindow);
-            var l = new Level18();
-            scene.AddChild(l);
+            var layer = new Level18();
+            scene.AddChild(layer);
             return scene;
         } 
         

@@ -45,48 +45,48 @@ namespace LANVOLIX.Logic.StoryMode.Levels
             tempWall = new Wall { points = new List<CCPoint> { new CCPoint(600, 18), new CCPoint(600, 1), new CCPoint(685, 1), new CCPoint(685, 18) } };
             BorderList.Add(tempWall);
 
-            List<CCPoint> wp;
-            ToggleWall tp;
+            List<CCPoint> wallPoints;
+            ToggleWall toggleWall;
 
             // Every switchable barrier here starts inactive (false). It gets no physics body until
             // its toggle switches it on, and until then it is only drawn faded.
-            wp = new List<CCPoint> { new CCPoint(640, 140), new CCPoint(640, 20), new CCPoint(650, 20), new CCPoint(650, 140) };
-            // Each barrier is paired with exactly one Toggle. The Toggle keeps the reference tp to
+            wallPoints = new List<CCPoint> { new CCPoint(640, 140), new CCPoint(640, 20), new CCPoint(650, 20), new CCPoint(650, 140) };
+            // Each barrier is paired with exactly one Toggle. The Toggle keeps the reference toggleWall to
             // the barrier it controls.
-            tp = new ToggleWall(wp, _world, false, CCColor4B.Gray);
-            BorderList.Add(tp);
-            LevelObjects.Add(new Toggle(new CCPoint(570, 60), 40, tp));
+            toggleWall = new ToggleWall(wallPoints, _world, false, CCColor4B.Gray);
+            BorderList.Add(toggleWall);
+            LevelObjects.Add(new Toggle(new CCPoint(570, 60), 40, toggleWall));
 
             // This barrier and the next share the edge at x = 230, so with both switched on they
             // form one floor from x = 30 to x = 420.
-            wp = new List<CCPoint> { new CCPoint(30, 260), new CCPoint(30, 240), new CCPoint(230, 240), new CCPoint(230, 260) };
-            tp = new ToggleWall(wp, _world, false, CCColor4B.Gray);
-            BorderList.Add(tp);
-            LevelObjects.Add(new Toggle(new CCPoint(190, 300), 40, tp));
+            wallPoints = new List<CCPoint> { new CCPoint(30, 260), new CCPoint(30, 240), new CCPoint(230, 240), new CCPoint(230, 260) };
+            toggleWall = new ToggleWall(wallPoints, _world, false, CCColor4B.Gray);
+            BorderList.Add(toggleWall);
+            LevelObjects.Add(new Toggle(new CCPoint(190, 300), 40, toggleWall));
 
-            wp = new List<CCPoint> { new CCPoint(230, 260), new CCPoint(230, 240), new CCPoint(420, 240), new CCPoint(420, 260) };
-            tp = new ToggleWall(wp, _world, false, CCColor4B.Gray);
-            BorderList.Add(tp);
-            LevelObjects.Add(new Toggle(new CCPoint(390, 300), 40, tp));
+            wallPoints = new List<CCPoint> { new CCPoint(230, 260), new CCPoint(230, 240), new CCPoint(420, 240), new CCPoint(420, 260) };
+            toggleWall = new ToggleWall(wallPoints, _world, false, CCColor4B.Gray);
+            BorderList.Add(toggleWall);
+            LevelObjects.Add(new Toggle(new CCPoint(390, 300), 40, toggleWall));
 
             // This barrier spans x = 80 to x = 270. The next one starts at x = 260, so the two
             // overlap by 10 pixels.
-            wp = new List<CCPoint> { new CCPoint(80, 160), new CCPoint(80, 140), new CCPoint(270, 140), new CCPoint(270, 160) };
-            tp = new ToggleWall(wp, _world, false, CCColor4B.Gray);
-            BorderList.Add(tp);
-            LevelObjects.Add(new Toggle(new CCPoint(140, 60), 40, tp));
+            wallPoints = new List<CCPoint> { new CCPoint(80, 160), new CCPoint(80, 140), new CCPoint(270, 140), new CCPoint(270, 160) };
+            toggleWall = new ToggleWall(wallPoints, _world, false, CCColor4B.Gray);
+            BorderList.Add(toggleWall);
+            LevelObjects.Add(new Toggle(new CCPoint(140, 60), 40, toggleWall));
 
-            wp = new List<CCPoint> { new CCPoint(260, 160), new CCPoint(260, 140), new CCPoint(460, 140), new CCPoint(460, 160) };
-            tp = new ToggleWall(wp, _world, false, CCColor4B.Gray);
-            BorderList.Add(tp);
-            LevelObjects.Add(new Toggle(new CCPoint(320, 60), 40, tp, 3));
+            wallPoints = new List<CCPoint> { new CCPoint(260, 160), new CCPoint(260, 140), new CCPoint(460, 140), new CCPoint(460, 160) };
+            toggleWall = new ToggleWall(wallPoints, _world, false, CCColor4B.Gray);
+            BorderList.Add(toggleWall);
+            LevelObjects.Add(new Toggle(new CCPoint(320, 60), 40, toggleWall, 3));
 
             // This barrier continues the one at x = 640 to 650 upward, from y = 140 to y = 270.
             // Together the two form a single column from y = 20 to y = 270.
-            wp = new List<CCPoint> { new CCPoint(640, 270), new CCPoint(640, 140), new CCPoint(650, 140), new CCPoint(650, 270) };
-            tp = new ToggleWall(wp, _world, false, CCColor4B.Gray);
-            BorderList.Add(tp);
-            LevelObjects.Add(new Toggle(new CCPoint(570, 190), 40, tp, 3));
+            wallPoints = new List<CCPoint> { new CCPoint(640, 270), new CCPoint(640, 140), new CCPoint(650, 140), new CCPoint(650, 270) };
+            toggleWall = new ToggleWall(wallPoints, _world, false, CCColor4B.Gray);
+            BorderList.Add(toggleWall);
+            LevelObjects.Add(new Toggle(new CCPoint(570, 190), 40, toggleWall, 3));
 
             AddAll();
             Color = CCColor3B.White;
