@@ -169,7 +169,7 @@ namespace Tests
 			// The first challenge (15 s) is done, the second (lines of 800 in all) is played.
 			var app = TestGame.Start();
 			GlobalGameSettings.currentSettings.LevelResults[5] = new StoryModeLevelResults { Time = 40, TotalLinesLength = 2000, Scores = new[] { true, false, false, false, false }.ToList() };
-			Finish(app, 1, 0, s => { Run(s, 12, 0, 1); s.TotalLineWidth = 400; });
+			Finish(app, 1, 0, s => { Run(s, 12, 0, 1); s.TotalLineLength = 400; });
 			app.Wait(3);
 			// 12 s of 15: 10 * 2 * (100 - 100 * 12 / 15) + 500; 400 of 800: 1000 * 2 * (800 / 400 - 1) + 500.
 			Assert.Contains("\"" + (900 + 2500) + "\"", app.Screen());
@@ -181,7 +181,7 @@ namespace Tests
 			// Time and length met, wall touches (10) missed: the two challenges' points, no bonus.
 			var app = TestGame.Start();
 			GlobalGameSettings.currentSettings.LevelResults[5] = new StoryModeLevelResults { Time = 40, TotalLinesLength = 2000, Scores = new[] { true, true, true, true, true }.ToList() };
-			Finish(app, 1, 0, s => { Run(s, 12, 0, 1); s.TotalLineWidth = 400; s.TouchesWithBorders = 20; });
+			Finish(app, 1, 0, s => { Run(s, 12, 0, 1); s.TotalLineLength = 400; s.TouchesWithBorders = 20; });
 			app.Wait(3);
 			Assert.Contains("\"" + (900 + 2500) + "\"", app.Screen());
 		}

@@ -83,8 +83,8 @@ namespace Tests
 		[Fact]
 		public void EachChallengeJudgesARunThatMeetsItAndOneThatMissesIt()
 		{
-			var met = new SMLevelStatistics(new[] { 2, 4, 9 }) { currentTime = 15, TouchesWithBorders = 7, TouchesWithLine = 7, TotalLineWidth = 800, MaxLineWidth = 150 };
-			var missed = new SMLevelStatistics(new[] { 2, 4, 9 }) { currentTime = 16, TouchesWithBorders = 8, TouchesWithLine = 8, TotalLineWidth = 801, MaxLineWidth = 151 };
+			var met = new SMLevelStatistics(new[] { 2, 4, 9 }) { currentTime = 15, TouchesWithBorders = 7, TouchesWithLine = 7, TotalLineLength = 800, MaxLineLength = 150 };
+			var missed = new SMLevelStatistics(new[] { 2, 4, 9 }) { currentTime = 16, TouchesWithBorders = 8, TouchesWithLine = 8, TotalLineLength = 801, MaxLineLength = 151 };
 			var trials = new AnyTrial[] { new TimeTrial(15, 1, 500, null), new TouchesWithWallTrial(7, 1, 500, null), new TouchesWithLineTrial(7, 1, 500, null), new TotalLineLengthTrial(800, 1, 500, null), new LineLengthTrial(150, 1, 500, null) };
 			foreach (var trial in trials)
 			{

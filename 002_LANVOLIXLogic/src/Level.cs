@@ -16,7 +16,7 @@ namespace LANVOLIX.Logic
 {
 	public class Level : CCLayerColor
 	{
-		public float currentLineWidth=0f;
+		public float currentLineLength=0f;
 
 		public bool isEndingAnimationRunning=false;
 
@@ -40,7 +40,7 @@ namespace LANVOLIX.Logic
 
 		public CCSpriteBatchNode bulletNode;
 
-		public EduNode e;
+		public EduNode eduNode;
 
 		private float _PTM_Ratio = 32f;
 
@@ -125,7 +125,7 @@ namespace LANVOLIX.Logic
 			_isRepeated = isRepeated;
 			_touchListener = new CCEventListenerTouchAllAtOnce();
 			CCEventListenerKeyboard keyListener = new CCEventListenerKeyboard();
-			keyListener.OnKeyPressed = OnKeyReleased;
+			keyListener.OnKeyPressed = OnKeyPressed;
 			AddEventListener(keyListener, this);
 			_touchListener.OnTouchesBegan = TouchesBegan;
 			_touchListener.OnTouchesEnded = TouchesEnded;
@@ -291,7 +291,7 @@ namespace LANVOLIX.Logic
 
 
 			_touchListenerForLook = new CCEventListenerTouchAllAtOnce();
-			_touchListenerForLook.OnTouchesBegan = TouchesEndedForLook;
+			_touchListenerForLook.OnTouchesBegan = TouchesBeganForLook;
 			AddEventListener(_touchListenerForLook, null);
 
 			AddEventListener(_touchListener, null);
@@ -314,7 +314,7 @@ namespace LANVOLIX.Logic
 			AddChild(trollface, 1);
 		}
 
-		void OnKeyReleased(CCEventKeyboard Event) {
+		void OnKeyPressed(CCEventKeyboard Event) {
 			if (Event.KeyboardState.IsKeyDown(CCKeys.Back)&&isEndingAnimationRunning==false) {
 				OpenPauseMenu();
 			}
@@ -326,7 +326,7 @@ namespace LANVOLIX.Logic
 			GC.SuppressFinalize(this);
 		}
 
-		public virtual void TouchesEndedForLook(List<CCTouch> touches, CCEvent touchEvent)
+		public virtual void TouchesBeganForLook(List<CCTouch> touches, CCEvent touchEvent)
 		{
 			StoryMode_OnButtonTap(null);
 		}
@@ -336,9 +336,9 @@ namespace LANVOLIX.Logic
 			_startMessage.Hide();
 			_startMessage = null;
 			LetItGo = true;
-			if (e != null)
+			if (eduNode != null)
 			{
-				e.Run();
+				eduNode.Run();
 			}
 			foreach (LevelObject levelObject in LevelObjects)
 			{
@@ -686,7 +686,7 @@ namespace LANVOLIX.Logic
 			{
 				// The name orange is kept as is; this sets the light green the target blends from.
 				orange=new CCColor3B(158,255,54);
-				currentLineWidth+=CCPoint.Distance(touches[0].PreviousLocation,touches[0].Location);
+				currentLineLength+=CCPoint.Distance(touches[0].PreviousLocation,touches[0].Location);
 				if (linelen.Text != "0") {
 					// The label is shifted right once when the number drops to two digits and
 					// again at one digit, so it stays centred. The shift flags are never cleared
@@ -719,9 +719,9 @@ namespace LANVOLIX.Logic
 						linelen.Text = ((int)(float.Parse (linelen.Text) - CCPoint.Distance (touches [0].PreviousLocation, touches [0].Location))).ToString();
 					}
 				}
-				if (currentLineWidth > Statistics.MaxLineWidth)
+				if (currentLineLength > Statistics.MaxLineLength)
 				{
-					Statistics.MaxLineWidth = (int)currentLineWidth;
+					Statistics.MaxLineLength = (int)currentLineLength;
 				}
 				CCPoint location = touches[0].Location;
 				// Dots are added only after the finger moves more than 5 pixels, which limits how
@@ -731,9 +731,9 @@ namespace LANVOLIX.Logic
 					// For single-line trials the target colour blends from light green to white
 					// over the first 150 pixels of the line. For example, at 75 pixels each
 					// channel sits halfway to 255.
-					if (150f - currentLineWidth>0&&isLineShort==true&&isOneLine==true)
+					if (150f - currentLineLength>0&&isLineShort==true&&isOneLine==true)
 					{
-						dotsController.target.Sprite.Color = new CCColor3B((byte)(orange.R + (byte)((255 - orange.R) * ((150 - currentLineWidth) / 150))), (byte)(orange.G + (byte)((255 - orange.G) * ((150 - currentLineWidth) / 150))), (byte)(orange.B + (byte)((255 - orange.B) * ((150 - currentLineWidth) / 150))));
+						dotsController.target.Sprite.Color = new CCColor3B((byte)(orange.R + (byte)((255 - orange.R) * ((150 - currentLineLength) / 150))), (byte)(orange.G + (byte)((255 - orange.G) * ((150 - currentLineLength) / 150))), (byte)(orange.B + (byte)((255 - orange.B) * ((150 - currentLineLength) / 150))));
 					}
 					else
 					{
@@ -771,8 +771,8 @@ namespace LANVOLIX.Logic
 				isOneLine = false;
 			}
 			// Statistics is used here without a null check, unlike the counting just below.
-			Statistics.TotalLineWidth += currentLineWidth;
-			currentLineWidth = 0f;
+			Statistics.TotalLineLength += currentLineLength;
+			currentLineLength = 0f;
 			_PointIsWaiting = false;
 			if (linelen.Text != "0" && linelen.Opacity != 0)
 			{
@@ -886,8 +886,8 @@ namespace LANVOLIX.Logic
 				Time = Statistics.currentTime,
 				TouchesWithWall = Statistics.TouchesWithBorders,
 				TouchesWithLine = Statistics.TouchesWithLine,
-				TotalLinesLength = Statistics.TotalLineWidth,
-				LineLength = currentLineWidth
+				TotalLinesLength = Statistics.TotalLineLength,
+				LineLength = currentLineLength
 			};
 			// Every challenge keeps the run's values, so the earlier ones are scored on them too.
 			foreach (AnyTrial t in Achive.TrialList)

@@ -188,7 +188,7 @@ namespace LANVOLIX.Logic
                 return trial.GetTitle();
 
         }
-        public string TitleOfTrialByIndex3(int index)
+        public string ThirdLineOfTrialByIndex(int index)
         {
             var trial = (index < 3) ? TrialList[index] : null;
             if (trial == null)
@@ -220,7 +220,7 @@ namespace LANVOLIX.Logic
             else
                 return trial.GetTitle();
         }
-        public string TitleOfTrialByIndex2(int index)
+        public string SecondLineOfTrialByIndex(int index)
         {
             var trial = (index < 3) ? TrialList[index] : null;
             if (trial == null)

@@ -28,7 +28,7 @@ namespace LANVOLIX
 			public override void Consider (ResultData rd)
 			{
 				// The longest line of the run, the one being drawn included.
-				CurrentLength = Math.Max (_level.Statistics.MaxLineWidth, (int)rd.LineLength);
+				CurrentLength = Math.Max (_level.Statistics.MaxLineLength, (int)rd.LineLength);
 				if (IsExist && CurrentLength > Length) {
 					AnimationDead ();
 				}
@@ -117,7 +117,7 @@ namespace LANVOLIX
 
 			public override int ReturnCurrentResult ()
 			{
-				return _level.Statistics.MaxLineWidth;
+				return _level.Statistics.MaxLineLength;
 			}
 
 			public override int GetRecord ()
@@ -137,7 +137,7 @@ namespace LANVOLIX
 
 			public override bool isComplited (SMLevelStatistics statistics)
 			{
-				return statistics.MaxLineWidth <= Length;
+				return statistics.MaxLineLength <= Length;
 			}
 
 			public override string GetTitle ()
@@ -156,7 +156,7 @@ namespace LANVOLIX
 
 			public override int ThirdLine ()
 			{
-				return _level.Statistics.MaxLineWidth;
+				return _level.Statistics.MaxLineLength;
 			}
 		}
 	}

@@ -730,14 +730,14 @@ namespace LANVOLIX
 				}
 				Result = (int)(a * difficulty * A + Price);
 				// The saved run's score is subtracted, so only the improvement counts.
-				double recordA = _level.Statistics.TotalLineWidth / (double)CurrentLength - 1;
+				double recordA = _level.Statistics.TotalLineLength / (double)CurrentLength - 1;
 				int recordResult = (int)(a * difficulty * recordA + Price);
 				Result -= recordResult;
 			}
 
 			public override int ReturnCurrentResult ()
 			{
-				return (int)_level.Statistics.TotalLineWidth;
+				return (int)_level.Statistics.TotalLineLength;
 			}
 
 			public override int GetRecord ()
@@ -769,7 +769,7 @@ namespace LANVOLIX
 			public override bool isComplited (SMLevelStatistics statistics)
 			{
 				// Inclusive, like the other goals: a total length equal to the target passes.
-				return statistics.TotalLineWidth <= Length;
+				return statistics.TotalLineLength <= Length;
 			}
 
 			public override string GetTitle ()
@@ -794,7 +794,7 @@ namespace LANVOLIX
                 if (isRecordExist())
                     return (int)GlobalGameSettings.currentSettings.LevelResults[_level.LevelTag].TotalLinesLength;
                 else
-                    return (int)_level.Statistics.TotalLineWidth;
+                    return (int)_level.Statistics.TotalLineLength;
             }
 		}
 	}

@@ -29,10 +29,10 @@ namespace LANVOLIX.Logic.Menu
         CCSprite Gear;
         Level _level;
         /// <summary>
-        /// Wired to OnKeyPressed despite the name, so the Back key pops the pause scene on press,
+        /// Wired to OnKeyPressed, so the Back key pops the pause scene on press,
         /// not on release.
         /// </summary>
-        private void OnKeyReleased(CCEventKeyboard Event)
+        private void OnKeyPressed(CCEventKeyboard Event)
         {
             if (Event.KeyboardState.IsKeyDown(CCKeys.Back))
             {
@@ -72,7 +72,7 @@ namespace LANVOLIX.Logic.Menu
         {
             var keyboardListener = new CCEventListenerKeyboard
             {
-                OnKeyPressed = OnKeyReleased
+                OnKeyPressed = OnKeyPressed
             };
             AddEventListener(keyboardListener, this);
             _level = level;
@@ -264,7 +264,7 @@ namespace LANVOLIX.Logic.Menu
                     Scale = 0.5f,
                     Color = CCColor3B.White,
                 };
-                var trialText1 = new CCLabelTtf(_level.Achive.TitleOfTrialByIndex2(_level.Achive.indexOfLastTrial()), "Akashi-25", 40)
+                var trialText1 = new CCLabelTtf(_level.Achive.SecondLineOfTrialByIndex(_level.Achive.indexOfLastTrial()), "Akashi-25", 40)
                 {
                     AnchorPoint = CCPoint.AnchorMiddle,
                     Position = new CCPoint(0f, 0f),

@@ -181,7 +181,7 @@ namespace LANVOLIX.Logic.Menu
 			Buttons.AddChild(Exit);
 	       
 			var _eventEscape = new CCEventListenerKeyboard();
-			_eventEscape.OnKeyPressed = (OnKeyReleased);
+			_eventEscape.OnKeyPressed = (OnKeyPressed);
 			AddEventListener(_eventEscape, this);
 
 			var touchListener = new CCEventListenerTouchAllAtOnce();
@@ -426,10 +426,10 @@ namespace LANVOLIX.Logic.Menu
 		}
 
 		/// <summary>
-		/// Attached to key presses despite the name; the click plays for any key, but only Back
+		/// Attached to key presses; the click plays for any key, but only Back
 		/// exits.
 		/// </summary>
-		void OnKeyReleased(CCEventKeyboard Event)
+		void OnKeyPressed(CCEventKeyboard Event)
 		{
 			AudioManager.RutzAudio.ButtonPress.Play();
 			if (Event.KeyboardState.IsKeyDown(CCKeys.Back))

@@ -105,7 +105,7 @@ namespace LANVOLIX.Logic.StoryMode
                     LineCount = _level.Statistics.TotalLines,
                     StuffTaked = _level.Statistics.StuffTaked,
              
-                    TotalLinesLength = _level.Statistics.TotalLineWidth,
+                    TotalLinesLength = _level.Statistics.TotalLineLength,
                     TouchesWithLine = _level.Statistics.TouchesWithLine,
                     TouchesWithWall = _level.Statistics.TouchesWithBorders
                 };
@@ -131,8 +131,8 @@ namespace LANVOLIX.Logic.StoryMode
                     lastResult.Deathes = _level.Statistics.currentDeathes;
                 if (_level.Statistics.TouchesWithLine < lastResult.TouchesWithLine)
                     lastResult.TouchesWithLine = _level.Statistics.TouchesWithLine;
-                if (_level.Statistics.TotalLineWidth < lastResult.TotalLinesLength)
-                    lastResult.TotalLinesLength = _level.Statistics.TotalLineWidth;
+                if (_level.Statistics.TotalLineLength < lastResult.TotalLinesLength)
+                    lastResult.TotalLinesLength = _level.Statistics.TotalLineLength;
                 // StuffTaked can only change from false to true; a later run without the pickup
                 // never clears it.
                 if(_level.Statistics.StuffTaked)
@@ -398,7 +398,7 @@ namespace LANVOLIX.Logic.StoryMode
                     Scale = .5f,
                     Color = CCColor3B.White
             };
-            var _com_line2 = new CCLabelTtf(_level.Achive.TitleOfTrialByIndex2(_level.Achive.indexOfLastTrial() - updIndex),
+            var _com_line2 = new CCLabelTtf(_level.Achive.SecondLineOfTrialByIndex(_level.Achive.indexOfLastTrial() - updIndex),
                                             "Akashi-25", 40f)
             {
                 AnchorPoint = CCPoint.AnchorMiddle,
@@ -758,7 +758,7 @@ namespace LANVOLIX.Logic.StoryMode
                                                                      Scale = .5f,
                                                                      Color = CCColor3B.White
                                                                  };
-                                                        _com_line2 = new CCLabelTtf(_level.Achive.TitleOfTrialByIndex2(_level.Achive.indexOfLastTrial()),
+                                                        _com_line2 = new CCLabelTtf(_level.Achive.SecondLineOfTrialByIndex(_level.Achive.indexOfLastTrial()),
                                                                                     "Akashi-25", 40f)
                                                                  {
                                                                      AnchorPoint = CCPoint.AnchorMiddle,
@@ -1071,7 +1071,7 @@ namespace LANVOLIX.Logic.StoryMode
 						Scale = .5f,
 						Color = CCColor3B.White
 				};
-				var _com_line2 = new CCLabelTtf(_level.Achive.TitleOfTrialByIndex2(_level.Achive.indexOfLastTrial()),
+				var _com_line2 = new CCLabelTtf(_level.Achive.SecondLineOfTrialByIndex(_level.Achive.indexOfLastTrial()),
 												"Akashi-25", 40f)
 				{
 					AnchorPoint = CCPoint.AnchorMiddle,
@@ -1094,14 +1094,14 @@ namespace LANVOLIX.Logic.StoryMode
 					Scale = .5f,
 					Color = new CCColor3B(142, 216, 248)
 				};
-                string resultLine = _level.Achive.TitleOfTrialByIndex3(_level.Achive.indexOfLastTrial()-isLastComleted)+"";
+                string resultLine = _level.Achive.ThirdLineOfTrialByIndex(_level.Achive.indexOfLastTrial()-isLastComleted)+"";
                 // Trials 0 to 2 show their current numeric result in place of the third title
                 // line.
                 if (_level.Achive.indexOfLastTrial() - isLastComleted < 3)
                 {
                     resultLine = _level.Achive.TrialList[_level.Achive.indexOfLastTrial() - isLastComleted].ReturnCurrentResult()+"";
                 }
-                string[] lines = new string[]{_level.Achive.TitleOfTrialByIndex(_level.Achive.indexOfLastTrial()-isLastComleted)+"",_level.Achive.TitleOfTrialByIndex2(_level.Achive.indexOfLastTrial()-isLastComleted)+"",
+                string[] lines = new string[]{_level.Achive.TitleOfTrialByIndex(_level.Achive.indexOfLastTrial()-isLastComleted)+"",_level.Achive.SecondLineOfTrialByIndex(_level.Achive.indexOfLastTrial()-isLastComleted)+"",
                     resultLine,"Result:"};
                 // The four text children 3 to 6 may not exist yet if the skip came before they
                 // were attached. They are created here so the index-based code below can run.
@@ -1467,7 +1467,7 @@ namespace LANVOLIX.Logic.StoryMode
                         Scale = .5f,
                         Color = CCColor3B.White
                     };
-                    var _com_line2 = new CCLabelTtf(_level.Achive.TitleOfTrialByIndex2(_level.Achive.indexOfLastTrial()),
+                    var _com_line2 = new CCLabelTtf(_level.Achive.SecondLineOfTrialByIndex(_level.Achive.indexOfLastTrial()),
                                                     "Akashi-25", 40f)
                     {
                         AnchorPoint = CCPoint.AnchorMiddle,

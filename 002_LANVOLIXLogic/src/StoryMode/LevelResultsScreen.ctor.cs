@@ -26,7 +26,7 @@ namespace LANVOLIX.Logic.StoryMode
             MainPage.analyt.Level(level.LevelTag.ToString(), level._levelName, "Line_Count", null, run.TotalLines);
             if (run.TotalLines > 0)
             {
-                MainPage.analyt.Level(level.LevelTag.ToString(), level._levelName, "Line_AVG_Length", null, (int)(run.TotalLineWidth / run.TotalLines));
+                MainPage.analyt.Level(level.LevelTag.ToString(), level._levelName, "Line_AVG_Length", null, (int)(run.TotalLineLength / run.TotalLines));
             }
             int index = achive == null ? 5 : achive.indexOfLastTrial();
             // The balance before the award; the "+1" refreshes it from the saved total on arrival.
@@ -138,8 +138,8 @@ namespace LANVOLIX.Logic.StoryMode
                     plate.AddChild(new CCSprite(ResourseManager.Images.TrialsAnimation.Tech_png) { Scale = 0.65f });
                     plate.AddChild(new CCSprite(ResourseManager.Images.TrialsAnimation.Gear2_png) { Scale = 0.65f, Tag = turn });
                     bool titleOnly = i > 2 || achive.TrialList[i] is TakeStuff;
-                    var lines = new string[] { achive.TitleOfTrialByIndex(i), titleOnly ? "" : achive.TitleOfTrialByIndex2(i),
-                        titleOnly ? "" : "Result:", titleOnly ? "" : achive.TitleOfTrialByIndex3(i) };
+                    var lines = new string[] { achive.TitleOfTrialByIndex(i), titleOnly ? "" : achive.SecondLineOfTrialByIndex(i),
+                        titleOnly ? "" : "Result:", titleOnly ? "" : achive.ThirdLineOfTrialByIndex(i) };
                     for (int l = 0; l < lines.Length; l++)
                     {
                         plate.AddChild(new CCLabelTtf(lines[l], "Akashi-25", 25)

@@ -157,7 +157,7 @@ namespace LANVOLIX.Logic.StoryMode
             }
         }
         //------------------------------------------------------------------------------------------------------------------------------------------------------
-        private void OnKeyReleased(CCEventKeyboard Event)
+        private void OnKeyPressed(CCEventKeyboard Event)
         {
             // The Back key leaves for the main menu. It unloads the selector audio block and stops
             // the loops before the loader is added.

@@ -46,7 +46,7 @@ namespace LANVOLIX.Logic.StoryMode
                 Position = new CCPoint(735, 449)
             };
             AddChild(bullatinsLabel, 1);
-            AddEventListener(new CCEventListenerKeyboard { OnKeyPressed = OnKeyReleased }, this);
+            AddEventListener(new CCEventListenerKeyboard { OnKeyPressed = OnKeyPressed }, this);
 
             switch (usingType)
             {

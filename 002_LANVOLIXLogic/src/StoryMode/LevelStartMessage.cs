@@ -125,7 +125,7 @@ namespace LANVOLIX.Logic.StoryMode
 
                     };
 
-                    CCLabelTtf l2 = new CCLabelTtf(_level.Achive.TitleOfTrialByIndex2(_level.Achive.indexOfLastTrial()), "Akashi-25", 40)
+                    CCLabelTtf l2 = new CCLabelTtf(_level.Achive.SecondLineOfTrialByIndex(_level.Achive.indexOfLastTrial()), "Akashi-25", 40)
                     {
                         AnchorPoint = CCPoint.AnchorMiddle,
                         Position = new CCPoint(0, 0),

@@ -41,15 +41,15 @@ namespace LANVOLIX.Logic.StoryMode
         public int TouchesWithLine { get; set; }
         public int MinTouches { get; set; }
 
-        public float TotalLineWidth { get; set; }
+        public float TotalLineLength { get; set; }
 
         public bool StuffTaked { get; set; }
-        public int MaxLineWidth { get; set; }
+        public int MaxLineLength { get; set; }
 
-        public SMLevelStatistics(int[] notifiableResultTimeMS, int[] notifiableResultSMNPointer = null)
+        public SMLevelStatistics(int[] starsDeathes, int[] timeDeathes = null)
         {
-            this.StarsDeathes = notifiableResultTimeMS;
-            this.TimeDeathes = notifiableResultSMNPointer;
+            this.StarsDeathes = starsDeathes;
+            this.TimeDeathes = timeDeathes;
         }
 
         /// <summary>
@@ -59,8 +59,8 @@ namespace LANVOLIX.Logic.StoryMode
         {
             StuffTaked = false;
             currentTime = 0;
-            MaxLineWidth = 0;
-            TotalLineWidth = 0;
+            MaxLineLength = 0;
+            TotalLineLength = 0;
             TouchesWithBorders = 0;
             TouchesWithLine = 0;
         }

@@ -12,8 +12,8 @@ namespace LANVOLIX.Logic.Walls
     public class Wall : CCNode
     {
         protected b2World _world;
-        protected b2Body _paddleBody;
-        protected b2Fixture _paddleFixture;
+        protected b2Body _body;
+        protected b2Fixture _fixture;
 
         public List<CCPoint> points;
 
@@ -134,7 +134,7 @@ namespace LANVOLIX.Logic.Walls
             bodyDef.type = b2BodyType.b2_staticBody;
             bodyDef.position.Set(0.0f, 0.0f);
             bodyDef.userData = this;
-            _paddleBody = world.CreateBody(bodyDef);
+            _body = world.CreateBody(bodyDef);
 
             var shape = new b2PolygonShape();
             var vertices = new List<b2Vec2>();
@@ -153,7 +153,7 @@ namespace LANVOLIX.Logic.Walls
             fixtureDef.density = 10;
             fixtureDef.friction = 0.4f;
             fixtureDef.restitution = 0.1f;
-            _paddleFixture = _paddleBody.CreateFixture(fixtureDef);
+            _fixture = _body.CreateFixture(fixtureDef);
         }
     }
 
@@ -175,7 +175,7 @@ namespace LANVOLIX.Logic.Walls
             
             Position = points[0];
             bodyDef.userData = this;
-            _paddleBody = world.CreateBody(bodyDef);
+            _body = world.CreateBody(bodyDef);
 
             var shape = new b2PolygonShape();
             // Rebases the points so that the first point is (0, 0). The shape then rotates around
@@ -200,10 +200,10 @@ namespace LANVOLIX.Logic.Walls
             fixtureDef.density = 0.5f;
             fixtureDef.friction = 3;
             fixtureDef.restitution = 0.1f;
-            _paddleFixture = _paddleBody.CreateFixture(fixtureDef);
-            _paddleBody.AngularVelocity = 4;
+            _fixture = _body.CreateFixture(fixtureDef);
+            _body.AngularVelocity = 4;
             // Setting Mass here overrides the mass Box2D derived from density.
-            _paddleBody.Mass = 100;
+            _body.Mass = 100;
 
             var node = new CCDrawNode();
             node.DrawPolygon(points.ToArray(), points.Count, CCColor4B.Blue, 1, CCColor4B.Green);
@@ -212,11 +212,11 @@ namespace LANVOLIX.Logic.Walls
 
         public void Update()
         {
-            _paddleBody.AngularVelocity = 4;
+            _body.AngularVelocity = 4;
             // Resets the body to its pinned origin every call, keeping only its angle, so
             // collisions can turn the wall but never move it. The spin rate is also reapplied each
             // time.
-            _paddleBody.SetTransform(new b2Vec2(diff.X / 32, diff.Y / 32), _paddleBody.Angle);
+            _body.SetTransform(new b2Vec2(diff.X / 32, diff.Y / 32), _body.Angle);
         }
     }
 
@@ -268,7 +268,7 @@ namespace LANVOLIX.Logic.Walls
                     }
                     else
                     {
-                        _paddleBody.World.DestroyBody(_paddleBody);
+                        _body.World.DestroyBody(_body);
                     }
                 }
             }

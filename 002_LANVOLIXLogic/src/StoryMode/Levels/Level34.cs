@@ -33,8 +33,8 @@ namespace LANVOLIX.Logic.StoryMode.Levels
 
             // The time thresholds here are the same for this stage and the next two, so changing
             // them changes all three alike.
-            Statistics = new SMLevelStatistics(notifiableResultTimeMS: new int[] { 2, 4, 9 },
-                                               notifiableResultSMNPointer: new int[] { });
+            Statistics = new SMLevelStatistics(starsDeathes: new int[] { 2, 4, 9 },
+                                               timeDeathes: new int[] { });
             // The tag is one less than the number in the class name and the asset names, so it
             // looks like a zero-based index; keep this offset when adding stages.
             LevelTag = 33;

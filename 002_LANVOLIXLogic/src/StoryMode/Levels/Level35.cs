@@ -23,8 +23,8 @@ namespace LANVOLIX.Logic.StoryMode.Levels
                 AnchorPoint = CCPoint.AnchorLowerLeft
             };
 
-            Statistics = new SMLevelStatistics(notifiableResultTimeMS: new int[] { 2, 4, 9 },
-                                               notifiableResultSMNPointer: new int[] { });
+            Statistics = new SMLevelStatistics(starsDeathes: new int[] { 2, 4, 9 },
+                                               timeDeathes: new int[] { });
             // As in the other stages, the tag is the stage number minus one.
             LevelTag = 34;
 

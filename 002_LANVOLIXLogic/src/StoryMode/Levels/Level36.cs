@@ -24,8 +24,8 @@ namespace LANVOLIX.Logic.StoryMode.Levels
                 AnchorPoint = CCPoint.AnchorLowerLeft
             };
 
-            Statistics = new SMLevelStatistics(notifiableResultTimeMS: new int[] { 2, 4, 9 },
-                                               notifiableResultSMNPointer: new int[] { });
+            Statistics = new SMLevelStatistics(starsDeathes: new int[] { 2, 4, 9 },
+                                               timeDeathes: new int[] { });
             // The tag is the stage number minus one.
             LevelTag = 35;
 
