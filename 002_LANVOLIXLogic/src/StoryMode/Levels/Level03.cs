@@ -98,7 +98,7 @@ namespace LANVOLIX.Logic.StoryMode.Levels
                 this.BorderList.Add(wall);
 
                 this.LevelObjects.Add(new Lazer(new CCPoint(792, 365), new CCPoint(433, 379)));
-                Balls.Add(new Ball(new CCPoint(58, 83), new CCPoint((float)3, (float)10), 35, this._world, 0));
+                Balls.Add(new Ball(new CCPoint(58, 83), new CCPoint(3, 10), 35, this._world, 0));
 				
                 this.SaveZone = new SaveZone(true, 50, 3, this)
                 {

@@ -89,7 +89,7 @@ namespace LANVOLIX.Logic.StoryMode.Levels
                 wall.points = new List<CCPoint>() { new CCPoint(0, 252), new CCPoint(0, 235), new CCPoint(400, 235), new CCPoint(400, 252) };
                 this.BorderList.Add(wall);
                 
-                Balls.Add(new Ball(new CCPoint(94, 342), new CCPoint((float)4, (float)4), 35, this._world, 0));
+                Balls.Add(new Ball(new CCPoint(94, 342), new CCPoint(4, 4), 35, this._world, 0));
 
                 this.LevelObjects.Add(new Lazer(new CCPoint(604, 121), new CCPoint(604, 362), new CCRect(70,90,100,100)));
 

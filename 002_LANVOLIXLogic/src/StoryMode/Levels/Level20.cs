@@ -13,28 +13,28 @@ namespace LANVOLIX.Logic.StoryMode.Levels
             // The three trials are built with this level as their owner; the numeric arguments are
             // kept exactly as given, since their meaning lives in the Trials classes.
             Achive = new Trials(new LineLengthTrial(150f, 1.0, 3000, this), new TotalLineLengthTrial(900f, 12, 500, this), new TimeTrial(40f, 8.0, 500, this));
-            bgSkin1 = new CCSprite("levels/20-1", default(CCRect?))
+            bgSkin1 = new CCSprite("levels/20-1")
             {
                 AnchorPoint = CCPoint.AnchorLowerLeft
             };
-            bgSkin2 = new CCSprite("levels/20-2", default(CCRect?))
+            bgSkin2 = new CCSprite("levels/20-2")
             {
                 AnchorPoint = CCPoint.AnchorLowerLeft
             };
-            wallsSprite = new CCSprite("levels/20-3", default(CCRect?))
+            wallsSprite = new CCSprite("levels/20-3")
             {
                 AnchorPoint = CCPoint.AnchorLowerLeft
             };
             // Both tube sprites are children of wallsSprite at z-order 3, so they move and draw
             // with the wall art instead of the background layers.
-            wallsSprite.AddChild(new CCSprite("images/LevelObjects/Tube", default(CCRect?))
+            wallsSprite.AddChild(new CCSprite("images/LevelObjects/Tube")
             {
                 Position = new CCPoint(643f, 275f),
                 Rotation = 14f
             }, 3);
             // ScaleY of -1 mirrors this tube vertically before the -74 degree rotation is applied,
             // so it is not the same as rotating the first tube.
-            wallsSprite.AddChild(new CCSprite("images/LevelObjects/Tube", default(CCRect?))
+            wallsSprite.AddChild(new CCSprite("images/LevelObjects/Tube")
             {
                 Position = new CCPoint(358f, 279f),
                 ScaleY = -1f,

@@ -39,7 +39,7 @@ namespace LANVOLIX.Logic.StoryMode.Levels
             // Each outline below is a four-point polygon in stage pixels, and every one is added
             // to BorderList so that AddAll can build it. The points should trace the walls in the
             // wallsSprite art.
-            Wall wall; ;
+            Wall wall;
 
             wall = new Wall(); wall.points = new List<CCPoint>()
             {

@@ -31,7 +31,7 @@ namespace LANVOLIX.Logic.StoryMode.Levels
 
             // Several small outlines overlap bigger ones, for example the pieces at 650–706 by
             // 308–372. Together they make up irregular shapes, and all of them go to BorderList.
-            Wall wall; ;
+            Wall wall;
 
             wall = new Wall(); wall.points = new List<CCPoint>()
             {
